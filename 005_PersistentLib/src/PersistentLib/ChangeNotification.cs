@@ -1,0 +1,7 @@
+namespace PersistentLib {
+	/// <summary>
+	/// Delegate method to notify single property change.
+	/// </summary>
+	/// <param name="value">Value to notify</param>
+	public delegate void ChangeNotification(object value);
+}

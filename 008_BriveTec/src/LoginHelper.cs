@@ -1,0 +1,63 @@
+using BririLor;
+using System.Windows;
+
+using System.IO;
+
+using Newtonsoft.Json;
+
+
+using PmCommon;
+using Microsoft.WindowsAzure.Storage.Blob;
+
+namespace BriveTec
+{
+    class LoginHelper
+    {
+        public static void Logout(MainWindow window, Workspace Space)
+        {
+            // --- clear cache ---
+            // Delete all the sub directories and all files except the preferences file
+            string[] files = System.IO.Directory.GetFiles(Space._WorkFolder);
+
+            string[] folders = System.IO.Directory.GetDirectories(Space._WorkFolder);
+
+            foreach (string folder in folders)
+            {
+                Directory.Delete(folder, true);
+            }
+
+            foreach (string file in files)
+            {
+                string fileName = Path.GetFileNameWithoutExtension(file);
+
+                if (fileName != "Preferences")
+                {
+                    File.Delete(file);
+                }
+            }
+
+            // logout
+            Space._WindowTitle = "Central App";
+            Space._LicenseDetails = null;
+            Space._User = null;
+            Space._Company = null;
+            Space._Country = null;
+            Space._SelectedCountry = null;
+            Space._Container = null;
+            Space._Name = null;
+            Space._Remember = false;
+            Space._LogedIn = false;
+            Space._LoginBtnGroupHeader = "Login";
+        }
+
+        public static void SaveUserXml(Workspace Space)
+        {
+            UserXML user = new UserXML();
+            user.Remember = "on";
+            user.Name = Space._User._UserName;
+            user.Password = Space._User._Password;
+
+            user.SaveToXml();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Data.SqlClient;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using BririLor.MyServices;
+using BririLor;
+using BriveTec.Helpers;
+
+
+namespace BriveTec
+{
+	public partial class SensorDataImportCtrl : UserControl
+	{
+		/// <summary>
+		/// The view has no content or handlers; the constructor only loads the empty grid.
+		/// </summary>
+		public SensorDataImportCtrl()
+		{
+			this.InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,7 @@
+// THIS IS GENERATED CODE - you should NEVER modify this code
+
+using PersistentLib;
+
+namespace BririLor
+{
+}

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+
+namespace BririLor
+{
+    public partial class Workspace : INotifyPropertyChanged
+    {
+    }
+}
