@@ -17,6 +17,10 @@ namespace PersistentLib
 		private int m_Decimals;
 		private object m_DefaultValue;
 
+		public ColumnAttribute()
+		{
+		}
+
 		public ColumnAttribute(string ColumnName, Type DataType)
 		{
 			this.ColumnName = ColumnName;
@@ -44,6 +48,41 @@ namespace PersistentLib
 			get { return m_ColumnName; }
 			set { m_ColumnName = value; }
 		}
+
+		/// <summary>
+		/// Named form of ColumnName.
+		/// </summary>
+		public string Name
+		{
+			get { return m_ColumnName; }
+			set { m_ColumnName = value; }
+		}
+
+		/// <summary>
+		/// Named forms of DataType.
+		/// </summary>
+		public Type PropertyType
+		{
+			get { return m_DataType; }
+			set { m_DataType = value; }
+		}
+
+		public Type DbType
+		{
+			get { return m_DataType; }
+			set { m_DataType = value; }
+		}
+
+		/// <summary>
+		/// Named form of Length.
+		/// </summary>
+		public int MaxLength
+		{
+			get { return m_Length; }
+			set { m_Length = value; }
+		}
+
+		public bool PrimaryKey { get; set; }
 
 		public Type DataType
 		{

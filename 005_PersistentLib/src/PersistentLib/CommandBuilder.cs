@@ -13,7 +13,7 @@ namespace PersistentLib
     public sealed class ParameterAttribute : Attribute
     {
         private string _paramname;
-        private System.Nullable<System.Data.DbType> _dbtype;
+        private object _dbtype;
         private object _gentype;
         private int _size;
         private string _sourcecolumn;
@@ -32,6 +32,10 @@ namespace PersistentLib
                     return this.ParameterName;
                 }
             }
+            set
+            {
+                this.ParameterName = value;
+            }
         }
         public string ParameterName
         {
@@ -46,9 +50,9 @@ namespace PersistentLib
         }
 
         /// <summary>
-        /// This is nullable so a parameter can leave its database type unset.
+        /// A DbType or SqlDbType value; null leaves the database type unset.
         /// </summary>
-        public System.Nullable<System.Data.DbType> DbType
+        public object DbType
         {
             get
             {
@@ -61,6 +65,20 @@ namespace PersistentLib
         }
 
         public object GenericType
+        {
+            get
+            {
+                return _gentype;
+            }
+            set
+            {
+                _gentype = value;
+            }
+        }
+        /// <summary>
+        /// Named form of GenericType.
+        /// </summary>
+        public object DataType
         {
             get
             {
@@ -94,6 +112,24 @@ namespace PersistentLib
             }
         }
 
+        /// <summary>
+        /// Named form of SourceColumn.
+        /// </summary>
+        public string Column
+        {
+            get
+            {
+                return _sourcecolumn;
+            }
+            set
+            {
+                _sourcecolumn = value;
+            }
+        }
+
+        public ParameterAttribute()
+        {
+        }
         public ParameterAttribute(string ParameterName, object genericType, string SourceColumn)
         {
             this.ParameterName = ParameterName;

@@ -61,8 +61,8 @@ namespace PersistentLib {
 
         public virtual void Add( object key, PersistentTable value ) {
             // Records whose exact runtime type is not in SupportedTypes are silently dropped; a
-            // subclass of a supported type is not matched.
-            if ( this.context.SupportedTypes.Contains( value.GetType() ) ) {
+            // subclass of a supported type is not matched. No SupportedTypes list takes every type.
+            if ( this.context.IsSupported( value.GetType() ) ) {
                 DataDictionary dictionary =
                     GetDictionary( value.GetType() );
                 // The first value stored under a key wins; later adds with the same key are
@@ -108,7 +108,7 @@ namespace PersistentLib {
         public virtual void Add<TKey, TValue>( TKey key, TValue value ) {
             // Support is checked against the runtime type of value, but the table is chosen by the
             // declared TValue.
-            if ( this.context.SupportedTypes.Contains( value.GetType() ) ) {
+            if ( this.context.IsSupported( value.GetType() ) ) {
                 DataDictionary<TKey, TValue> dictionary = GetDictionary<TKey, TValue>();
                 if ( !dictionary.ContainsKey( key ) )
                     dictionary.Add( key, value );

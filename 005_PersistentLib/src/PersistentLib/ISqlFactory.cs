@@ -7,11 +7,6 @@ using System.Reflection;
 namespace PersistentLib {
 	public enum OnOff { On, Off };
 
-	public enum selectMethod {
-		dataset,
-		datareader
-	};
-
 	public delegate void UpdateParamsHandler( SqlParamDictionary paramlist );
 	public delegate void UpdateNotification();
 	public delegate void TransactionEvent( Transaction t );

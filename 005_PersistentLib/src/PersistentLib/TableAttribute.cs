@@ -3,9 +3,9 @@ using System;
 namespace PersistentLib
 {
     /// <summary>
-    /// Only classes can carry this; one per class, inherited by subclasses.
+    /// Classes and the interfaces of their records carry this; one per type, inherited by subclasses.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface)]
     public sealed class TableAttribute : Attribute
     {
         #region Properties
@@ -14,6 +14,16 @@ namespace PersistentLib
         public string TableName { get { return tableName; } set { tableName = value; } }
 
         #endregion
+
+        /// <summary>
+        /// Named forms of TableName.
+        /// </summary>
+        public string Name { get { return tableName; } set { tableName = value; } }
+        public string PhysicalTableName { get { return tableName; } set { tableName = value; } }
+
+        public TableAttribute()
+        {
+        }
 
         public TableAttribute(string TableName)
         {
