@@ -33,7 +33,7 @@ namespace BririLor
         {
             AssistantCall_Ex selectObj = new AssistantCall_Ex();
             selectObj.SqlFactory = sf;
-            List<AssistantCall_Ex> resultArray = selectObj.SelectList(SelectAll, selectObj.BuildParams_, ReadReader_ALL);
+            List<AssistantCall_Ex> resultArray = selectObj.SelectList<AssistantCall_Ex>(SelectAll, selectObj.BuildParams_, ReadReader_ALL);
             return resultArray;
         }
         #endregion
@@ -84,7 +84,7 @@ namespace BririLor
             selectObj.SqlFactory = sf;
             selectObj._ID = id;
 
-            AssistantCall_Ex result = selectObj.SelectSingleRow(SelectBy_ID, selectObj.BuildParams__ID, ReadReader_ALL);
+            AssistantCall_Ex result = selectObj.SelectSingleRow<AssistantCall_Ex>(SelectBy_ID, selectObj.BuildParams__ID, ReadReader_ALL);
             return result;
         }
         #endregion
@@ -108,7 +108,7 @@ namespace BririLor
             selectObj._BranchID = branchid;
             selectObj._Timestamp = timestamp;
 
-            AssistantCall_Ex result = selectObj.SelectSingleRow(SelectBy_BranchID_Timestamp, selectObj.BuildParams__BranchID_Timestamp, ReadReader_ALL);
+            AssistantCall_Ex result = selectObj.SelectSingleRow<AssistantCall_Ex>(SelectBy_BranchID_Timestamp, selectObj.BuildParams__BranchID_Timestamp, ReadReader_ALL);
             return result;
         }
 

@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
-using Excel;
 
 namespace BririLor
 {

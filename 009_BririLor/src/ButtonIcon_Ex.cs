@@ -299,7 +299,7 @@ namespace BririLor
             ButtonIcon_Ex selectObj = new ButtonIcon_Ex();
             selectObj.SqlFactory = sf;
             // Unfiltered select, so the parameter builder adds nothing.
-            List<ButtonIcon_Ex> resultArray = selectObj.SelectList(SelectAll, selectObj.BuildParams_, ReadReader_ALL);
+            List<ButtonIcon_Ex> resultArray = selectObj.SelectList<ButtonIcon_Ex>(SelectAll, selectObj.BuildParams_, ReadReader_ALL);
             return resultArray;
         }
         #endregion
@@ -341,7 +341,7 @@ namespace BririLor
             selectObj.SqlFactory = sf;
             selectObj._ID = id;
 
-            ButtonIcon_Ex result = selectObj.SelectSingleRow(SelectBy_ID, selectObj.BuildParams__ID, ReadReader_ALL);
+            ButtonIcon_Ex result = selectObj.SelectSingleRow<ButtonIcon_Ex>(SelectBy_ID, selectObj.BuildParams__ID, ReadReader_ALL);
             return result;
         }
         #endregion
@@ -359,7 +359,7 @@ namespace BririLor
             selectObj.SqlFactory = sf;
             selectObj._CountryID = countryid;
 
-            List<ButtonIcon_Ex> resultArray = selectObj.SelectList(SelectBy_CountryID, selectObj.BuildParams__CountryID, ReadReader_ALL);
+            List<ButtonIcon_Ex> resultArray = selectObj.SelectList<ButtonIcon_Ex>(SelectBy_CountryID, selectObj.BuildParams__CountryID, ReadReader_ALL);
             return resultArray;
         }
         #endregion

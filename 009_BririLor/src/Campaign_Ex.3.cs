@@ -9,12 +9,9 @@ using PersistentLib;
 using BririLor.MyServices;
 using Microsoft.WindowsAzure.Storage.Blob;
 using BririLor;
-using Excel;
-using Excel.Log;
 using System.Security.Cryptography;
 using OfficeOpenXml;
 using System.Net.NetworkInformation;
-using Iteedee.ApkReader;
 using Humanizer;
 using System.Security.Principal;
 

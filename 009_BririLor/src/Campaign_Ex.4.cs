@@ -5,13 +5,8 @@ using System.Linq;
 using Microsoft.WindowsAzure.Storage.Blob;
 using System.Web;
 using PersistentLib;
-using SqlPersistentLib;
 using System.Xml.Serialization;
-using GoogleMaps.LocationServices;
 using static PersistentLib.PersistentObject;
-using PersistentLib.UDItems;
-using BririLor.Utils.FB;
-using BririLor.Utils.Twitter;
 
 
 namespace BririLor

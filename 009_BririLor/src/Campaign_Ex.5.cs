@@ -13,7 +13,6 @@ using Microsoft.WindowsAzure.Storage.Blob;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Auth;
 using Newtonsoft.Json.Linq;
-using Schemas.MeLib;
 using OfficeOpenXml;
 
 namespace BririLor

@@ -9,24 +9,8 @@ using System.Xml.Serialization;
 
 namespace BririLor
 {
-    [Serializable()]
-    public class Campaign_Ex : Campaign
+    public partial class Campaign_Ex : Campaign
     {
-        private CntSetting_Ex _p_MySettings;
-        private CntSetting_Ex _p_OldSettings;
-        private ObservableCollection<Page_Ex> _p_Pages;
-        private ContentFirstPage_Ex _p_MyFirstPage;
-        private Page_Ex _p_OldFirstPage;
-        private bool _p_IsDefaultContent;
-        private bool _p_IsSettingDefaultContent;
-        private string _p_ForegroundColor;
-        protected Country_Ex _p_MyCountry;
-        protected int? _p_videowallid;
-        protected Guid? _p_deviceid;
-        protected Guid? _p_branchid;
-
-        public bool _IsSelected { get; set; }
-        public ObservableCollection<PmAppCnt_Ex> _MyApps { get; set; }
         /// <summary>
         /// Any exception from Delete is swallowed and reported only as false.
         /// </summary>
@@ -83,7 +67,6 @@ namespace BririLor
             }
         }
 
-        private bool _p_SavingSettings = false;
         [XmlIgnore]
         public bool _SavingSettings
         {
@@ -357,7 +340,6 @@ namespace BririLor
             return true;
         }
 
-        private bool _p_MustShowExternalAppFirstTouch = false;
         [XmlIgnore]
         public bool _MustShowExternalAppFirstTouch
         {
@@ -369,7 +351,6 @@ namespace BririLor
             }
         }
 
-        private bool _p_MustShowAppsFirstTouch = false;
         [XmlIgnore]
         public bool _MustShowAppsFirstTouch
         {
@@ -381,7 +362,6 @@ namespace BririLor
             }
         }
 
-        private bool _p_MustShowAppsFirstPage = false;
         [XmlIgnore]
         public bool _MustShowAppsFirstPage
         {
@@ -556,20 +536,6 @@ namespace BririLor
         #region Generated Code. SQL and SP based data access methods for table 'dbo.Campaigns'.
 
         /*****************************************************************************/
-
-        private static string SelectAll = "SELECT ID, CountryID, [Name], StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall FROM dbo.Campaigns";
-
-        private static string SelectBy_ID = "SELECT ID, CountryID, [Name], StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall FROM dbo.Campaigns WHERE (ID = @ID)";
-
-        private static string SelectBy_CountryID_IsContent = "SELECT ID, CountryID, [Name], StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall FROM dbo.Campaigns WHERE (CountryID = @CountryID) AND (IsContent = @IsContent)";
-
-        private static string SelectBy_CountryID = "SELECT ID, CountryID, [Name], StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall FROM dbo.Campaigns WHERE (CountryID = @CountryID)";
-
-        private static string SelectBy_CountryID_Name = "SELECT ID, CountryID, [Name], StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall FROM dbo.Campaigns WHERE (CountryID = @CountryID) AND ([Name] = @Name)";
-
-        private static string SelectBy_BranchID_VideoWallID = "SELECT ID, CountryID, [Name], StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall FROM dbo.Campaigns WHERE (BranchID = @BranchID) and (VideoWallID = @VideoWallID)";
-
-        private static string SelectBy_DeviceID_IsContent = "SELECT ID, CountryID, [Name], StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall FROM dbo.Campaigns WHERE (DeviceID = @DeviceID) and (IsContent = @IsContent)";
 
         public virtual void UpdateParams_(SqlParamDictionary paramlist)
         {

@@ -527,7 +527,6 @@ namespace BririLor
         #endregion
 
         #region accessing private fields
-        private bool _MyCountryResolved = true;
        
         #endregion
 	}

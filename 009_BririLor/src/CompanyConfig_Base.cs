@@ -1,5 +1,4 @@
 using System;
-using telneNor.Lib;
 using System.Xml.Serialization;
 using System.Web;
 

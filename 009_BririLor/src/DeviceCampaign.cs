@@ -1,5 +1,4 @@
 using PersistentLib;
-using PersistentLib.Linq;
 using System;
 using System.Data;
 using System.Collections.Generic;

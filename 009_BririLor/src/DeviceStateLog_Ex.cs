@@ -4,7 +4,6 @@ using PersistentLib;
 using System.Data;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
-using BririLor.DataLayer;
 
 namespace BririLor
 {

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Security.Cryptography;
 
 using PersistentLib;
-using Excel;
 
 
 namespace BririLor

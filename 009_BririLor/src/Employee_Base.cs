@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 
 using PersistentLib;
-using Excel;
 
 
 namespace BririLor

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using PersistentLib;
-using Excel;
 using System.Xml.Serialization;
 using System.Reflection;
 

@@ -382,22 +382,22 @@ namespace BririLor
 		#region Row & Reader methods
 		public override void ParseRow(System.Data.DataRow row)
 		{
-			_ID = GetRowValue<Guid?>(row, "ID");
-			_CompanyID = GetRowValue<Guid?>(row, "CompanyID");
-			_DealerID = GetRowValue<Guid?>(row, "DealerID");
-			_ForDealer = GetRowValue<bool?>(row, "ForDealer");
-			_No = GetRowValue<String>(row, "No");
-			_Po = GetRowValue<String>(row, "Po");
-			_Timestamp = GetRowValue<DateTime?>(row, "Timestamp");
-			_Tax = GetRowValue<Int32?>(row, "Tax");
-			_Amount = GetRowValue<Decimal?>(row, "Amount");
-			_TotalAfterTax = GetRowValue<Decimal?>(row, "TotalAfterTax");
-			_FromDate = GetRowValue<DateTime?>(row, "FromDate");
-			_ToDate = GetRowValue<DateTime?>(row, "ToDate");
-			_PaymentTerms = GetRowValue<String>(row, "PaymentTerms");
-			_CreditNote = GetRowValue<bool?>(row, "CreditNote");
-			_CreditNoteNo = GetRowValue<String>(row, "CreditNoteNo");
-			_CreditNoteTimestamp = GetRowValue<DateTime?>(row, "CreditNoteTimestamp");
+			_ID = (Guid?)GetRowValue(row, "ID");
+			_CompanyID = (Guid?)GetRowValue(row, "CompanyID");
+			_DealerID = (Guid?)GetRowValue(row, "DealerID");
+			_ForDealer = (bool?)GetRowValue(row, "ForDealer");
+			_No = (String)GetRowValue(row, "No");
+			_Po = (String)GetRowValue(row, "Po");
+			_Timestamp = (DateTime?)GetRowValue(row, "Timestamp");
+			_Tax = (Int32?)GetRowValue(row, "Tax");
+			_Amount = (Decimal?)GetRowValue(row, "Amount");
+			_TotalAfterTax = (Decimal?)GetRowValue(row, "TotalAfterTax");
+			_FromDate = (DateTime?)GetRowValue(row, "FromDate");
+			_ToDate = (DateTime?)GetRowValue(row, "ToDate");
+			_PaymentTerms = (String)GetRowValue(row, "PaymentTerms");
+			_CreditNote = (bool?)GetRowValue(row, "CreditNote");
+			_CreditNoteNo = (String)GetRowValue(row, "CreditNoteNo");
+			_CreditNoteTimestamp = (DateTime?)GetRowValue(row, "CreditNoteTimestamp");
 		}
 
 		public override void ReadReader ( PersistentObject item, ReaderWrapper reader )

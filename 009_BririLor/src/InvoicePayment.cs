@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Xml.Serialization;
 
 using PersistentLib;
-using PersistentLib.DataSet;
 
 using SysConvert = System.Convert;
 

@@ -1,8 +1,6 @@
 #region Using Directives
 
 using PersistentLib;
-using PersistentLib.db;
-using PersistentLib.DB;
 using System;
 using System.Collections.Generic;
 using System.Linq;

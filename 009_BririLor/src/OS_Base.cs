@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using PersistentLib;
-using PersistentLib.Json;
 
 namespace BririLor
 {

@@ -1,6 +1,5 @@
 using System;
 using PersistentLib;
-using PersistentLib.Json;
 
 namespace BririLor
 {

@@ -2,7 +2,6 @@ using PersistentLib;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using PersistentLib.Parser;
 
 namespace BririLor
 {

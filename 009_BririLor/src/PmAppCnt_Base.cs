@@ -3,7 +3,6 @@ using System.Data.Sql;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using PersistentLib;
-using ComBase;
 
 namespace BririLor
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using PersistentLib;
-using ComBase;
 
 namespace BririLor
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PersistentLib;
-using PersistentLib.Misc;
-using Campaign_Ex;
+using static BririLor.Campaign_Ex;
 using BriveTec.Helpers;
 using Newtonsoft.Json;
 using System.Net.Http;

@@ -1,33 +1,5 @@
 namespace BririLor
 {
-	/// <summary>
-	/// Contract shared by every position report, so `Copy` and `IsEqual` can take any implementer.
-	/// Every value member is nullable, so a report may leave any column unset.
-	/// </summary>
-	public interface IPositionNew : PersistentLib.IPersistentObject
-	{
-		System.Nullable<System.Guid> _ID { get; set; }
-		System.Nullable<int> _Code { get; set; }
-		System.Nullable<System.Guid> _SpotID { get; set; }
-		System.Nullable<System.Guid> _BranchID { get; set; }
-		System.Nullable<System.Guid> _DeviceID { get; set; }
-		string _ComID { get; set; }
-		string _Imei { get; set; }
-		System.Nullable<int> _BatteryLevel { get; set; }
-		System.Nullable<int> _BatteryState { get; set; }
-		System.Nullable<bool> _PosChanged { get; set; }
-		System.Nullable<int> _Mode { get; set; }
-		System.Nullable<System.DateTime> _ServerTimestamp { get; set; }
-		System.Nullable<System.Guid> _CountryID { get; set; }
-		System.Nullable<int> _BatteryTemp { get; set; }
-		string _UpTime { get; set; }
-		System.Nullable<decimal> _Latitude { get; set; }
-		System.Nullable<decimal> _Longitude { get; set; }
-	}
-}
-
-namespace BririLor
-{
 	#region Class PositionNew
 	/// <summary>
 	/// Row mapper for the PositionNew table. Each column name appears in the attributes, both

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Xml.Serialization;
 using PersistentLib;
-using DSCriteria;
 
 namespace BririLor
 {

@@ -1,5 +1,4 @@
 using PersistentLib;
-using DSCriteria;
 
 namespace BririLor
 {

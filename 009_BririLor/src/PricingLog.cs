@@ -338,6 +338,17 @@ namespace BririLor
 			_PriceType
 		}
 
+		/// <summary>
+		/// Where a price change came from (the Source column).
+		/// </summary>
+		public enum SourceTypes
+		{
+			Manual,
+			Excel,
+			Device,
+			WebService
+		}
+
 
 			/// <summary>
 			/// Only accepts a PricingLog; any other PersistentObject makes the cast throw

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PersistentLib;
 using System.Data;
-using PersistentLib2009.Enums;
 
 namespace BririLor
 {

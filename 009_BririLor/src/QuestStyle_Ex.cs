@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using PersistentLib;
-using Iteedee.ApkReader;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 

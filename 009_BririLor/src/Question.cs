@@ -177,19 +177,19 @@ namespace BririLor
 		{
 			// ParseRow looks up columns by their mixed-case names. ReadReader below uses
 			// upper-case names for all columns except ID.
-			_ID = GetRowValue < Guid? >(row, "ID");
-			_QuestionnarieID = GetRowValue < Guid? >(row, "QuestionnarieID");
-			_LanguageID = GetRowValue < Guid? >(row, "LanguageID");
-			_Question = GetRowValue < string >(row, "Question");
-			_No = GetRowValue < int? >(row, "No");
+			_ID = (Guid?)GetRowValue(row, "ID");
+			_QuestionnarieID = (Guid?)GetRowValue(row, "QuestionnarieID");
+			_LanguageID = (Guid?)GetRowValue(row, "LanguageID");
+			_Question = (string)GetRowValue(row, "Question");
+			_No = (int?)GetRowValue(row, "No");
 		}
 		public override void ReadReader(PersistentObject item, ReaderWrapper reader)
 		{
-			((Question)item)._ID = reader.GetField<Guid? >("ID");
-			((Question)item)._QuestionnarieID = reader.GetField<Guid? >("QUESTIONNARIEID");
-			((Question)item)._LanguageID = reader.GetField<Guid? >("LANGUAGEID");
-			((Question)item)._Question = reader.GetField<string >("QUESTION");
-			((Question)item)._No = reader.GetField<int? >("NO");
+			((Question)item)._ID = (Guid?)reader.GetField("ID");
+			((Question)item)._QuestionnarieID = (Guid?)reader.GetField("QUESTIONNARIEID");
+			((Question)item)._LanguageID = (Guid?)reader.GetField("LANGUAGEID");
+			((Question)item)._Question = (string)reader.GetField("QUESTION");
+			((Question)item)._No = (int?)reader.GetField("NO");
 		}
 
 	/// <summary>

@@ -6,7 +6,6 @@ using PersistentLib;
 using System.Data;
 using Microsoft.SqlServer.Server;
 using System.Threading.Tasks;
-using PersistentLib.SchemaGenerators.MySql;
 using BririLor.Helpers;
 using System.Xml.Serialization;
 

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Reflection;
 
-using GoogleMaps.LocationServices;
 using PersistentLib;
 
 namespace BririLor

@@ -12,7 +12,6 @@ using System.Collections.ObjectModel;
 using System.Xml.Serialization;
 using System.Reflection;
 
-using GoogleMaps.LocationServices;
 using PersistentLib;
 using System.Windows.Interop;
 

@@ -8,7 +8,6 @@ namespace BririLor
 	using Newtonsoft.Json;
     using PersistentLib;
 	
-	using PersistentLib.Linq;
 	using Newtonsoft.Json.Linq;
 
     /// <summary>

@@ -256,11 +256,11 @@ namespace BririLor
 		public override void UpdateDataParameters(SqlParamDictionary paramlist)
 		{
 			// These keys must match those added in BuildDataParams.
-			base.SetParameterValue(paramlist, "@ID", this._ID);
-			base.SetParameterValue(paramlist, "@Name", this._Name);
-			base.SetParameterValue(paramlist, "@CompanyID", this._CompanyID);
-			base.SetParameterValue(paramlist, "@Schedule", this._Schedule);
-			base.SetParameterValue(paramlist, "@Version", this._Version);
+			SetParameterValue(paramlist, "@ID", this._ID);
+			SetParameterValue(paramlist, "@Name", this._Name);
+			SetParameterValue(paramlist, "@CompanyID", this._CompanyID);
+			SetParameterValue(paramlist, "@Schedule", this._Schedule);
+			SetParameterValue(paramlist, "@Version", this._Version);
 		}
 	// ============================================================================
 	// XML Snapshot functions overrides

@@ -5,7 +5,6 @@ using System.Data;
 
 namespace BririLor
 {
-	[Serializable]
 	public partial class StoreHours_Ex : StoreHours
 	{
 		public StoreHours_Ex() : base() { }

@@ -6,9 +6,6 @@
  using System.Xml.Serialization;
  using System.Reflection;
  using PersistentLib;
- using PersistentLib.Data;
- using PersistentLib.Web;
- using PersistentLib.DataAdapters;
  
  
  

@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization.Json;
 using System.Web;
 using PersistentLib;
-using PersistentLib.AzureStorage;
-using PersistentLib.Database;
-using PersistentLib.ProjectMe;
 using System.Data;
-using PersistentLib.Excels;
-using PersistentLib.Pagination;
 namespace BririLor
 {
         using System.Data;

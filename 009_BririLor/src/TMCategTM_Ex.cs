@@ -36,18 +36,18 @@ namespace BririLor
 
         private static void ParseRow_ALL(PersistentLib.PersistentObject item, DataRow row)
         {
-			((TMCategTM_Ex)item)._TMCategID                       = (Guid?)                   TMCategTM.GetRowValue(row, (int) TMCategTM.ColumnEnum.TMCategID);
-			((TMCategTM_Ex)item)._TeachMeID                       = (Guid?)                   TMCategTM.GetRowValue(row, (int) TMCategTM.ColumnEnum.TeachMeID);
-			((TMCategTM_Ex)item)._No                              = (Int16?)                  TMCategTM.GetRowValue(row, (int) TMCategTM.ColumnEnum.No);
-			((TMCategTM_Ex)item)._WhoChangeTimestamp              = (DateTime?)               TMCategTM.GetRowValue(row, (int) TMCategTM.ColumnEnum.WhoChangeTimestamp);
+			((TMCategTM_Ex)item)._TMCategID                       = (Guid?)                   TMCategTM.GetRowValue(row, (int) TMCategTM.Fields._TMCategID);
+			((TMCategTM_Ex)item)._TeachMeID                       = (Guid?)                   TMCategTM.GetRowValue(row, (int) TMCategTM.Fields._TeachMeID);
+			((TMCategTM_Ex)item)._No                              = (Int16?)                  TMCategTM.GetRowValue(row, (int) TMCategTM.Fields._No);
+			((TMCategTM_Ex)item)._WhoChangeTimestamp              = (DateTime?)               TMCategTM.GetRowValue(row, (int) TMCategTM.Fields._WhoChangeTimestamp);
         }
 
 		private static void ReadReader_ALL(PersistentLib.PersistentObject item, PersistentLib.ReaderWrapper reader)
         {
-            ((TMCategTM_Ex)item)._TMCategID                       = (Guid?)                    reader.GetField((int) TMCategTM.ColumnEnum.TMCategID);
-            ((TMCategTM_Ex)item)._TeachMeID                       = (Guid?)                    reader.GetField((int) TMCategTM.ColumnEnum.TeachMeID);
-            ((TMCategTM_Ex)item)._No                              = (Int16?)                   reader.GetField((int) TMCategTM.ColumnEnum.No);
-            ((TMCategTM_Ex)item)._WhoChangeTimestamp              = (DateTime?)                reader.GetField((int) TMCategTM.ColumnEnum.WhoChangeTimestamp);
+            ((TMCategTM_Ex)item)._TMCategID                       = (Guid?)                    reader.GetField((int) TMCategTM.Fields._TMCategID);
+            ((TMCategTM_Ex)item)._TeachMeID                       = (Guid?)                    reader.GetField((int) TMCategTM.Fields._TeachMeID);
+            ((TMCategTM_Ex)item)._No                              = (Int16?)                   reader.GetField((int) TMCategTM.Fields._No);
+            ((TMCategTM_Ex)item)._WhoChangeTimestamp              = (DateTime?)                reader.GetField((int) TMCategTM.Fields._WhoChangeTimestamp);
         }
         
 		private static string SelectBy_TMCategID_TeachMeID	=	"Select TMCategTM.TMCategID, TMCategTM.TeachMeID, TMCategTM.No, TMCategTM.WhoChangeTimestamp from TMCategTM where TMCategID = @TMCategID  and TeachMeID = @TeachMeID ";

@@ -34,7 +34,7 @@ namespace BririLor
         {
             UserServedCall_Ex selectObj = new UserServedCall_Ex();
             selectObj.SqlFactory = sf;
-            List<UserServedCall_Ex> resultArray = selectObj.SelectList(SelectAll, selectObj.BuildParams_, ReadReader_ALL);
+            List<UserServedCall_Ex> resultArray = selectObj.SelectList<UserServedCall_Ex>(SelectAll, selectObj.BuildParams_, ReadReader_ALL);
             return resultArray;
         }
         #endregion
@@ -78,7 +78,7 @@ namespace BririLor
             selectObj.SqlFactory = sf;
             selectObj._ID = id;
 
-            UserServedCall_Ex result = selectObj.SelectSingleRow(SelectBy_ID, selectObj.BuildParams__ID, ReadReader_ALL);
+            UserServedCall_Ex result = selectObj.SelectSingleRow<UserServedCall_Ex>(SelectBy_ID, selectObj.BuildParams__ID, ReadReader_ALL);
             return result;
         }
         #endregion
@@ -101,7 +101,7 @@ namespace BririLor
             selectObj._UserID = userid;
             selectObj._AssistantCallID = assistantcallid;
 
-            UserServedCall_Ex result = selectObj.SelectSingleRow(SelectBy_UserID_AssistantCallID, selectObj.BuildParams__UserID_AssistantCallID, ReadReader_ALL);
+            UserServedCall_Ex result = selectObj.SelectSingleRow<UserServedCall_Ex>(SelectBy_UserID_AssistantCallID, selectObj.BuildParams__UserID_AssistantCallID, ReadReader_ALL);
             return result;
         }
 

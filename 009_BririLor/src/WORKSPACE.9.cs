@@ -1,41 +1,30 @@
 using System;
 using System.Collections.Generic;
-using Persistent;
 using System.Timers;
 using Newtonsoft.Json;
 using System.Windows;
-using PostSharp.Aspects;
 using System.Web.Script.Serialization;
 using System.Windows.Controls;
-using BririLor.Signage;
 using System.Linq;
 using System.Data;
 using MySql.Data.MySqlClient;
 using System.Web;
 using BririLor.Helpers;
 using System.Net.Http;
-using BririLor.Apparatus;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Web.UI;
 using Microsoft.WindowsAzure.Storage.Blob;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
 using System.ComponentModel;
-using Persistent.APIEntities;
-using BririLor.DataSet1TableAdapters;
-using Persistent.Entities;
 using System.Collections.ObjectModel;
 
 using OfficeOpenXml;
 
 using Image = System.Windows.Controls.Image;
 using Rectangle = System.Windows.Shapes.Rectangle;
-using BririLor.Json;
 using Newtonsoft.Json.Linq;
 using System.Xml.Serialization;
 using GoogleMaps.LocationServices;
-using Spot_Ex_User_Windows_App;
 using System.Threading.Tasks;
 using System.Web.Hosting;
 using System.Security.Principal;
@@ -971,6 +960,28 @@ namespace BririLor
             }
             
         }
+
+        /// <summary>
+        /// Called when a bundle operation sent to the service completes, with the ID of its log entry: the entry is
+        /// read again and its state put into the active-task list, then the busy animation follows the list.
+        /// </summary>
+        public void ChangeActiveTaskState(Guid logID)
+        {
+            BundleOperationsLog_Ex log = BundleOperationsLog_Ex.Find(_SqlFactory, logID);
+            BundleOperationsLog_Ex task = _ActiveTasks.FirstOrDefault(i => i._ID == logID);
+            if (log != null && task != null)
+            {
+                task._TaskState = log._TaskState;
+                task._FinishTime = log._FinishTime;
+                task.SendPropertyChanged("_Running");
+                task.SendPropertyChanged("_HasFinished");
+                task.SendPropertyChanged("_HasFailed");
+                task.SendPropertyChanged("_ActiveTaskDescription");
+                task.SendPropertyChanged("_FinishTimestamp");
+            }
+            _ActiveTasksAnimation = _ActiveTasks.FirstOrDefault(i => i._Running) != null;
+        }
+
         public Boolean _ActiveTasksAnimation
         {
             get

@@ -566,5 +566,107 @@ namespace BririLor
 
             return boLog;
         }
+    
+
+        /// <summary>
+        /// Logs where campaigns are added: the campaigns, then the same store, device, video-sync or spot steps as
+        /// LogAddContentWhere, under _TypeGroup 1.
+        /// </summary>
+        public BundleOperationsLog_Ex LogAddCampaignsWhere(Guid ID, string UserID, bool selection, string CountryID, List<string> CampaignIDs, List<string> StoreIDs, List<string> DeviceIDs, List<string> VideoSyncIDs, List<string> SpotIDs, int spotPositionsSelection)
+        {
+            var bol = new BoLog();
+            var bos1 = new BoStep(1, "Selected Campaign(s)", "");
+            foreach (var campaignID in CampaignIDs)
+            {
+                var campaign = _AllCampaigns.FirstOrDefault(i => i._ID.ToString() == campaignID);
+                bos1._BoObjects.Add(new BoObject(campaign.GetType().Name, campaignID, campaign._Name, 0.ToString()));
+            }
+            bol._BoSteps.Add(bos1);
+            bol._BoSteps.AddRange(WhereSteps(selection, StoreIDs, DeviceIDs, VideoSyncIDs, SpotIDs, spotPositionsSelection));
+            return InsertBoLog(ID, UserID, CountryID, "Where Add", bol);
+        }
+
+        /// <summary>
+        /// Logs where a content or a campaign is removed: the content or campaign, then the same store, device,
+        /// video-sync or spot steps as the where-add logs, under _TypeGroup 1.
+        /// </summary>
+        public BundleOperationsLog_Ex LogRemoveContentCampaignWhere(Guid ID, string UserID, bool selection, string CountryID, string ContentOrCampaignID, bool isContent, List<string> StoreIDs, List<string> DeviceIDs, List<string> VideoSyncIDs, List<string> SpotIDs, int spotPositionsSelection)
+        {
+            var bol = new BoLog();
+            var bos1 = new BoStep(1, isContent ? "Selected Content" : "Selected Campaign", "");
+            var item = (isContent ? _AllContents : _AllCampaigns).FirstOrDefault(i => i._ID.ToString() == ContentOrCampaignID);
+            bos1._BoObjects.Add(new BoObject(item.GetType().Name, ContentOrCampaignID, item._Name, 0.ToString()));
+            bol._BoSteps.Add(bos1);
+            bol._BoSteps.AddRange(WhereSteps(selection, StoreIDs, DeviceIDs, VideoSyncIDs, SpotIDs, spotPositionsSelection));
+            return InsertBoLog(ID, UserID, CountryID, "Where Remove", bol);
+        }
+
+        /// <summary>
+        /// Steps 2 and 3 of a where log, laid out as in LogAddContentWhere.
+        /// </summary>
+        private List<BoStep> WhereSteps(bool selection, List<string> StoreIDs, List<string> DeviceIDs, List<string> VideoSyncIDs, List<string> SpotIDs, int spotPositionsSelection)
+        {
+            var steps = new List<BoStep>();
+            BoStep stores = new BoStep(0, "Selected Store(s)", "");
+            foreach (var storeID in StoreIDs)
+            {
+                var store = _Branches.FirstOrDefault(i => i._ID.ToString() == storeID);
+                stores._BoObjects.Add(new BoObject(store.GetType().Name, storeID, store._Name, null));
+            }
+            BoStep targets;
+            if (SpotIDs != null)
+            {
+                var title = "Selected Spot(s)";
+                if (spotPositionsSelection == 0) title += " All Positions";
+                else if (spotPositionsSelection == 1) title += " Main Positions";
+                else if (spotPositionsSelection == 2) title += " Paired Positions";
+                targets = new BoStep(0, title, "");
+                foreach (var spotID in SpotIDs)
+                {
+                    var spot = _Spots.FirstOrDefault(i => i._ID.ToString() == spotID);
+                    targets._BoObjects.Add(new BoObject(spot.GetType().Name, spotID, spot._Name, ""));
+                }
+                selection = false;
+            }
+            else if (VideoSyncIDs == null)
+            {
+                targets = new BoStep(0, "Selected Device(s)", "");
+                foreach (var deviceID in DeviceIDs)
+                {
+                    var device = _Devices.FirstOrDefault(i => i._ID.ToString() == deviceID);
+                    targets._BoObjects.Add(new BoObject(device.GetType().Name, deviceID, device._Name, null));
+                }
+            }
+            else
+            {
+                targets = new BoStep(0, "Selected Video Sync(s)", "");
+                foreach (var vsID in VideoSyncIDs)
+                {
+                    var vs = _VideoWalls.FirstOrDefault(i => i._ID == int.Parse(vsID));
+                    targets._BoObjects.Add(new BoObject(vs.GetType().Name, vsID, vs._Name, null));
+                }
+            }
+            steps.Add(selection ? stores : targets);
+            steps.Add(selection ? targets : stores);
+            steps[0]._No = 2;
+            steps[1]._No = 3;
+            return steps;
+        }
+
+        private BundleOperationsLog_Ex InsertBoLog(Guid ID, string UserID, string CountryID, string type, BoLog bol)
+        {
+            var boLog = new BundleOperationsLog_Ex();
+            boLog._ID = ID;
+            boLog._UserID = new Guid(UserID);
+            boLog._CountryID = new Guid(CountryID);
+            boLog._Type = type;
+            boLog._TypeGroup = 1;
+            boLog._Timestamp = DateTime.UtcNow;
+            boLog._Json = new JavaScriptSerializer().Serialize(bol);
+            boLog._TaskState = PmHelper.TaskState.Running.ToString();
+            boLog.SqlFactory = _SqlFactory;
+            boLog.Insert();
+            return boLog;
+        }
     }
 }

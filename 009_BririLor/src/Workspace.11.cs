@@ -1,12 +1,6 @@
-using CommonLib;
-using LorrozaClasses;
-using LorrozaDataFunctions;
 using Humanizer;
 using Newtonsoft.Json;
-using PersistentLib2009;
 using BriveTec.Helpers;
-using BririLor.VO;
-using BririLor.VO.Implementation;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -493,6 +487,21 @@ namespace BririLor
             return parent;
         }
         #endregion
+
+        /// <summary>
+        /// Prices each statistic by the company's steps: the step with the highest FromShowPerc that the
+        /// statistic's ShowPerc reaches gives the percent of the start price charged (e.g. steps 0:50 and 80:100
+        /// charge a 200 start price 100 at 60% shown and 200 at 85%). Below every step the start price stands.
+        /// </summary>
+        private List<DslStatistic> calculatePriceFromDsl(List<DslStatistic> statistics, List<DslPriceStep> pricesPolicy)
+        {
+            foreach (DslStatistic stat in statistics)
+            {
+                DslPriceStep step = (pricesPolicy ?? new List<DslPriceStep>()).Where(i => stat.ShowPerc >= i.FromShowPerc).OrderByDescending(i => i.FromShowPerc).FirstOrDefault();
+                stat.FinalPrice = step == null ? stat.StartPrice : Math.Round(stat.StartPrice * step.PricePerc / 100, 2);
+            }
+            return statistics;
+        }
 
         #region _DslGeneralStats
         public DslGeneralStats _DslGeneralStats

@@ -17,7 +17,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Windows;
 using System.Linq;
-using Iteedee.ApkReader;
 using BririLor.Helpers;
 using BririLor.BundleOperations;
 

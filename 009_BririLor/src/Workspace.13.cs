@@ -159,7 +159,7 @@ namespace BririLor
             List<LibraryMedia_Ex> successful_files = new List<LibraryMedia_Ex>();
             List<LibraryMedia_Ex> failed_files = new List<LibraryMedia_Ex>();
             List<LibraryMedia_Ex> dependant_filenames = new List<LibraryMedia_Ex>();
-            Workspace.FileUsed usedInContent;
+            FileUsed usedInContent;
             if (replace)
             {
                 if (existFiles.Count > 0)
@@ -170,7 +170,7 @@ namespace BririLor
                         // Replacing a target that content refers to would change what that content
                         // shows.
                         usedInContent = FileUsedInContent(item);
-                        if (usedInContent == Workspace.FileUsed.No)
+                        if (usedInContent == FileUsed.No)
                         {
                             // Looks up the target by exact name. If no file in folder has that
                             // name, attachment is null and is passed to the usage check as null.

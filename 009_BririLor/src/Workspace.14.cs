@@ -18,8 +18,6 @@ namespace BririLor
     {
 
         #region Memebers
-        public LibraryMedia_Ex _LibrarySelectedItem { get; set; }
-        public bool _Uploading { get; set; }//If something is being uploading to show a message while closing app
         public string _Environment { get; set; }
         public string _WorkFolder { get; set; } //local path for work dir
         public PersistentLib.SqlServerFactory _SqlFactory { get; set; }

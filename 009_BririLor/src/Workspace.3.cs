@@ -1,4 +1,3 @@
-using Iteedee.ApkReader;
 using BririLor.MyServices;
 using System;
 using System.Collections.Generic;
@@ -36,7 +35,7 @@ namespace BririLor
                     // backslashes.
                     string folder = item.Replace(folderPath, "").TrimStart('\\');
                     string BlobName = name + "/global/" + templateName + "/" + folder;
-                    string strPath = helper.UploadBlobWithoutSaS(containerApps, BlobName, item, null, "PmApp", hash, this);
+                    helper.UploadBlobWithoutSaS(containerApps, BlobName, item, null, "PmApp", hash, this);
                 }
                 // One base path is returned for the whole template, not one per file.
                 paths.Add(basePath);
@@ -45,7 +44,7 @@ namespace BririLor
 
                 string biBlobName = name + "/bi.png";
                 string biHash = PmHelper.GetHash(biPath);
-                string biUrl = helper.UploadBlobWithoutSaS(containerApps, biBlobName, biPath, null, "PmApp", biHash, this);
+                helper.UploadBlobWithoutSaS(containerApps, biBlobName, biPath, null, "PmApp", biHash, this);
                 paths.Add(biBasePath);
 
                 return paths;

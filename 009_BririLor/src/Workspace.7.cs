@@ -1,6 +1,5 @@
 namespace BririLor
 {
-    using Iteedee.ApkReader;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -8,7 +7,6 @@ namespace BririLor
     using System.Runtime.Serialization.Json;
     using System.Web.UI.HtmlControls;
 
-    using PersistentLib2009;
     using System.Security.Cryptography;
 
     using Newtonsoft.Json;

@@ -164,5 +164,76 @@ namespace BririLor
         }
 
 
+    
+
+        /// <summary>
+        /// The country's social links, as the settings screen edits them (_MyFacebook and the like).
+        /// </summary>
+        public SocialMe_Ex _SocialMe { get { return _p_SocialMe; } set { _p_SocialMe = value; SendPropertyChanged("_SocialMe"); } }
+        private SocialMe_Ex _p_SocialMe;
+
+        /// <summary>
+        /// The country's TryMe and SocialMe times, as the settings screen edits them.
+        /// </summary>
+        public TimeSetting_Ex _TimeSetting { get { return _p_TimeSetting; } set { _p_TimeSetting = value; SendPropertyChanged("_TimeSetting"); } }
+        private TimeSetting_Ex _p_TimeSetting;
+
+        public DeviceDetailSettings_Ex _DeviceDetailSettings { get { return _p_DeviceDetailSettings; } set { _p_DeviceDetailSettings = value; SendPropertyChanged("_DeviceDetailSettings"); } }
+
+        /// <summary>
+        /// Stores the edited social links when any differs from the stored one; false when nothing changed or
+        /// none are loaded.
+        /// </summary>
+        private bool SaveSocialMe()
+        {
+            SocialMe_Ex s = _SocialMe;
+            if (s == null || (s._MyFacebook == s._Facebook && s._MyGooglePlus == s._GooglePlus && s._MyTwitter == s._Twitter &&
+                s._MyYoutube == s._Youtube && s._MyEshop == s._Eshop && s._MyWebPage == s._WebPage))
+                return false;
+            s._Facebook = s._MyFacebook;
+            s._GooglePlus = s._MyGooglePlus;
+            s._Twitter = s._MyTwitter;
+            s._Youtube = s._MyYoutube;
+            s._Eshop = s._MyEshop;
+            s._WebPage = s._MyWebPage;
+            s.Update();
+            return true;
+        }
+
+        /// <summary>
+        /// Stores the edited TryMe and SocialMe times when either changed.
+        /// </summary>
+        private bool SaveTimes()
+        {
+            TimeSetting_Ex t = _TimeSetting;
+            if (t == null || (t._MyTryMeTime == t._TryMeTime && t._MySocialMeTime == t._SocialMeTime))
+                return false;
+            t._TryMeTime = t._MyTryMeTime;
+            t._SocialMeTime = t._MySocialMeTime;
+            t.Update();
+            return true;
+        }
+
+        /// <summary>
+        /// Stores the edited number of device details and how many of them are shown, when either changed.
+        /// </summary>
+        private bool SaveDeviceDetailSettings()
+        {
+            DeviceDetailSettings_Ex d = _DeviceDetailSettings;
+            if (d == null || (d._MyDetailsNo == d._DetailsNo && d._MyDetailsToShow == d._DetailsToShow))
+                return false;
+            d._DetailsNo = d._MyDetailsNo;
+            d._DetailsToShow = d._MyDetailsToShow;
+            d.Update();
+            return true;
+        }
+
+        /// <summary>
+        /// Tells the service that the country's settings changed, so its devices load them again.
+        /// </summary>
+        private void UpdateDeviceSettingsVersion()
+        {
+            new MyServices.MyServices().UpdateCountryLastChange(_SelectedCountry._ID.ToString(), _Environment);
+        }
     }
 }

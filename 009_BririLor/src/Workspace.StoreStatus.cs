@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using PersistentLib2009;
-using BririLor.Classes.CustomClasses;
 using BririLor.Helpers;
 using BririLor.MyServices;
 using System;

@@ -1018,116 +1018,9 @@ namespace BririLor
         /// Copy targets as a NameValueCollection, which lets one key hold more than one value.
         /// </summary>
         private System.Collections.Specialized.NameValueCollection _p_CopyDestination;
-
-        private bool _p_RemovingFileFromContents;
-        #endregion
-
-        #region ProofOfPlay
-
-        private bool _p_OnlyCustomerCount;
-
-        private bool _p_ShowProofOfPlayExport;
-
-        private Branch_Ex _p_PofSelectedStore;
-
-        private DateTime? _p_PofFromDate;
-
-        private DateTime? _p_PofToDate;
-        #endregion
-
-        #region Questionnaire
-
-        private bool _p_SavingQuestStyle;
-
-        private QuestStyle_Ex _p_QuestionnaireStyle;
-
-        private bool _p_QuestStyleLoaded;
-
-        private bool _p_LoadingQuestStyle;
-
-        private bool _p_QuestStyleLoadingError;
-
-        /// <summary>
-        /// Used as it stands under this name; bindings must match it exactly.
-        /// </summary>
-        private bool _p_CnacelingQuestStyleChanges;
-
-        private bool _p_DeletingQuestStyle;
-
-        #endregion
-
-        #region StoreHours
-
-        private ObservableCollection<StoreHours_Ex> _p_StoreHours;
-
-        private string _p_StoreHoursSearchNameTxt;
-
-        private string _p_NewStoreHoursName;
-
-        private bool _p_SavingStoreHours;
-
-        private StoreHours_Ex _p_SelectedStoreHours;
-
-        private string _p_StoreHoursMapStoreNameSearch;
-
-        private Branch_Ex _p_SelectedStoreHoursMapStore;
-
-        private bool _p_FindingStoreHoursByStore;
-
-        private bool _p_ClearingStoreHoursMapSelection;
         #endregion
 
         #region Monitoring
-
-        private string _p_StoreSyncPolicyNameSearch;
-
-        /// <summary>
-        /// Explicitly null, which is the same as the default; no group filter is applied until one
-        /// is chosen.
-        /// </summary>
-        private PmGroup_Ex _p_StoreSyncPolicySelectedGroup = null;
-
-        private ObservableCollection<Branch_Ex> _p_OnlyCoudStoresSyncPolicy;
-
-        private ObservableCollection<Branch_Ex> _p_OnlyLocalStoresSyncPolicy;
-
-        private ObservableCollection<Branch_Ex> _p_LocalAndCloudStoresSyncPolicy;
-
-        private bool _p_ChangingStoreSyncPolicy;
-
-        private string _p_StoreUpdatePolicyNameSearch;
-
-        private PmGroup_Ex _p_StoreUpdatePolicySelectedGroup = null;
-
-        private ObservableCollection<Branch_Ex> _p_OnlyCoudStoresUpdatePolicy;
-
-        private ObservableCollection<Branch_Ex> _p_OnlyLocalStoresUpdatePolicy;
-
-        private ObservableCollection<Branch_Ex> _p_LocalAndCloudStoresUpdatePolicy;
-
-        private bool _p_ChangingStoreUpdatePolicy;
-
-        private string _p_ServerStatusStoreSearchText;
-
-        private Branch_Ex _p_ServerStatusSelectedStore;
-
-        private string _p_ServerStatusStoreGroupSearchText;
-
-        private PmGroup_Ex _p_ServerStatusSelectedStoreGroup = null;
-
-        private bool _p_ServerStatusOnline;
-
-        private bool _p_ServerStatusOffline;
-
-        private bool _p_ServerStatusSynced;
-
-        private bool _p_ServerStatusNoSynced;
-
-        private bool _p_ServerAppUpdated;
-
-        private bool _p_ServerAppNotUpdated;
-
-        private bool _p_StoreServerStatusResolved;
 
         private bool _p_LoadingServerStatusData;
 
@@ -1833,11 +1726,6 @@ namespace BririLor
 
         private Category_Ex _p_SpotCategory;
 
-        /// <summary>
-        /// Positions held as entered text and parsed when the spot is saved.
-        /// </summary>
-        private string _p_SpotPositions;
-
         private ObservableCollection<Spot_Ex> _p_Spots;
 
         private ObservableCollection<OS_Ex> _p_OSes;
@@ -1982,6 +1870,187 @@ namespace BririLor
         #region Questionnaire
 
         private Questionnarie_Ex _p_DashboardSelectedQuestionnarie;
+        #endregion
+
+        #region Steps, searches and filters
+
+        /// <summary>
+        /// Set while the sync or update policy store lists are being filtered, so the selection changes that the
+        /// filtering makes do not filter again.
+        /// </summary>
+        private bool _filteringSyncPolicyStores;
+
+        private bool _filteringUpdatePolicyStores;
+
+        /// <summary>
+        /// True until the library's first folder is selected.
+        /// </summary>
+        private bool libRootFirstTime = true;
+
+        private int _p_DslSelectedIgnore;
+
+        private int _p_DslSelectedResolved;
+
+        private int _p_DslSelectedState;
+
+        private int _p_DslSelectedStoreHours;
+
+        private bool _p_HasSelectFolder;
+
+        private bool _p_ImportingStorePlanGridEnable;
+
+        private bool _p_ExportingCountMeExcel;
+
+        private bool _p_HasAnswers;
+
+        private bool _p_HasFreeText;
+
+        private bool _p_LoadingCountMe;
+
+        private bool _p_SavingNewQuest;
+
+        private bool _p_SavingQuestionnarie;
+
+        private string _p_SelectedAge;
+
+        private string _p_SelectedBranchesText;
+
+        private DateTime _p_SelectedDay;
+
+        private string _p_SelectedDevicesText;
+
+        private string _p_SelectedGender;
+
+        private string _p_SelectedPeriod;
+
+        private string _p_ManagementDeviceCodeSearch;
+
+        private string _p_ManagementDeviceNameSearch;
+
+        private string _p_StorePlanDeviceCodeSearch;
+
+        private string _p_StorePlanDeviceNameSearch;
+
+        private string _p_SearchPlayMeText;
+
+        private bool _p_ButlerSpLogResolved;
+
+        private string _p_SearchPriceLogDevice;
+
+        private string _p_SearchPriceLogSource;
+
+        private string _p_SearchPriceLogStore;
+
+        private string _p_SearchPriceLogTimestamp;
+
+        private string _p_SearchPriceLogType;
+
+        private string _p_SearchPriceLogUser;
+
+        private int _p_ContentWhereActiveStep;
+
+        private Boolean _p_ContentWhereByStore;
+
+        private Boolean _p_ContentWhereStep1;
+
+        private Boolean _p_SavingWhereAddGridEnable;
+
+        private Boolean _p_ShowWhereAddSelectedLastStepStoresBtn;
+
+        private String _p_WhereAddCampaignSearch;
+
+        private String _p_WhereAddContentSearch;
+
+        private String _p_WhereAddDeviceCodeSearch;
+
+        private String _p_WhereAddDeviceNameSearch;
+
+        private String _p_WhereAddLastStepDeviceCodeSearch;
+
+        private String _p_WhereAddLastStepDeviceNameSearch;
+
+        private String _p_WhereAddLastStepStoreSearch;
+
+        private String _p_WhereAddLastStepVideoWallSyncSearch;
+
+        private Boolean _p_WhereAddSpotAllPositions;
+
+        private String _p_WhereAddSpotSearch;
+
+        private String _p_WhereAddStoreSearch;
+
+        private string _p_WhereRemoveCampaignSearch;
+
+        private string _p_ManagementEmployeeCodeSearch;
+
+        private string _p_ManagementEmployeeNameSearch;
+
+        private string _p_SearchDeviceName;
+
+        private bool _p_RemovingStorePlanDevicesGridEnable;
+
+        private int _p_StorePlanRemoveActiveStep;
+
+        private string _p_StorePlanRemoveDeviceCodeSearch;
+
+        private string _p_StorePlanRemoveDeviceNameSearch;
+
+        private string _p_StorePlanRemoveStoreSearch;
+
+        private int _p_NumOfPositions;
+
+        private int _p_StorePlanReplaceSpotActiveStep;
+
+        private string _p_StorePlanReplaceSpotCategorySearch;
+
+        private bool _p_StorePlanReplaceSpotGridEnable;
+
+        private string _p_StorePlanReplaceSpotNameSearch;
+
+        private string _p_StorePlanReplaceSpotStoreNameSearch;
+
+        private bool _p_ShowWhereRemoveSelectedLastStepStoresBtn;
+
+        private int _p_WhereRemoveActiveStep;
+
+        private string _p_WhereRemoveContentSearch;
+
+        private bool _p_WhereRemoveStep1Content;
+
+        private Boolean _p_BoLogResolved;
+
+        private Boolean _p_BoLogResolving;
+
+        private bool _p_CopyOrCut;
+
+        private Boolean _p_SavingWhereRemoveGridEnable;
+
+        private string _p_SearchBoDate;
+
+        private string _p_SearchBoFinishDate;
+
+        private string _p_SearchBoOperation;
+
+        private string _p_SearchBoUser;
+
+        private bool _p_StartCopy;
+
+        private bool _p_StartCut;
+
+        private Boolean _p_WhereRemoveByStore;
+
+        private string _p_WhereRemoveDeviceCodeSearch;
+
+        private string _p_WhereRemoveDeviceNameSearch;
+
+        private Boolean _p_WhereRemoveSpotAllPositions;
+
+        private string _p_WhereRemoveSpotSearch;
+
+        private string _p_WhereRemoveStoreSearch;
+
+        private string _p_WhereRemoveVideoSyncNameSearch;
+
         #endregion
 
         #endregion

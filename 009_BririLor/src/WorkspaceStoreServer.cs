@@ -9,14 +9,12 @@ using Microsoft.WindowsAzure.Storage;
 using System.Net.Http;
 using Newtonsoft.Json;
 using ICSharpCode.SharpZipLib.Zip;
-using MimeTypes;
 using System.Web;
 using System.IO;
 using System.Configuration;
 using System.Text.RegularExpressions;
 using System.Collections.ObjectModel;
 using System.Data;
-using Persistent;
 using PersistentLib;
 
 namespace BririLor

@@ -2,18 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using DataLayer;
 using BririLor;
-using BririLor.Classes;
 using System.ComponentModel.Design;
-using BririLor.Classes.Parameters;
-using BririLor.Classes.DO;
-using BririLor.ProductMe;
-using GeoCode.Classes;
-using BririLor.Bundle;
 using BririLor.BundleOperations;
 using Humanizer;
-using BririLor.Excel;
 using System.Text.RegularExpressions;
 
 namespace BririLor

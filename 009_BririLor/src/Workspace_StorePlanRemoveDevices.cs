@@ -3,19 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Data;
-using DataLayer;
 using System.Collections.ObjectModel;
 using BririLor;
-using BririLor.Classes;
 using System.ComponentModel.Design;
-using BririLor.Classes.Parameters;
-using BririLor.Classes.DO;
-using BririLor.ProductMe;
-using GeoCode.Classes;
-using BririLor.Bundle;
 using BririLor.BundleOperations;
 using Humanizer;
-using BririLor.Excel;
 
 namespace BririLor
 {

@@ -336,14 +336,14 @@ namespace BririLor
 		/// </summary>
 		public override void UpdateDataParameters(SqlParamDictionary paramlist)
 		{
-			this.SetParameterValue(paramlist, "@ID", this._ID);
-			this.SetParameterValue(paramlist, "@DeviceID", this._DeviceID);
-			this.SetParameterValue(paramlist, "@BranchID", this._BranchID);
-			this.SetParameterValue(paramlist, "@CountryID", this._CountryID);
-			this.SetParameterValue(paramlist, "@Timestamp", this._Timestamp);
-			this.SetParameterValue(paramlist, "@Count", this._Count);
-			this.SetParameterValue(paramlist, "@Gender", this._Gender);
-			this.SetParameterValue(paramlist, "@Age", this._Age);
+			SetParameterValue(paramlist, "@ID", this._ID);
+			SetParameterValue(paramlist, "@DeviceID", this._DeviceID);
+			SetParameterValue(paramlist, "@BranchID", this._BranchID);
+			SetParameterValue(paramlist, "@CountryID", this._CountryID);
+			SetParameterValue(paramlist, "@Timestamp", this._Timestamp);
+			SetParameterValue(paramlist, "@Count", this._Count);
+			SetParameterValue(paramlist, "@Gender", this._Gender);
+			SetParameterValue(paramlist, "@Age", this._Age);
 		}
 		
 		/// <summary>

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using GoogleMaps.LocationServices;
 using System.Runtime.Serialization;
-using BririLor.Classes;
 
 namespace BririLor.Helpers
 {
