@@ -4,14 +4,10 @@ using HairSalonLib;
 using PersistentLib;
 using System.Data.SqlClient;
 using BririLor;
-using Microsoft.Samples.KinectWpfViewers;
 using MahApps.Metro;
-using PersistentLib.DB2009;
 using BririLor.Helpers;
 using System.Windows.Threading;
-using BririLor.Controls;
 using System.Windows.Media.Effects;
-using HairSalon.Dialogs;
 using Xceed.Wpf.Toolkit;
 
 namespace HairSalon

@@ -1,4 +1,3 @@
-using ComboBoxRoundCorners;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using HairSalonLib;
-using HairSalonLib.ApiHelperLib;
+using static HairSalonLib.ApiHelperLib;
 
 namespace HairSalon
 {

@@ -1,5 +1,4 @@
 using HairSalonLib;
-using HairSalonLib.SerialLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,14 +9,11 @@ using System.Windows.Input;
 using HairSalonLib;
 using PersistentLib;
 using System.Data.SqlClient;
-using PersistentLib.ControlsEx;
 using System.Collections.ObjectModel;
 using BririLor;
-using Microsoft.Samples.KinectWpfViewers;
 using MahApps.Metro;
 using BririLor.Helpers;
 using System.Threading.Tasks;
-using BririLor.Enums;
 
 namespace HairSalon
 {

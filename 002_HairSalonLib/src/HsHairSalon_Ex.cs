@@ -13,7 +13,7 @@ using HairSalonLib;
 using System.Net.Http;
 using System.Configuration;
 using System.Web.Script.Serialization;
-using ApiHelperLib;
+using static HairSalonLib.ApiHelperLib;
 using Excel;
 
 namespace HairSalonLib

@@ -10,7 +10,6 @@ using System.Resources;
 
 using PersistentLib;
 using BririLor;
-using ExcelLib;
 using OfficeOpenXml;
 using HairSalonLib;
 using Microsoft.WindowsAzure.Storage;

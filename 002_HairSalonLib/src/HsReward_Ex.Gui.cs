@@ -6,7 +6,6 @@ using System.Web;
 using PersistentLib;
 using BririLor;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using OfficeOpenXml;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;

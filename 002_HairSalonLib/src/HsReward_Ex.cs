@@ -9,7 +9,6 @@ using System.Web;
 using PersistentLib;
 using BririLor;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using OfficeOpenXml;
 
 using Newtonsoft.Json;

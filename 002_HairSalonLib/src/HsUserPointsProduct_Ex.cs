@@ -8,7 +8,6 @@ using System.Web;
 using PersistentLib;
 using BririLor;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using OfficeOpenXml;
 
 
