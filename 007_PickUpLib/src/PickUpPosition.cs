@@ -276,6 +276,69 @@ namespace PickUpLib
         }
 
 
+        String _p_PairMode;
+
+        /// <summary>
+        /// The stored trigger mode of this position (a PickUp_Ex.ModeType value).
+        /// </summary>
+        public String _PairMode
+        {
+            get { return _p_PairMode; }
+            set
+            {
+                _p_PairMode = value;
+
+                SendPropertyChanged("_PairMode");
+            }
+        }
+
+
+        String _p_DeviceCode;
+
+        public String _DeviceCode
+        {
+            get { return _p_DeviceCode; }
+            set
+            {
+                _p_DeviceCode = value;
+
+                SendPropertyChanged("_DeviceCode");
+            }
+        }
+
+
+        String _p_DeviceName;
+
+        public String _DeviceName
+        {
+            get { return _p_DeviceName; }
+            set
+            {
+                _p_DeviceName = value;
+
+                SendPropertyChanged("_DeviceName");
+            }
+        }
+
+
+        /// <summary>
+        /// The linked button's code, kept in _Name. An unlinked position holds a random Guid there,
+        /// which gives null.
+        /// </summary>
+        public String _ButtonDescription
+        {
+            get
+            {
+                Guid noButton;
+
+                if (String.IsNullOrEmpty(this._Name) || Guid.TryParse(this._Name, out noButton))
+                    return null;
+
+                return this._Name;
+            }
+        }
+
+
         String _p_ProductDescription;
 
         public String _ProductDescription
