@@ -301,6 +301,44 @@ namespace Ralleria
             }
         }
 
+        /// <summary>
+        /// The check box has already written the new value to _AutoDetectDevices; it is saved with
+        /// the app.
+        /// </summary>
+        private void AutoDetectCheckBox_Click(object sender, RoutedEventArgs e)
+        {
+            UpdateAutoDetectDevicesAsync(Ralleria);
+        }
+
+        public async void UpdateAutoDetectDevicesAsync(Ralleria_Ex ralleria)
+        {
+            Task<bool> UpdateTask = Task<bool>.Factory.StartNew(() =>
+            {
+                try
+                {
+                    ralleria.Update();
+                    ralleria.UpdateLastChangeTimestamp();
+                    return true;
+                }
+                catch
+                {
+                    return false;
+                }
+            });
+
+            Ralleria._LoadingData = true;
+
+            try
+            {
+                if (!await UpdateTask)
+                    MessageBox.Show("Edit auto detect devices failed. Please try again.", "Auto Detect", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            finally
+            {
+                Ralleria._LoadingData = false;
+            }
+        }
+
         private void CntxRemoveDevices_Click(object sender, RoutedEventArgs e)
         {
 

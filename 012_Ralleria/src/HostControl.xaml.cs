@@ -29,6 +29,9 @@ namespace Ralleria
             // Skips a new load while one is already running.
             if (!mSpace._LoadingRalleriaList)
                 mSpace.LoadRalleriaListAsync();
+            // The music categories are the company's, shared with PlayMe.
+            if (!mSpace.PmSpace._PlayMeCategResolved && !mSpace.PmSpace._LoadingPlayMeCategList)
+                mSpace.PmSpace.LoadPlayMeCategAsync();
         }
     }
 }

@@ -80,13 +80,13 @@ namespace Ralleria {
                         // An open content or campaign reloads its packets only when its selected
                         // app is this app type, so new entries show up there at once.
                         if (Space.PmSpace._SelectedContent != null && Space.PmSpace._SelectedContent._SelectedAppForPackets != null &&
-                            Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == (int)AppUiID.RalleriaApp) {
+                            Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.Ralleria) {
 
                             Space.PmSpace._SelectedContent.LoadAppPacketsAsync(Space.PmSpace._SelectedContent._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID.Value);
                         }
 
                         if (Space.PmSpace._SelectedCampaign != null && Space.PmSpace._SelectedCampaign._SelectedAppForPackets != null &&
-                            Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID == (int)AppUiID.RalleriaApp) {
+                            Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.Ralleria) {
 
                             Space.PmSpace._SelectedCampaign.LoadAppPacketsAsync(Space.PmSpace._SelectedCampaign._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value);
                         }
@@ -164,13 +164,13 @@ namespace Ralleria {
                 // Open contents and campaigns that show this app's packets are reloaded so the
                 // removed entry no longer appears there.
                 if (Space.PmSpace._SelectedContent != null && Space.PmSpace._SelectedContent._SelectedAppForPackets != null &&
-                    Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == (int)AppUiID.RalleriaApp) {
+                    Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.Ralleria) {
 
                     Space.PmSpace._SelectedContent.LoadAppPacketsAsync(Space.PmSpace._SelectedContent._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID.Value);
                 }
 
                 if (Space.PmSpace._SelectedCampaign != null && Space.PmSpace._SelectedCampaign._SelectedAppForPackets != null &&
-                    Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID == (int)AppUiID.RalleriaApp) {
+                    Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.Ralleria) {
 
                     Space.PmSpace._SelectedCampaign.LoadAppPacketsAsync(Space.PmSpace._SelectedCampaign._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value);
                 }

@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using BririLor;
+using Microsoft.WindowsAzure.Storage.Blob;
+using QuameVio;
+using Xunit;
+
+namespace Enterprise.Tests.Ralleria
+{
+	public class RalleriaTests
+	{
+		static readonly Guid Company = Guid.NewGuid(), App = Guid.NewGuid(), Terrace = Guid.NewGuid(), Bar = Guid.NewGuid();
+		static readonly Guid Jazz = Guid.NewGuid(), Rock = Guid.NewGuid(), SongA = Guid.NewGuid(), SongB = Guid.NewGuid(), JazzIcon = Guid.NewGuid();
+		static readonly Guid Hall = Guid.NewGuid(), Door = Guid.NewGuid(), HallRow = Guid.NewGuid(), DoorRow = Guid.NewGuid(), HallIcon = Guid.NewGuid();
+
+		/// <summary>
+		/// Without a context the loaders' continuations run on the pool while the test waits.
+		/// </summary>
+		static void WaitFor(Func<bool> done)
+		{
+			Stopwatch w = Stopwatch.StartNew();
+			while (!done())
+			{
+				Assert.True(w.ElapsedMilliseconds < 10000, "timed out");
+				Thread.Sleep(10);
+			}
+		}
+
+		static void Data(RalleriaDb db, Guid id, string type, string value, Guid obj, string name, int? no, bool packetMedia)
+		{
+			db["PmAppData"].Add(id, Terrace, type, value, obj, type != "DEVICE", name, DBNull.Value, (object)no ?? DBNull.Value, packetMedia);
+		}
+
+		/// <summary>
+		/// Two apps of the company and one of another. Terrace has the devices Door and Hall (Door
+		/// first, Hall with an icon) and, in the category Jazz, the songs b and a (b first) and an icon.
+		/// </summary>
+		static RalleriaDb Apps()
+		{
+			RalleriaDb db = new RalleriaDb();
+			db["Ralleria"].Add(Terrace, Company, "Terrace", App, DBNull.Value, true, DBNull.Value);
+			db["Ralleria"].Add(Bar, Company, "Bar", App, DBNull.Value, true, DBNull.Value);
+			db["Ralleria"].Add(Guid.NewGuid(), Guid.NewGuid(), "Other company", App, DBNull.Value, true, DBNull.Value);
+			Data(db, HallRow, "DEVICE", Hall.ToString(), Terrace, "Hall", 1, false);
+			Data(db, DoorRow, "DEVICE", Door.ToString(), Terrace, "Door", 0, false);
+			Data(db, HallIcon, "DEVICE_ICON", "media/hall.png", HallRow, "hall.png", null, false);
+			Data(db, SongA, "SONG", "media/a.mp3", Jazz, "a.mp3", 1, true);
+			Data(db, SongB, "SONG", "media/b.mp3", Jazz, "b.mp3", 0, true);
+			Data(db, JazzIcon, "MUSIC_CATEG_ICON", "media/jazz.png", Jazz, "jazz.png", null, true);
+			Data(db, Guid.NewGuid(), "SONG", "media/r.mp3", Rock, "r.mp3", 0, true);
+			return db;
+		}
+
+		static RalleriaSpace Space(RalleriaDb db)
+		{
+			SynchronizationContext.SetSynchronizationContext(null);
+			Workspace ws = new Workspace();
+			ws._SqlFactory = db;
+			ws._Company = new Company_Ex { _ID = Company };
+			return new RalleriaSpace { PmSpace = ws };
+		}
+
+		/// <summary>
+		/// Lists the apps and selects Terrace, as the host and the app list do.
+		/// </summary>
+		static Ralleria_Ex Selected(RalleriaDb db)
+		{
+			RalleriaSpace space = Space(db);
+			space.LoadRalleriaListAsync();
+			WaitFor(() => space._RalleriaList != null);
+			Ralleria_Ex terrace = space._RalleriaList.Single(i => i._ID == Terrace);
+			space._SelectedRalleria = terrace;
+			WaitFor(() => terrace._MyDevices != null && !terrace._LoadingData);
+			return terrace;
+		}
+
+		[Fact]
+		public void Apps_are_listed_by_name_created_under_a_new_name_and_their_data_deleted_with_them()
+		{
+			RalleriaDb db = Apps();
+			RalleriaSpace space = Space(db);
+			space.LoadRalleriaListAsync();
+			WaitFor(() => space._RalleriaList != null);
+			Assert.Equal(new[] { "Bar", "Terrace" }, space._RalleriaList.Select(i => i._Name));
+
+			Assert.Equal(Bar, Ralleria_Ex.FindByCompanyName(db, Company, "Bar")._ID);
+			Assert.Null(Ralleria_Ex.FindByCompanyName(db, Company, "Lobby"));
+			Ralleria_Ex lobby = new Ralleria_Ex { _ID = Guid.NewGuid(), _CompanyID = Company, _Name = "Lobby", _AppID = App, _AutoDetectDevices = true, SqlFactory = db };
+			lobby.Insert();
+			Dictionary<string, object> insert = db.Sent("insert", "Ralleria").Single();
+			Assert.Equal(new object[] { lobby._ID, Company, "Lobby", App, true }, new[] { insert["@ID"], insert["@CompanyID"], insert["@Name"], insert["@AppID"], insert["@AutoDetectDevices"] });
+			space._RalleriaList.AddSorted(lobby);
+			Assert.Equal(new[] { "Bar", "Lobby", "Terrace" }, space._RalleriaList.Select(i => i._Name));
+
+			Ralleria_Ex terrace = space._RalleriaList[2];
+			Assert.Equal("ok", terrace.CheckUsedInContent());
+			db["PmAppCnt"].Add(Guid.NewGuid(), Terrace, App, 0, "Terrace");
+			Assert.Equal("used", terrace.CheckUsedInContent());
+
+			// Without a MyServicesUrl setting the back-end call fails here, so only the deletes
+			// before it are checked.
+			space.DeleteRalleria(terrace);
+			Assert.Equal(Terrace, db.Sent("delete", "PmAppData").Single()["@AppContentID"]);
+			Assert.Equal(Terrace, db.Sent("delete", "PmAppBtnIcon").Single()["@AppContentID"]);
+		}
+
+		[Fact]
+		public void A_category_shows_the_apps_songs_and_icon_and_saving_numbers_them_by_place()
+		{
+			RalleriaDb db = Apps();
+			Ralleria_Ex terrace = Selected(db);
+			terrace._SelectedMusicCateg = new PlayMeCateg_Ex { _ID = Jazz, _Name = "Jazz" };
+			WaitFor(() => terrace._CategIcon != null);
+			Assert.Equal(new[] { "b.mp3", "a.mp3" }, terrace._CategSongs.Select(i => i._Name));
+			Assert.Equal(JazzIcon, terrace._CategIcon._ID);
+			Assert.True(terrace._SelectedCategHasSongs);
+
+			PmAppData_Ex song = new PmAppData_Ex { _ID = Guid.NewGuid(), _AppContentID = Terrace, _AppObjectID = Jazz, _Type = Ralleria_Ex.DataObjectType.SONG, _Value = "media/c.mp3", _Name = "c.mp3", _IsFile = true, _IsPacketMedia = true, _IsNew = true, _HasChanged = true, SqlFactory = db };
+			terrace._CategSongs.Insert(0, song);
+			Assert.Empty(terrace.SaveSongs());
+			Dictionary<string, object> insert = db.Sent("insert", "PmAppData").Single();
+			Assert.Equal(song._ID, insert["@ID"]);
+			Assert.Equal(0, insert["@No"]);
+			Assert.Equal(new object[] { SongB, SongA }, db.Sent("update", "PmAppData").Select(u => u["@ID"]));
+			Assert.Equal(new object[] { 1, 2 }, db.Sent("update", "PmAppData").Select(u => u["@No"]));
+			Assert.False(song._IsNew);
+
+			// In place and stored: nothing to write.
+			int count = db.Commands.Count;
+			Assert.Empty(terrace.SaveSongs());
+			Assert.Equal(count, db.Commands.Count);
+
+			// An unsaved song has no row to delete.
+			PmAppData_Ex unsaved = new PmAppData_Ex { _ID = Guid.NewGuid(), _Type = Ralleria_Ex.DataObjectType.SONG, _IsNew = true, SqlFactory = db };
+			Assert.Empty(terrace.RemoveSongs(new List<PmAppData_Ex> { unsaved, terrace._CategSongs.Single(i => i._ID == SongA) }));
+			Assert.Equal(SongA, db.Sent("delete", "PmAppData").Single()["@ID"]);
+		}
+
+		[Fact]
+		public void Devices_are_listed_in_order_added_last_shown_with_their_icon_and_removed_with_it()
+		{
+			RalleriaDb db = Apps();
+			Ralleria_Ex terrace = Selected(db);
+			Assert.Equal(new[] { "Door", "Hall" }, terrace._MyDevices.Select(i => i._Name));
+
+			terrace._SelectedDevice = terrace._MyDevices[1];
+			WaitFor(() => terrace._DeviceIcon != null);
+			Assert.Equal(HallIcon, terrace._DeviceIcon._ID);
+			terrace._SelectedDevice = terrace._MyDevices[0];
+			Assert.Null(terrace._DeviceIcon);
+
+			Guid lamp = Guid.NewGuid();
+			PmAppData_Ex added = terrace.AddDevice(new Device_Ex { _ID = lamp, _Name = "Lamp", _Code = "L1" });
+			Dictionary<string, object> insert = db.Sent("insert", "PmAppData").Single();
+			Assert.Equal(new object[] { added._ID, Terrace, Terrace, "DEVICE", lamp.ToString(), "Lamp", 2 },
+				new[] { insert["@ID"], insert["@AppContentID"], insert["@AppObjectID"], insert["@Type"], insert["@Value"], insert["@Name"], insert["@No"] });
+
+			PmAppData_Ex hall = terrace._MyDevices[1];
+			Assert.True(terrace.RemoveDevices(new List<PmAppData_Ex> { hall }));
+			List<Dictionary<string, object>> deletes = db.Sent("delete", "PmAppData");
+			Assert.Equal(2, deletes.Count);
+			Assert.Equal(new object[] { Terrace, HallRow, false }, new[] { deletes[0]["@AppContentID"], deletes[0]["@AppObjectID"], deletes[0]["@IsPacketMedia"] });
+			Assert.Equal(HallRow, deletes[1]["@ID"]);
+		}
+
+		[Fact]
+		public void Moved_devices_write_only_the_changed_numbers_and_a_removal_closes_the_gap()
+		{
+			RalleriaDb db = Apps();
+			Ralleria_Ex terrace = Selected(db);
+			terrace._MyDevices.Add(terrace.AddDevice(new Device_Ex { _ID = Guid.NewGuid(), _Name = "Lamp" }));
+
+			// Lamp up one place, numbered as the device list does it.
+			terrace._MyDevices.Move(2, 1);
+			for (int i = 0; i < terrace._MyDevices.Count; i++)
+				if (terrace._MyDevices[i]._No != i) { terrace._MyDevices[i]._No = i; terrace._MyDevices[i]._HasChanged = true; }
+			Assert.True(terrace.UpdateDeviceNos());
+			Assert.Equal(new object[] { 1, 2 }, db.Sent("update", "PmAppData").Select(u => u["@No"]));
+			Assert.Equal(HallRow, db.Sent("update", "PmAppData")[1]["@ID"]);
+			Assert.True(terrace.UpdateDeviceNos());
+			Assert.Equal(2, db.Sent("update", "PmAppData").Count);
+
+			// Door goes: Lamp and Hall move up to 0 and 1.
+			terrace._MyDevices.RemoveAt(0);
+			Assert.True(terrace.ReorderDevices());
+			Assert.Equal(new object[] { 1, 2, 0, 1 }, db.Sent("update", "PmAppData").Select(u => u["@No"]));
+			Assert.Equal(new[] { 0, 1 }, terrace._MyDevices.Select(i => i._No.Value));
+			Assert.True(terrace.ReorderDevices());
+			Assert.Equal(4, db.Sent("update", "PmAppData").Count);
+		}
+
+		[Fact]
+		public void The_button_icon_is_the_apps_own_else_the_default_which_it_falls_back_to_on_removal()
+		{
+			RalleriaDb db = Apps();
+			Guid own = Guid.NewGuid(), fallback = Guid.NewGuid();
+			db["PmAppBtnIcon"].Add(fallback, App, DBNull.Value, DBNull.Value, "default.png", "media/default.png", DBNull.Value);
+			db["PmAppBtnIcon"].Add(Guid.NewGuid(), App, Company, Bar, "bar.png", "media/bar.png", DBNull.Value);
+			Ralleria_Ex terrace = Selected(db);
+			Assert.Equal(fallback, terrace._ButtonIcon._ID);
+
+			db["PmAppBtnIcon"].Add(own, App, Company, Terrace, "terrace.png", "media/terrace.png", DBNull.Value);
+			terrace.LoadDataAsync();
+			WaitFor(() => terrace._ButtonIcon._ID == own && !terrace._LoadingData);
+
+			Assert.True(terrace.RmoveButtonIcon());
+			Assert.Equal(own, db.Sent("delete", "PmAppBtnIcon").Single()["@ID"]);
+			Assert.Equal(fallback, terrace._ButtonIcon._ID);
+		}
+
+		[Fact]
+		public void Dropped_songs_are_split_into_missing_and_present_files_by_their_blob()
+		{
+			int port;
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+
+			HttpListener storage = new HttpListener();
+			storage.Prefixes.Add("http://localhost:" + port + "/");
+			storage.Start();
+			Thread server = new Thread(() =>
+			{
+				try
+				{
+					while (true)
+					{
+						HttpListenerContext c = storage.GetContext();
+						bool present = c.Request.Url.AbsolutePath.EndsWith("/here.mp3");
+						c.Response.StatusCode = present ? 200 : 404;
+						if (present)
+						{
+							c.Response.AddHeader("x-ms-blob-type", "BlockBlob");
+							c.Response.AddHeader("ETag", "\"1\"");
+							c.Response.AddHeader("Last-Modified", DateTime.UtcNow.ToString("R"));
+						}
+						c.Response.Close();
+					}
+				}
+				catch (HttpListenerException) { }
+				catch (ObjectDisposedException) { }
+			}) { IsBackground = true };
+			server.Start();
+			try
+			{
+				LibraryMedia_Ex here = new LibraryMedia_Ex { _MyBlob = new CloudBlockBlob(new Uri("http://localhost:" + port + "/media/here.mp3")) };
+				LibraryMedia_Ex gone = new LibraryMedia_Ex { _MyBlob = new CloudBlockBlob(new Uri("http://localhost:" + port + "/media/gone.mp3")) };
+
+				List<List<LibraryMedia_Ex>> lists = new Ralleria_Ex().CheckFilesExist(new List<LibraryMedia_Ex> { here, gone });
+				Assert.Equal(new[] { gone }, lists[0]);
+				Assert.Equal(new[] { here }, lists[1]);
+			}
+			finally
+			{
+				storage.Stop();
+			}
+		}
+	}
+}
