@@ -21,6 +21,18 @@ namespace Menu
             // constructor-level wiring is repeated.
             Loaded -= MainControl_Loaded;
             Loaded += MainControl_Loaded;
+            DataContextChanged += MainControl_DataContextChanged;
+        }
+
+        /// <summary>
+        /// The host hands over a new space after the control is loaded, so the subscription moves
+        /// to it here.
+        /// </summary>
+        void MainControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (e.OldValue is MenuSpace)
+                ((MenuSpace)e.OldValue).PropertyChanged -= Space_PropertyChanged;
+            MainControl_Loaded(sender, null);
         }
 
         void MainControl_Loaded(object sender, RoutedEventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using PersistentLib2009;
 
 namespace MenuLib
 {
