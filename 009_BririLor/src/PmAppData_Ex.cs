@@ -4,6 +4,9 @@ using System.Data;
 using System.Xml.Serialization;
 using PersistentLib;
 using System.Linq;
+using System.Threading.Tasks;
+using BririLor.Helpers;
+using Microsoft.WindowsAzure.Storage;
 
 namespace BririLor
 {
@@ -103,6 +106,98 @@ namespace BririLor
             {
                 if (!String.IsNullOrEmpty(_Name) || _Value == null) return _Name;
                 return _Value.Split('/', '\\').Last();
+            }
+        }
+
+        /// <summary>
+        /// The file's content for the image previews. The first read starts a background download
+        /// from the company's blob storage and returns the current value at once (null until the
+        /// download ends). Clearing _BlobeResolved and raising "_Blob" fetches it again.
+        /// </summary>
+        [XmlIgnore]
+        public byte[] _Blob
+        {
+            get
+            {
+                if (!_BlobeResolved)
+                {
+                    _BlobeResolved = true;
+                    DownloadImageAsync();
+                }
+                return _p_Blob;
+            }
+            set
+            {
+                if (_p_Blob != value)
+                {
+                    _p_Blob = value;
+                    // A null result leaves the file unresolved, so the next read downloads again.
+                    _BlobeResolved = (value != null);
+                    SendPropertyChanged("_Blob");
+                }
+            }
+        }
+        private byte[] _p_Blob;
+
+        /// <summary>
+        /// _Value is "container/folder/file.ext": the first part names the company's container,
+        /// the rest is the blob name. A value with no blob name gives null; an empty blob too.
+        /// </summary>
+        public async void DownloadImageAsync()
+        {
+            string path = _Value;
+            var t = Task<byte[]>.Factory.StartNew(() =>
+            {
+                if (String.IsNullOrEmpty(path) || path.IndexOf('/') < 0)
+                    return null;
+                string containerName = path.Split('/')[0];
+                CloudStorageAccount account = CloudStorageAccount.Parse(MyGlobal.StorageKey);
+                var blobClient = account.CreateCloudBlobClient();
+                var container = blobClient.GetContainerReference(containerName);
+
+                AzureStorageHelper helper = new AzureStorageHelper();
+                helper.CreateSharedAccessPolicy(blobClient, container, containerName);
+                byte[] blob = helper.GetBlob(container, containerName, path.Substring(containerName.Length + 1));
+                if (blob != null && blob.Length != 0)
+                    return blob;
+                return null;
+            });
+            // _ResolvingBlob stays set while the download runs and is cleared even if it fails.
+            _ResolvingBlob = true;
+            try
+            {
+                _Blob = await t;
+            }
+            finally
+            {
+                _ResolvingBlob = false;
+            }
+        }
+
+        /// <summary>
+        /// The file's full address in the company's blob storage, readable through the container's
+        /// shared access policy (named after the container): what the image previews load. Null
+        /// when the record holds no file path.
+        /// </summary>
+        [XmlIgnore]
+        public string _AllPath
+        {
+            get
+            {
+                if (String.IsNullOrEmpty(_Value) || _Value.IndexOf('/') < 0)
+                    return null;
+                try
+                {
+                    string containerName = _Value.Split('/')[0];
+                    CloudStorageAccount account = CloudStorageAccount.Parse(MyGlobal.StorageKey);
+                    var container = account.CreateCloudBlobClient().GetContainerReference(containerName);
+                    return new AzureStorageHelper().GetBlobSasUriWithPolicy(container, containerName, _Value.Substring(containerName.Length + 1));
+                }
+                catch
+                {
+                    // No storage account yet (not signed in) or a bad key: no address.
+                    return null;
+                }
             }
         }
 
