@@ -220,6 +220,8 @@ namespace BririLor
         private static void ReadReader_ALL(PersistentObject item, ReaderWrapper reader)
         {
             ((PmAppData)item).ReadReader(item, reader);
+            // The edit boxes bind _NewValue and compare it with _Value to tell a change.
+            ((PmAppData_Ex)item)._NewValue = ((PmAppData_Ex)item)._Value;
         }
 
         private static string SelectBy_AppContentID = "select * from PmAppData where AppContentID=@AppContentID";
