@@ -38,6 +38,7 @@ namespace BriveTec
                 // Records the selection before dispatching. _UiID must have a value here, or
                 // .Value throws.
                 Space._SelectedAppUiID = Space._SelectedApp._UiID.Value;
+                ShowSelectedAppScreen();
                 if (Space._SelectedApp._UiID == BririLor.PmAppsHelper.PmAppsUiID.TeachMe)
                 {
                     if (!Space._TeachMeResolved && !Space._LoadingTeachMeList)
@@ -96,6 +97,26 @@ namespace BriveTec
                     ralleriaHostControl.loadRalleriaApps();
                 }
             }
+        }
+
+        /// <summary>
+        /// The app screens share one cell: only the one of the selected app (_SelectedAppUiID) is
+        /// shown.
+        /// </summary>
+        private void ShowSelectedAppScreen()
+        {
+            var screens = new System.Collections.Generic.Dictionary<int, UIElement>
+            {
+                { PmAppsHelper.PmAppsUiID.TeachMe, TeachMeControl },
+                { PmAppsHelper.PmAppsUiID.PlayMe, PlayMeControl },
+                { PmAppsHelper.PmAppsUiID.HairSalon, hairSalonHostControl },
+                { PmAppsHelper.PmAppsUiID.Menu, menuHostControl },
+                { PmAppsHelper.PmAppsUiID.TvAdvisor, tvAdvisorHostControl },
+                { PmAppsHelper.PmAppsUiID.PickUp, pickUpHostControl },
+                { PmAppsHelper.PmAppsUiID.Ralleria, ralleriaHostControl }
+            };
+            foreach (var screen in screens)
+                screen.Value.Visibility = screen.Key == Space._SelectedAppUiID ? Visibility.Visible : Visibility.Collapsed;
         }
     }
 }

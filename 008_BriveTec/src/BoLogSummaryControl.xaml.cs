@@ -1,6 +1,4 @@
-using PM.PersistenceCore.Models;
 using BririLor;
-using BririLor.Actions.Products;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -5,7 +5,6 @@ using Microsoft.Win32;
 using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using PmCommonUtils;
 using BririLor;
 
 namespace BriveTec

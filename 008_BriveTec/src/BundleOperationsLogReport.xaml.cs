@@ -1,4 +1,3 @@
-using PM.PersistenceCore.Models;
 using BririLor;
 using System.Windows;
 using System.Windows.Controls;

@@ -274,11 +274,11 @@ namespace BriveTec
             {
                 Workspace.ContentUsed result = await usageTask;
 
-                if (result == Workspace.ContentUsed.NotUsed)
+                if (result == Workspace.ContentUsed.No)
                 {
                     DeleteCampaignAsync(Space, campaign);
                 }
-                else if (result == Workspace.ContentUsed.Used)
+                else if (result == Workspace.ContentUsed.Yes)
                 {
                     if (MessageBox.Show("Campaign " + campaign._Name + " is used in live devices." + "\n\nContinue with delete?",
                           "Delete campaign", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
@@ -286,7 +286,7 @@ namespace BriveTec
                         DeleteCampaignAsync(Space, campaign);
                     }
                 }
-                else if (result == Workspace.ContentUsed.NotExist)
+                else if (result == Workspace.ContentUsed.Failed)
                 {
                     MessageBox.Show("Delete campaign failed. Please try again.", "Delete campaign",
                     MessageBoxButton.OK, MessageBoxImage.Warning);

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using PersistentLib;
-using PersistentLib.Controls;
 
 namespace BriveTec
 {

@@ -298,7 +298,7 @@ namespace BriveTec
               
                 // Unused content is deleted without asking again. The user already confirmed in
                 // the context menu.
-                if (result == Workspace.ContentUsed.UseNotFound)
+                if (result == Workspace.ContentUsed.No)
                 {
                    DeleteContentAsync(Space, content);
                     return;
@@ -306,7 +306,7 @@ namespace BriveTec
                 }
                 // Content used on live devices needs a second confirmation. Answering No leaves it
                 // untouched.
-                if (result == Workspace.ContentUsed.InUse)
+                if (result == Workspace.ContentUsed.Yes)
                 {
                     MessageBoxResult messageBoxResult = MessageBox.Show(String.Format("Content {0} is used in live devices.\n\nContinue with delete?",content._Name), "Delete content", MessageBoxButton.YesNo, MessageBoxImage.Question);
 

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using PersistentLib;
 using BririLor;
-using Xceed.Wpf.Toolkit.PropertyGrid.Editors;
 using System.Threading.Tasks;
 
 namespace BriveTec

@@ -1,4 +1,3 @@
-using MahApps.Metro.Controls.Dialogs;
 using BririLor;
 using System;
 using System.Collections.Generic;

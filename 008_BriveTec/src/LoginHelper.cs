@@ -6,7 +6,6 @@ using System.IO;
 using Newtonsoft.Json;
 
 
-using PmCommon;
 using Microsoft.WindowsAzure.Storage.Blob;
 
 namespace BriveTec

@@ -1,4 +1,4 @@
-using PMCommonUtils;
+using BriveTec.Helpers;
 using System;
 using System.Linq;
 using System.Text;

@@ -1,5 +1,6 @@
 using BriveTec.Helpers;
 using BririLor;
+using MyServices = BririLor.MyServices;
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;

@@ -183,7 +183,7 @@ namespace BriveTec
                     Space._AllTeachMe.Remove(teachMe);
                     Space._AllTeachMe.OrderBy(i => i._Name);
 
-                    Space.SendPropertyChanged("_SearchedTeachMeList");
+                    Space.SendPropertyChanged("_SearchedteachMeList");
                     // After a delete, packets are reloaded only when the selected app's _UiID is
                     // 1. After a save, they are reloaded for any app.
                     if (Space._SelectedContent != null && Space._SelectedContent._SelectedAppForPackets != null

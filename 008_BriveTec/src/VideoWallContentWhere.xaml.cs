@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using BririLor;
-using BriveTec.Controls.Pricing;
-using PmCommonUtils.Controls;
 using System.Data.SqlTypes;
 using BririLor.Helpers;
 using System.Threading.Tasks;
@@ -134,7 +132,7 @@ namespace BriveTec
 
                     // Active ApplyPriceToDevices operations; any of them that lists this branch
                     // blocks the change.
-                    List<BundleOperationsLog_Ex> bos = BundleOperationsLog_Ex.FindByTypeGroupActive(_Space._SqlFactory, (byte)BundleOperationsLog_Ex.Types.ApplyPriceToDevices, Enum.GetName(typeof(PmHelper.TaskState), PmHelper.TaskState.Active));
+                    List<BundleOperationsLog_Ex> bos = BundleOperationsLog_Ex.FindByTypeGroupActive(_Space._SqlFactory, (byte)BundleOperationsLog_Ex.Types.ApplyPriceToDevices, Enum.GetName(typeof(PmHelper.TaskState), PmHelper.TaskState.Running));
 
                     if (bos != null && bos.Count > 0)
                         foreach (BundleOperationsLog_Ex b in bos)

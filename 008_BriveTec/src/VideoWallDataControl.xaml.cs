@@ -1,5 +1,3 @@
-using PersistentLib.Common;
-using PersistentLib.ToolTips;
 using BririLor;
 using System;
 using System.Collections.Generic;
@@ -824,7 +822,7 @@ namespace BriveTec
                     else if(conflictDevices == 0)
                     {
                         VideoWall_Ex.AddDeviceResult addResult = _wall.UpdateTileDevice(addDeviceData.device._ID.Value, myAxisX, myAxisY, _Space._Environment);
-                        if (addResult == VideoWall_Ex.AddDeviceResult.Ok)
+                        if (addResult == VideoWall_Ex.AddDeviceResult.OK)
                             return "ok";
                         else
                             return "error";

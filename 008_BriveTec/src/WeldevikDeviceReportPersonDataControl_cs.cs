@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using BririLor;
 using BriveTec.Helpers;
-using Xceed.Wpf.Toolkit.PropertyGrid.Editors;
+using WeldevikReportPersons = BririLor.WeldevikReportPersons;
 
 namespace BriveTec
 {

@@ -13,7 +13,6 @@ using PersistentLib;
 using BririLor;
 using BririLor.Helpers;
 using BririLor.MyServices;
-using BririLor.NewCo.Helpers;
 using System.Threading.Tasks;
 using System.Windows.Threading;
 using System.Data.SqlTypes;
@@ -673,10 +672,10 @@ namespace BriveTec
                     }
 
                     bool taskRunning = false;
-                    // Only active bundle operations of type group 0 in the OOS state are
+                    // Only running bundle operations of type group 0 (store plan) are
                     // considered; a branch is busy when any such task's "Selected Store" step
                     // lists this branch's ID, compared case-insensitively.
-                    List<BundleOperationsLog_Ex> activeTasks = BundleOperationsLog_Ex.FindByTypeGroupActive(Space._SqlFactory, 0, PmHelper.TaskState.OOS.ToString());
+                    List<BundleOperationsLog_Ex> activeTasks = BundleOperationsLog_Ex.FindByTypeGroupActive(Space._SqlFactory, 0, PmHelper.TaskState.Running.ToString());
                     if (activeTasks != null && activeTasks.Count > 0)
                     {
                         foreach (BundleOperationsLog_Ex boLog in activeTasks)
@@ -880,7 +879,7 @@ namespace BriveTec
             // for the same position ID.
             var task = Task<bool>.Factory.StartNew(() =>
             {
-                if (StorePlanHelper.addDevice(position, device._ID.Value, _Branch, timestamp, Space._Environment))
+                if (StorePlanHelper.addDevice(position, device._ID.Value, _Branch, timestamp, Space._Environment, false))
                     return (true);
                 else
                 {
@@ -929,7 +928,7 @@ namespace BriveTec
         {
             var task = Task<bool>.Factory.StartNew(() =>
             {
-                if (StorePlanHelper.removeDevice(position, _Branch, timestamp, Space._Environment))
+                if (StorePlanHelper.removeDevice(position, _Branch, timestamp, Space._Environment, false))
                 {
                     return (true);
                 }
@@ -1387,7 +1386,7 @@ namespace BriveTec
             {
                 //mainposition
                 Position_Ex mainPosition = _Branch._Positions.FirstOrDefault(i => i._PairPositionID == position._ID);
-                if (StorePlanHelper.addPairedDevice(position, mainPosition, device._ID.Value, _Branch, timestamp, Space._Environment))
+                if (StorePlanHelper.addPairedDevice(position, mainPosition, device._ID.Value, _Branch, timestamp, Space._Environment, false))
                     return (true);
                 else
                 {
@@ -1464,7 +1463,7 @@ namespace BriveTec
             {
                 //mainposition
                 Position_Ex mainPosition = _Branch._MyPositions.Find(i => i._PairPositionID == position._ID);
-                if (StorePlanHelper.removePairedDevice(position, mainPosition, _Branch, timestamp, Space._Environment))
+                if (StorePlanHelper.removePairedDevice(position, mainPosition, _Branch, timestamp, Space._Environment, false))
                 {
 
                     return (true);

@@ -14,6 +14,17 @@ namespace BririLor
     [Serializable()]
     public class BundleOperationsLog_Ex : BundleOperationsLog
     {
+        /// <summary>
+        /// The groups of bundle operations (TypeGroup): store-plan jobs, content "where" jobs and the jobs
+        /// that apply prices to devices.
+        /// </summary>
+        public enum Types : byte
+        {
+            StorePlan = 0,
+            Where = 1,
+            ApplyPriceToDevices = 2
+        }
+
         private JavaScriptSerializer _p_Js;
 
         [XmlIgnore]

@@ -37,5 +37,44 @@ namespace BririLor
         private string _p_CreateMessage;
 
         public override object RowID { get { return _ID; } }
+
+        /// <summary>
+        /// The Butler users of the stores of one country.
+        /// </summary>
+        private static string SelectBy_CountryID = "select ButlerUser.* from ButlerUser inner join Branch on Branch.ID = ButlerUser.BranchID where Branch.CountryID=@CountryID";
+        private static string SelectBy_Email = "select * from ButlerUser where Email=@Email";
+
+        private static void ReadReader_ALL(PersistentObject item, ReaderWrapper reader)
+        {
+            ((ButlerUser)item).ReadReader(item, reader);
+        }
+
+        public static List<ButlerUser_Ex> FindByCountry(ISqlFactory sf, Guid countryid)
+        {
+            ButlerUser_Ex item = new ButlerUser_Ex();
+            item.SqlFactory = sf;
+            List<IDbDataParameter> paramlist = new List<IDbDataParameter>();
+            IDbDataParameter CountryID_param = sf.CreateParam("@CountryID", SqlDbType.UniqueIdentifier);
+            SetParameterValue(CountryID_param, countryid);
+            paramlist.Add(CountryID_param);
+            return item.SelectList<ButlerUser_Ex>(SelectBy_CountryID, () => paramlist, ReadReader_ALL);
+        }
+
+        public static ButlerUser_Ex FindByEmail(ISqlFactory sf, string email)
+        {
+            ButlerUser_Ex item = new ButlerUser_Ex();
+            item.SqlFactory = sf;
+            item._Email = email;
+            return item.SelectSingleRow<ButlerUser_Ex>(SelectBy_Email, item.BuildParams__Email, ReadReader_ALL);
+        }
+
+        public virtual List<IDbDataParameter> BuildParams__Email()
+        {
+            List<IDbDataParameter> paramlist = new List<IDbDataParameter>();
+            IDbDataParameter Email_param = SqlFactory.CreateParam("@Email", SqlDbType.NVarChar);
+            SetParameterValue(Email_param, _Email);
+            paramlist.Add(Email_param);
+            return paramlist;
+        }
     }
 }

@@ -82,6 +82,8 @@ namespace BririLor
         }
 
         private static string SelectBy_ID = "select * from PmUser where ID=@ID";
+        private static string SelectBy_UserName = "select * from PmUser where UserName=@UserName";
+        private static string SelectBy_CompanyID = "select * from PmUser where CompanyID=@CompanyID";
 
         public static PmUser_Ex Find(ISqlFactory sf, Guid id)
         {
@@ -89,6 +91,40 @@ namespace BririLor
             item.SqlFactory = sf;
             item._ID = id;
             return item.SelectSingleRow<PmUser_Ex>(SelectBy_ID, item.BuildParams__ID, ReadReader_ALL);
+        }
+
+        public static PmUser_Ex FindByUserName(ISqlFactory sf, string username)
+        {
+            PmUser_Ex item = new PmUser_Ex();
+            item.SqlFactory = sf;
+            item._UserName = username;
+            return item.SelectSingleRow<PmUser_Ex>(SelectBy_UserName, item.BuildParams__UserName, ReadReader_ALL);
+        }
+
+        public static List<PmUser_Ex> FindByCompany(ISqlFactory sf, Guid companyid)
+        {
+            PmUser_Ex item = new PmUser_Ex();
+            item.SqlFactory = sf;
+            item._CompanyID = companyid;
+            return item.SelectList<PmUser_Ex>(SelectBy_CompanyID, item.BuildParams__CompanyID, ReadReader_ALL);
+        }
+
+        public virtual List<IDbDataParameter> BuildParams__UserName()
+        {
+            List<IDbDataParameter> paramlist = new List<IDbDataParameter>();
+            IDbDataParameter UserName_param = SqlFactory.CreateParam("@UserName", SqlDbType.NVarChar);
+            SetParameterValue(UserName_param, _UserName);
+            paramlist.Add(UserName_param);
+            return paramlist;
+        }
+
+        public virtual List<IDbDataParameter> BuildParams__CompanyID()
+        {
+            List<IDbDataParameter> paramlist = new List<IDbDataParameter>();
+            IDbDataParameter CompanyID_param = SqlFactory.CreateParam("@CompanyID", SqlDbType.UniqueIdentifier);
+            SetParameterValue(CompanyID_param, _CompanyID);
+            paramlist.Add(CompanyID_param);
+            return paramlist;
         }
 
         public virtual List<IDbDataParameter> BuildParams__ID()

@@ -17,6 +17,16 @@ namespace BririLor
     [TableAttribute("Sensor")]
     public class Sensor  : PersistentTable, ISensor
     {
+        /// <summary>
+        /// The direction of a sensor count (SensorData.Direction): a one-way sensor counts Unknown.
+        /// </summary>
+        public enum EntriesDirection : short
+        {
+            Unknown = 0,
+            Enter = 1,
+            Exit = 2
+        }
+
         //---------------------------------------------------------------------------------------
         // Local variables, one for each column in the table.
 

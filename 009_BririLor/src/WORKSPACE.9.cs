@@ -923,6 +923,16 @@ namespace BririLor
         /// does nothing until a user and country are set. Timers elapse on a pool thread, so these
         /// property changes are raised off the UI thread.
         /// </summary>
+        /// <summary>
+        /// Started by the application: every two minutes the user's active bundle operations are read again.
+        /// </summary>
+        public System.Timers.Timer checkTasksTimer;
+
+        /// <summary>
+        /// Started by the application: every two seconds the busy animation follows the loaded operations.
+        /// </summary>
+        public System.Timers.Timer activeTasksTimer;
+
         public void checkTasksTimer_Elapsed(Object sender, ElapsedEventArgs e)
         {
             if (_User != null && _SelectedCountry != null)

@@ -515,6 +515,112 @@ namespace BririLor
         }
         #endregion
 
+        #region DeviceStateReasons
+        /// <summary>
+        /// Set once the reasons a device state can be given have been read.
+        /// </summary>
+        public bool deviceStateReasonsResolved;
+
+        /// <summary>
+        /// The reasons a device state can be given; no catch, and resolved is set even on failure.
+        /// </summary>
+        public async void LoadDeviceStateReasonsAsync()
+        {
+            var loadTask = System.Threading.Tasks.Task<List<DeviceStateReason_Ex>>.Factory.StartNew(() =>
+            {
+                return DeviceStateReason_Ex.FindAll(_SqlFactory);
+            });
+            try
+            {
+                var result = await loadTask;
+                _DeviceStateReasons = new ObservableCollection<DeviceStateReason_Ex>(result);
+            }
+            finally
+            {
+                deviceStateReasonsResolved = true;
+            }
+        }
+        #endregion
+
+        #region exportDslData
+        /// <summary>
+        /// Writes the device state logs, one row a log, and their statistics, one row a device with the
+        /// totals under them, into a new workbook at filePath; the request's period heads the statistics.
+        /// Returns false when the file cannot be written.
+        /// </summary>
+        public bool exportDslData(string filePath, List<DeviceStateLog_Ex> logs, List<DslStatistic> statistics, DslGeneralStats generalStats, GetDeviceSteLogsRequest request)
+        {
+            try
+            {
+                if (System.IO.File.Exists(filePath))
+                    System.IO.File.Delete(filePath);
+                using (OfficeOpenXml.ExcelPackage p = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(filePath)))
+                {
+                    var ws = p.Workbook.Worksheets.Add("Logs");
+                    string[] headers = new string[] { "No", "Store Code", "Store Name", "Device Code", "Device Name", "From", "To", "Period", "Show", "Comment" };
+                    for (int j = 0; j < headers.Length; j++)
+                        ws.Cells[1, 1 + j].Value = headers[j];
+                    ws.Cells[1, 1, 1, headers.Length].Style.Font.Bold = true;
+                    int row = 2;
+                    foreach (DeviceStateLog_Ex log in logs)
+                    {
+                        ws.Cells[row, 1].Value = log._No;
+                        ws.Cells[row, 2].Value = log._StoreCode;
+                        ws.Cells[row, 3].Value = log._StoreName;
+                        ws.Cells[row, 4].Value = log._DeviceCode;
+                        ws.Cells[row, 5].Value = log._DeviceName;
+                        ws.Cells[row, 6].Style.Numberformat.Format = "yyyy/MM/dd HH:mm:ss";
+                        ws.Cells[row, 6].Value = log._FromDate;
+                        ws.Cells[row, 7].Style.Numberformat.Format = "yyyy/MM/dd HH:mm:ss";
+                        ws.Cells[row, 7].Value = log._ToDate;
+                        ws.Cells[row, 8].Value = log._FromDate.HasValue && log._ToDate.HasValue ? log._PeriodToShow : "";
+                        ws.Cells[row, 9].Value = log._FinalState ? "Yes" : "No";
+                        ws.Cells[row, 10].Value = log._Comment;
+                        row++;
+                    }
+
+                    ws = p.Workbook.Worksheets.Add("Statistics");
+                    ws.Cells[1, 1].Value = "From";
+                    ws.Cells[1, 2].Value = request != null ? request.fromDate : null;
+                    ws.Cells[1, 3].Value = "To";
+                    ws.Cells[1, 4].Value = request != null ? request.toDate : null;
+                    headers = new string[] { "Store Code", "Store Name", "Device Code", "Device Name", "Total", "Show", "Show %", "Show % with ignored" };
+                    for (int j = 0; j < headers.Length; j++)
+                        ws.Cells[3, 1 + j].Value = headers[j];
+                    ws.Cells[3, 1, 3, headers.Length].Style.Font.Bold = true;
+                    row = 4;
+                    foreach (DslStatisticItem item in statistics.SelectMany(i => i.Items))
+                    {
+                        ws.Cells[row, 1].Value = item.StoreCode;
+                        ws.Cells[row, 2].Value = item.StoreName;
+                        ws.Cells[row, 3].Value = item.DeviceCode;
+                        ws.Cells[row, 4].Value = item.DeviceName;
+                        ws.Cells[row, 5].Value = item.TotalTxt;
+                        ws.Cells[row, 6].Value = item.ShowTxt;
+                        ws.Cells[row, 7].Value = item.ShowPerc;
+                        ws.Cells[row, 8].Value = item.ShowPercWithIgnored;
+                        row++;
+                    }
+                    if (generalStats != null)
+                    {
+                        ws.Cells[row, 1].Value = "Total";
+                        ws.Cells[row, 5].Value = generalStats.TotalTxt;
+                        ws.Cells[row, 6].Value = generalStats.ShowTxt;
+                        ws.Cells[row, 7].Value = generalStats.ShowPerc;
+                        ws.Cells[row, 8].Value = generalStats.ShowPercWithIgnored;
+                        ws.Cells[row, 1, row, headers.Length].Style.Font.Bold = true;
+                    }
+                    p.Save();
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        #endregion
+
         #region _ExportingDslData
         public bool _ExportingDslData
         {

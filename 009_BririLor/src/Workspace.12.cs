@@ -326,6 +326,8 @@ namespace BririLor
         }
 
         #endregion
+        public int _ImportStorePlanActiveStep { get { return _p_ImportStorePlanActiveStep; } set { _p_ImportStorePlanActiveStep = value; SendPropertyChanged("_ImportStorePlanActiveStep"); } }
+        private int _p_ImportStorePlanActiveStep = 1;
         #region library
         public ObservableCollection<LibraryMedia_Ex> _Library
         {

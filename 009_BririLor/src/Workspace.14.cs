@@ -20,6 +20,7 @@ namespace BririLor
         #region Memebers
         public string _Environment { get; set; }
         public string _WorkFolder { get; set; } //local path for work dir
+        public string _AppDownloadLink { get; set; }
         public PersistentLib.SqlServerFactory _SqlFactory { get; set; }
         public CloudBlobContainer _Container { get; set; }
         public CompanyConfig_Ex _CompanyConfig { get; set; }

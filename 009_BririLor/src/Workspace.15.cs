@@ -806,5 +806,54 @@ namespace BririLor
                 SendPropertyChanged("_StoreServerStatusResolved");
             }
         }
+
+        /// <summary>
+        /// The store hours of the company, sorted by name; no catch, and resolved is set even on failure.
+        /// </summary>
+        public async void LoadAsyncStoreHours() {
+            var loadTask = Task<List<StoreHours_Ex>>.Factory.StartNew(() => {
+                return StoreHours_Ex.FindByCompany(_SqlFactory, _Company._ID.Value);
+            });
+            _LoadingStoreHours = true;
+            try {
+                var result = await loadTask;
+                _StoreHours = new ObservableCollection<StoreHours_Ex>(result.OrderBy(i => i._Name));
+            } finally {
+                _LoadingStoreHours = false;
+                _StoreHoursResolved = true;
+            }
+        }
+
+        /// <summary>
+        /// Writes one row a store (code, name and the name of its store hours, empty when it has none) into
+        /// a new workbook at filePath. Returns false when the file cannot be written.
+        /// </summary>
+        public bool exportStoreHours(string filePath) {
+            try {
+                List<StoreHours_Ex> hours = StoreHours_Ex.FindByCompany(_SqlFactory, _Company._ID.Value);
+                if (System.IO.File.Exists(filePath))
+                    System.IO.File.Delete(filePath);
+                using (OfficeOpenXml.ExcelPackage p = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(filePath))) {
+                    var ws = p.Workbook.Worksheets.Add("Store hours");
+                    string[] headers = new string[] { "Store Code", "Store Name", "Store Hours" };
+                    for (int j = 0; j < headers.Length; j++)
+                        ws.Cells[1, 1 + j].Value = headers[j];
+                    ws.Cells[1, 1, 1, headers.Length].Style.Font.Bold = true;
+                    int row = 2;
+                    foreach (Branch_Ex store in _Branches.OrderBy(i => i._Name)) {
+                        BranchStoreHours_Ex link = BranchStoreHours_Ex.FindByBranch(_SqlFactory, store._ID.Value);
+                        StoreHours_Ex storeHours = link != null ? hours.FirstOrDefault(i => i._ID == link._StoreHoursID) : null;
+                        ws.Cells[row, 1].Value = store._Code;
+                        ws.Cells[row, 2].Value = store._Name;
+                        ws.Cells[row, 3].Value = storeHours != null ? storeHours._Name : "";
+                        row++;
+                    }
+                    p.Save();
+                }
+                return true;
+            } catch {
+                return false;
+            }
+        }
     }
 }

@@ -339,6 +339,51 @@ namespace BririLor
             }
         }
 
+        /// <summary>
+        /// The user's saved CountMe filters, sorted by name; no catch, and resolved is set even on failure.
+        /// </summary>
+        public async void LoadAsyncCountMeFilters()
+        {
+            var loadTask = System.Threading.Tasks.Task<List<CountMeFilter_Ex>>.Factory.StartNew(() =>
+            {
+                return CountMeFilter_Ex.FindByUser(_SqlFactory, _User._ID.Value);
+            });
+            _LoadingCountMeFilters = true;
+            try
+            {
+                var result = await loadTask;
+                _CountMeFilters = new ObservableCollection<CountMeFilter_Ex>(result.OrderBy(i => i._Name));
+            }
+            finally
+            {
+                _LoadingCountMeFilters = false;
+                _CountMeFiltersResolved = true;
+            }
+        }
+
+        /// <summary>
+        /// The questionnaires of the company in the selected country, sorted by name; no catch, and
+        /// resolved is set even on failure.
+        /// </summary>
+        public async void LoadAsyncQuestionnaires()
+        {
+            var loadTask = System.Threading.Tasks.Task<List<Questionnarie_Ex>>.Factory.StartNew(() =>
+            {
+                return Questionnarie_Ex.FindByCompanyCountry(_SqlFactory, _Company._ID.Value, _SelectedCountry._ID.Value);
+            });
+            _LoadingQuests = true;
+            try
+            {
+                var result = await loadTask;
+                _Questionnaries = new ObservableCollection<Questionnarie_Ex>(result.OrderBy(i => i._Name));
+            }
+            finally
+            {
+                _LoadingQuests = false;
+                _QuestsResolved = true;
+            }
+        }
+
         public CountMeFilter_Ex SaveCountMeFilter()
         {
             try

@@ -294,6 +294,19 @@ namespace BririLor
             }
         }
 
+        /// <summary>
+        /// The stores of the management list, by name.
+        /// </summary>
+        public ObservableCollection<Branch_Ex> _ManagementSearchedBranches
+        {
+            get
+            {
+                if (_Branches == null)
+                    return new ObservableCollection<Branch_Ex>();
+                return new ObservableCollection<Branch_Ex>(_Branches.OrderBy(i => i._Name));
+            }
+        }
+
         public ObservableCollection<Device_Ex> _ManagementSearchedDevices
         {
             get

@@ -1155,5 +1155,62 @@ namespace BririLor
 
         #endregion _ButlerSpLogResolved
 
+        #region ButlerSpLog search
+
+        public string _SearchButlerSpLogUser { get { return _p_SearchButlerSpLogUser; } set { _p_SearchButlerSpLogUser = value; this.SendPropertyChanged("_SearchButlerSpLogUser"); this.SendPropertyChanged("_SearchedButlerSpLogs"); } }
+        private string _p_SearchButlerSpLogUser;
+        public string _SearchButlerSpLogOperation { get { return _p_SearchButlerSpLogOperation; } set { _p_SearchButlerSpLogOperation = value; this.SendPropertyChanged("_SearchButlerSpLogOperation"); this.SendPropertyChanged("_SearchedButlerSpLogs"); } }
+        private string _p_SearchButlerSpLogOperation;
+        public string _SearchButlerSpLogStoreName { get { return _p_SearchButlerSpLogStoreName; } set { _p_SearchButlerSpLogStoreName = value; this.SendPropertyChanged("_SearchButlerSpLogStoreName"); this.SendPropertyChanged("_SearchedButlerSpLogs"); } }
+        private string _p_SearchButlerSpLogStoreName;
+        public string _SearchButlerSpLogSpot { get { return _p_SearchButlerSpLogSpot; } set { _p_SearchButlerSpLogSpot = value; this.SendPropertyChanged("_SearchButlerSpLogSpot"); this.SendPropertyChanged("_SearchedButlerSpLogs"); } }
+        private string _p_SearchButlerSpLogSpot;
+        public string _SearchButlerSpLogDeviceName { get { return _p_SearchButlerSpLogDeviceName; } set { _p_SearchButlerSpLogDeviceName = value; this.SendPropertyChanged("_SearchButlerSpLogDeviceName"); this.SendPropertyChanged("_SearchedButlerSpLogs"); } }
+        private string _p_SearchButlerSpLogDeviceName;
+
+        /// <summary>
+        /// The logs whose user, operation, store, spot and device name each contain their search text,
+        /// case-insensitive; an empty search text matches every log, a missing value only an empty text.
+        /// </summary>
+        public ObservableCollection<ButlerSpLog_Ex> _SearchedButlerSpLogs
+        {
+            get
+            {
+                if (_ButlerSpLogs == null)
+                    return new ObservableCollection<ButlerSpLog_Ex>();
+                return new ObservableCollection<ButlerSpLog_Ex>(_ButlerSpLogs.Where(c =>
+                    (c._UserName ?? "").ToUpper().Contains((_SearchButlerSpLogUser ?? "").Trim().ToUpper()) &&
+                    (c._Operation ?? "").ToUpper().Contains((_SearchButlerSpLogOperation ?? "").Trim().ToUpper()) &&
+                    (c._StoreName ?? "").ToUpper().Contains((_SearchButlerSpLogStoreName ?? "").Trim().ToUpper()) &&
+                    (c._Spot ?? "").ToUpper().Contains((_SearchButlerSpLogSpot ?? "").Trim().ToUpper()) &&
+                    (c._DeviceName ?? "").ToUpper().Contains((_SearchButlerSpLogDeviceName ?? "").Trim().ToUpper())));
+            }
+        }
+
+        /// <summary>
+        /// The store-plan changes the Butler app made in the selected country, newest first; no catch, and
+        /// resolved is set even on failure.
+        /// </summary>
+        public async void LoadButlerSpLogAsync()
+        {
+            var loadTask = System.Threading.Tasks.Task<System.Collections.Generic.List<ButlerSpLog_Ex>>.Factory.StartNew(() =>
+            {
+                return ButlerSpLog_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value);
+            });
+            _ButlerSpLogResolving = true;
+            try
+            {
+                var result = await loadTask;
+                _ButlerSpLogs = new ObservableCollection<ButlerSpLog_Ex>(result.OrderByDescending(i => i._Timestamp));
+            }
+            finally
+            {
+                _ButlerSpLogResolving = false;
+                _ButlerSpLogResolved = true;
+            }
+        }
+
+        #endregion ButlerSpLog search
+
     }
 }

@@ -652,6 +652,49 @@ namespace BririLor
         }
 
         /// <summary>
+        /// Puts the content on (select) or takes it off the given stores at once, for one device or for one
+        /// video sync. Before a video sync gets the content in a store, the service is asked whether the
+        /// store's sync already plays another content; such stores are left as they are and their answers
+        /// returned, unless ovverrideExisting. Each store that was saved gets its attached mark. Returns the
+        /// stores left out (empty when all were saved), or null when a save fails.
+        /// </summary>
+        public List<string> allStoresContentWhere(Campaign_Ex content, Device_Ex device, VideoWall_Ex videoSync, List<Branch_Ex> stores, bool select, bool ovverrideExisting)
+        {
+            try
+            {
+                List<string> conflicts = new List<string>();
+                MyServices.MyServices services = new MyServices.MyServices();
+                foreach (Branch_Ex store in stores)
+                {
+                    bool saved;
+                    if (device != null)
+                        saved = services.SaveWhere(content._ID.ToString(), store._ID.ToString(), device._ID.ToString(), select, _Environment);
+                    else
+                    {
+                        if (select && !ovverrideExisting)
+                        {
+                            string answer = services.getGetStoreConflictOfVideoWallDevices(videoSync._ID.Value, store._ID.ToString(), _Environment);
+                            if (answer != "ok")
+                            {
+                                conflicts.Add(store._Name + ": " + answer);
+                                continue;
+                            }
+                        }
+                        saved = services.SaveWallWhere(content._ID.ToString(), store._ID.ToString(), videoSync._ID.ToString(), select, _Environment);
+                    }
+                    if (!saved)
+                        return null;
+                    store._IsWallContentAttached = select;
+                }
+                return conflicts;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Builds the assignment from the wizard state, writes a log entry, then starts the remote
         /// call without waiting for it. The mode flags are checked in this order: by device, then
         /// by store, and anything else is treated as by spot. This holds even when no spot mode was

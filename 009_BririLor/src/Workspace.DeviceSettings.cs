@@ -112,6 +112,37 @@ namespace BririLor
         }
 
 
+        /// <summary>
+        /// The settings the devices load: the company's device preferences and the selected country's social
+        /// links, times and device-detail settings. Settings already read are read again only on reload; no
+        /// catch, and resolved is set even on failure.
+        /// </summary>
+        public async void LoadAsyncSettings(bool reload)
+        {
+            if (_SettingsResolved && !reload)
+                return;
+            var loadTask = System.Threading.Tasks.Task<bool>.Factory.StartNew(() =>
+            {
+                _DevicePrefs = DevicePrefs_Ex.FindByCompany(_SqlFactory, _Company._ID.Value);
+                if (_DevicePrefs != null)
+                    _CopyDevicePrefs2Old();
+                _SocialMe = SocialMe_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value);
+                _TimeSetting = TimeSetting_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value);
+                _DeviceDetailSettings = DeviceDetailSettings_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value);
+                return true;
+            });
+            _LoadingSettings = true;
+            try
+            {
+                await loadTask;
+            }
+            finally
+            {
+                _LoadingSettings = false;
+                _SettingsResolved = true;
+            }
+        }
+
         public bool _SavingDeviceSettings { get { return _p_SavingDeviceSettings; } set { _p_SavingDeviceSettings = value; SendPropertyChanged("_SavingDeviceSettings"); } }
         /// <summary>
         /// Saves colour, button icons, battery limit, social links, times, detail settings and

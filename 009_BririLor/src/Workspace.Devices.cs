@@ -241,6 +241,140 @@ namespace BririLor
             }
         }
 
+        /// <summary>
+        /// Imports the devices of an .xls workbook whose first row names the columns: Code (first, required,
+        /// unique in the file), then optionally Name, Active ("0" for an inactive device), Price, and any
+        /// other column as a device detail named after its header. A device whose code exists is updated,
+        /// any other is created (named after its code when the file gives no name). Returns every saved
+        /// device, or null with _ImportErrorMessage when the file is refused or the import fails.
+        /// </summary>
+        public List<Device_Ex> ImportDevices(String filepath)
+        {
+            FileStream stream = null;
+            IExcelDataReader excelReader = null;
+            try
+            {
+                if (filepath.Split('.').Last() != "xls")
+                {
+                    _ImportHasErrorMessage = true;
+                    _ImportErrorMessage = "Only .xls files can be imported.";
+                    return null;
+                }
+                stream = File.Open(filepath, FileMode.Open, FileAccess.Read);
+                excelReader = ExcelReaderFactory.CreateBinaryReader(stream);
+                excelReader.IsFirstRowAsColumnNames = true;
+                DataTable table = excelReader.AsDataSet().Tables[0];
+                excelReader.Close();
+                stream.Close();
+
+                _ImportProgress = 0;
+                _ImportProgressPerc = "0%";
+                _ImportProgressTxt = "Loading data";
+
+                if (table.Columns.Count == 0 || table.Columns[0].ColumnName != ImportColumn.Code.ToString())
+                {
+                    _ImportHasErrorMessage = true;
+                    _ImportErrorMessage = "Invalid column headers. Please check name for the first column of your file. Must be 'Code'";
+                    return null;
+                }
+                List<DataRow> rows = table.Rows.Cast<DataRow>().Where(r => r.ItemArray.Any(c => c.ToString().Trim() != "")).ToList();
+                List<string> codecol = rows.Select(r => r[0].ToString().Trim()).ToList();
+                if (codecol.Any(i => i == "") || codecol.GroupBy(n => n).Any(c => c.Count() > 1))
+                {
+                    _ImportHasErrorMessage = true;
+                    _ImportErrorMessage = "Code values must be unique and not empty. Please check data of column Code.";
+                    return null;
+                }
+
+                _Devices = new ObservableCollection<Device_Ex>(Device_Ex.FindByCompany(_SqlFactory, _Company._ID.Value).OrderBy(i => i._Code).OrderBy(i => i._Name));
+
+                _ImportProgressTxt = "Insert - Update devices";
+                List<Device_Ex> saved = new List<Device_Ex>();
+                List<string> changedDevices = new List<string>();
+                for (int r = 0; r < rows.Count; r++)
+                {
+                    string code = codecol[r];
+                    Device_Ex device = _Devices.FirstOrDefault(i => i._Code == code);
+                    bool isNew = device == null;
+                    if (isNew)
+                    {
+                        device = newDevice();
+                        device._Code = code;
+                        device._Name = code;
+                        device._MyDetails = new List<DeviceDetail_Ex>();
+                    }
+                    bool changed = false;
+                    List<DeviceDetail_Ex> details = new List<DeviceDetail_Ex>();
+                    for (int c = 1; c < table.Columns.Count; c++)
+                    {
+                        string colname = table.Columns[c].ColumnName.Trim();
+                        string value = rows[r][c].ToString().Trim();
+                        if (colname.ToLower() == "name")
+                        {
+                            if (value != "" && value != device._Name) { device._Name = value; changed = true; }
+                        }
+                        else if (colname.ToLower() == "active")
+                        {
+                            bool active = value != "0";
+                            if (device._Active != active) { device._Active = active; changed = true; }
+                        }
+                        else if (colname.ToLower() == "price")
+                        {
+                            if (value != device._Price) { device._Price = value; changed = true; }
+                        }
+                        else
+                            details.Add(newDeviceDetail(device, null, colname, value));
+                    }
+                    if (isNew)
+                        device.Insert();
+                    else if (changed)
+                        device.Update();
+
+                    foreach (DeviceDetail_Ex detail in details)
+                    {
+                        DeviceDetail_Ex olddetail = device._MyDetails.FirstOrDefault(i => i._Name == detail._Name);
+                        if (olddetail == null)
+                        {
+                            detail._DeviceID = device._ID;
+                            detail._ID = Guid.NewGuid();
+                            detail._No = device._MyDetails.Count + 1;
+                            detail._ContentNo = device._MyDetails.Count + 1;
+                            detail.Insert();
+                            device._MyDetails.Add(detail);
+                            changed = true;
+                        }
+                        else if (olddetail._Description != detail._Description)
+                        {
+                            olddetail._Description = detail._Description;
+                            olddetail.Update();
+                            changed = true;
+                        }
+                    }
+                    if (changed && !isNew)
+                        changedDevices.Add(device._ID.ToString());
+                    saved.Add(device);
+
+                    _ImportProgress = (int)Math.Round((decimal)((r + 1) * 100) / rows.Count);
+                    _ImportProgressPerc = _ImportProgress.ToString() + "%";
+                }
+                _ImportProgress = 100;
+                _ImportProgressPerc = "100%";
+
+                if (changedDevices.Count > 0)
+                    new MyServices.MyServices().UpdateDevicesLastChangeTimestamp(changedDevices.ToArray(), _Environment);
+                return saved;
+            }
+            catch (Exception)
+            {
+                _ImportErrorMessage = "Import has failed. Please try again.";
+                if (excelReader != null)
+                    excelReader.Close();
+                if (stream != null)
+                    stream.Close();
+                return null;
+            }
+        }
+
         #endregion
 
         /// <summary>

@@ -86,6 +86,31 @@ namespace BririLor
         }
         #endregion
 
+        /// <summary>
+        /// The employees of the company, sorted by code, and from them the active and the inactive ones; no
+        /// catch, and resolved is set even on failure.
+        /// </summary>
+        public async void LoadAsyncEmployees()
+        {
+            var loadTask = System.Threading.Tasks.Task<List<Employee_Ex>>.Factory.StartNew(() =>
+            {
+                return Employee_Ex.FindByCompany(_SqlFactory, _Company._ID.Value).OrderBy(i => i._Code).ToList();
+            });
+            _LoadingEmployees = true;
+            try
+            {
+                var result = await loadTask;
+                _AllEmployees = result;
+                _ActiveEmployees = new ObservableCollection<Employee_Ex>(result.FindAll(i => i._Inactive != true));
+                _InactiveEmployees = new ObservableCollection<Employee_Ex>(result.FindAll(i => i._Inactive == true));
+            }
+            finally
+            {
+                _LoadingEmployees = false;
+                _EmployeesResolved = true;
+            }
+        }
+
         #region Import
 
         public string _ImportProgressTxtEmpl { get { return _p_ImportProgressTxtEmpl; } set { _p_ImportProgressTxtEmpl = value; SendPropertyChanged("_ImportProgressTxtEmpl"); } }

@@ -29,6 +29,7 @@ namespace BririLor
             {
                 _p_ButlerSpLogs = value;
                 SendPropertyChanged("_ButlerSpLogs");
+                SendPropertyChanged("_SearchedButlerSpLogs");
             }
         }
 
@@ -198,6 +199,7 @@ namespace BririLor
             {
                 _p_StorePlanInsertStores = value;
                 SendPropertyChanged("_StorePlanInsertStores");
+                SendPropertyChanged("_StorePlanInsertSearchedStores");
             }
         }
 
@@ -276,6 +278,7 @@ namespace BririLor
             {
                 _p_Collectors = value;
                 SendPropertyChanged("_Collectors");
+                SendPropertyChanged("_SearchedCollectors");
             }
         }
 
@@ -549,6 +552,7 @@ namespace BririLor
             {
                 _p_WeldevikReportPersons = value;
                 SendPropertyChanged("_WeldevikReportPersons");
+                SendPropertyChanged("_FilteredWeldevikReportPersons");
             }
         }
 
@@ -1022,6 +1026,7 @@ namespace BririLor
             {
                 _p_Questionnaries = value;
                 SendPropertyChanged("_Questionnaries");
+                SendPropertyChanged("_DashboardSearchedQuests");
             }
         }
 
@@ -1360,6 +1365,7 @@ namespace BririLor
             {
                 _p_Branches = value;
                 SendPropertyChanged("_Branches");
+                SendPropertyChanged("_ManagementSearchedBranches");
             }
         }
 

@@ -1603,7 +1603,10 @@ namespace BririLor
 
         private string _p_LoginMessage;
 
-        private List<string> _p_Environments;
+        /// <summary>
+        /// The environments an administrator chooses from (_AdminEnvironment) for the store-server versions.
+        /// </summary>
+        private List<string> _p_Environments = new List<string> { "Development", "Test", "Production" };
 
         private string _p_AdminEnvironment = "";
 

@@ -155,6 +155,96 @@ namespace BririLor
 			}
 			
 		}
+		public bool _LoadingContents { get { return _p_LoadingContents; } set { _p_LoadingContents = value; SendPropertyChanged("_LoadingContents"); } }
+		public bool _ContentsResolved { get { return _p_ContentsResolved; } set { _p_ContentsResolved = value; SendPropertyChanged("_ContentsResolved"); } }
+		/// <summary>
+		/// The contents of the company's country, sorted by name; the filtered list is built again from them.
+		/// </summary>
+		public async void LoadAsyncContents()
+		{
+			var loadTask = System.Threading.Tasks.Task<List<Campaign_Ex>>.Factory.StartNew(() =>
+			{
+				return Campaign_Ex.FindByCountry(this._SqlFactory, this._Company._CountryID.Value, true);
+			});
+			_LoadingContents = true;
+			try
+			{
+				var result = await loadTask;
+				_AllContents = new ObservableCollection<Campaign_Ex>(result.OrderBy(i => i._Name));
+				_ContentsByFilter = null;
+			}
+			finally
+			{
+				_LoadingContents = false;
+				_ContentsResolved = true;
+			}
+		}
+
+		public bool _LoadingCampaigns { get { return _p_LoadingCampaigns; } set { _p_LoadingCampaigns = value; SendPropertyChanged("_LoadingCampaigns"); } }
+		public bool _CampaignsResolved { get { return _p_CampaignsResolved; } set { _p_CampaignsResolved = value; SendPropertyChanged("_CampaignsResolved"); } }
+		/// <summary>
+		/// The campaigns of the company's country, sorted by name; the filtered list is dropped, so
+		/// _Campaigns shows them all.
+		/// </summary>
+		public async void LoadAsyncCampaigns()
+		{
+			var loadTask = System.Threading.Tasks.Task<List<Campaign_Ex>>.Factory.StartNew(() =>
+			{
+				return Campaign_Ex.FindByCountry(this._SqlFactory, this._Company._CountryID.Value, false);
+			});
+			_LoadingCampaigns = true;
+			try
+			{
+				var result = await loadTask;
+				_AllCampaigns = new ObservableCollection<Campaign_Ex>(result.OrderBy(i => i._Name));
+				_CampaignsByFilter = null;
+				SendPropertyChanged("_Campaigns");
+			}
+			finally
+			{
+				_LoadingCampaigns = false;
+				_CampaignsResolved = true;
+			}
+		}
+		/// <summary>
+		/// The campaigns shown: those of the device/store filter, else all of them.
+		/// </summary>
+		public ObservableCollection<Campaign_Ex> _Campaigns
+		{
+			get { return _CampaignsByFilter ?? _AllCampaigns; }
+		}
+		public bool _SavingCampaign { get { return _p_SavingCampaign; } set { _p_SavingCampaign = value; SendPropertyChanged("_SavingCampaign"); } }
+		private bool _p_SavingCampaign;
+		/// <summary>
+		/// Like SaveContent, for a campaign named _NewCampaignName: returns the inserted campaign, an empty
+		/// Campaign_Ex when a content or campaign has that name already, or null on error.
+		/// </summary>
+		public Campaign_Ex SaveCampaign(bool isVideoWall)
+		{
+			try
+			{
+				List<Campaign_Ex> AllContents = Campaign_Ex.FindByCountryAll(this._SqlFactory, this._Company._CountryID.Value);
+				if (AllContents.FirstOrDefault(i => i._Name == this._NewCampaignName.Trim()) == null)
+				{
+					Campaign_Ex newCampaign = new Campaign_Ex();
+					newCampaign._ID = Guid.NewGuid();
+					newCampaign._CountryID = this._SelectedCountry._ID;
+					newCampaign._IsContent = false;
+					newCampaign._Name = this._NewCampaignName.Trim();
+					newCampaign._IsVideoWall = isVideoWall;
+					newCampaign._WhereChangeTimestamp = DateTime.UtcNow;
+					newCampaign.SqlFactory = this._SqlFactory;
+					newCampaign.Insert();
+					return newCampaign;
+				}
+				else
+					return new Campaign_Ex();
+			}
+			catch
+			{
+				return null;
+			}
+		}
 		public Campaign_Ex _SelectedContent
 		{
 			get
@@ -195,7 +285,13 @@ namespace BririLor
 		{
 			Yes,
 			No,
-			Failed
+			Failed,
+			// The names the content and campaign screens test.
+			InUse = Yes,
+			Used = Yes,
+			UseNotFound = No,
+			NotUsed = No,
+			NotExist = Failed
 		}
 		/// <summary>
 		/// Video-wall contents are checked against video-wall placements, and other contents
@@ -550,6 +646,27 @@ namespace BririLor
 				return null;
 			}
 			
+		}
+		/// <summary>
+		/// The video walls of the company, sorted by name; no catch, and resolved is set even on failure.
+		/// </summary>
+		public async void LoadAsyncVideoWalls()
+		{
+			var loadTask = System.Threading.Tasks.Task<List<VideoWall_Ex>>.Factory.StartNew(() =>
+			{
+				return VideoWall_Ex.FindByCompany(this._SqlFactory, this._Company._ID.Value);
+			});
+			_LoadingVideoWalls = true;
+			try
+			{
+				var result = await loadTask;
+				_VideoWalls = new ObservableCollection<VideoWall_Ex>(result.OrderBy(i => i._Name));
+			}
+			finally
+			{
+				_LoadingVideoWalls = false;
+				_VideoWallsResolved = true;
+			}
 		}
 		public VideoWall_Ex _SelectedVideoWall
 		{

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Collections.ObjectModel;
 using BririLor;
 using System.ComponentModel.Design;
 using BririLor.BundleOperations;
@@ -105,6 +106,43 @@ namespace BririLor
         /// operation finishes. Any exception, including one from a missing user, country, device or
         /// spot, is swallowed and gives null.
         /// </summary>
+        public int _StorePlanInsertActiveStep { get { return _p_StorePlanInsertActiveStep; } set { _p_StorePlanInsertActiveStep = value; SendPropertyChanged("_StorePlanInsertActiveStep"); } }
+        private int _p_StorePlanInsertActiveStep = 1;
+
+        public bool _InsertingStorePlanDevicesGridEnable { get { return _p_InsertingStorePlanDevicesGridEnable; } set { _p_InsertingStorePlanDevicesGridEnable = value; SendPropertyChanged("_InsertingStorePlanDevicesGridEnable"); } }
+        private bool _p_InsertingStorePlanDevicesGridEnable = true;
+
+        public string _StorePlanInsertDeviceCodeSearch { get { return _p_StorePlanInsertDeviceCodeSearch; } set { _p_StorePlanInsertDeviceCodeSearch = value; SendPropertyChanged("_StorePlanInsertDeviceCodeSearch"); } }
+        private string _p_StorePlanInsertDeviceCodeSearch;
+        public string _StorePlanInsertDeviceNameSearch { get { return _p_StorePlanInsertDeviceNameSearch; } set { _p_StorePlanInsertDeviceNameSearch = value; SendPropertyChanged("_StorePlanInsertDeviceNameSearch"); } }
+        private string _p_StorePlanInsertDeviceNameSearch;
+        public string _StorePlanInsertSpotNameSearch { get { return _p_StorePlanInsertSpotNameSearch; } set { _p_StorePlanInsertSpotNameSearch = value; SendPropertyChanged("_StorePlanInsertSpotNameSearch"); } }
+        private string _p_StorePlanInsertSpotNameSearch;
+        public string _StorePlanInsertStoreNameSearch { get { return _p_StorePlanInsertStoreNameSearch; } set { _p_StorePlanInsertStoreNameSearch = value; SendPropertyChanged("_StorePlanInsertStoreNameSearch"); SendPropertyChanged("_StorePlanInsertSearchedStores"); } }
+        private string _p_StorePlanInsertStoreNameSearch;
+
+        /// <summary>
+        /// The stores of step 3 whose name contains the store search text, case-insensitive.
+        /// </summary>
+        public ObservableCollection<Branch_Ex> _StorePlanInsertSearchedStores
+        {
+            get
+            {
+                if (_StorePlanInsertStores == null)
+                    return new ObservableCollection<Branch_Ex>();
+                return new ObservableCollection<Branch_Ex>(_StorePlanInsertStores.Where(c => (c._Name ?? "").ToUpper().Contains((_StorePlanInsertStoreNameSearch ?? "").Trim().ToUpper())));
+            }
+        }
+
+        /// <summary>
+        /// The stores of the country whose category holds the selected spot; each store once.
+        /// </summary>
+        public List<Branch_Ex> LoadStorePlanInsertStores()
+        {
+            Guid? categoryID = _StorePlanInsertSpot._CategoryID;
+            return _Branches.Where(i => i._CategoryID == categoryID).GroupBy(i => i._ID).Select(g => g.First()).ToList();
+        }
+
         public BundleOperationsLog_Ex StorePlanInsertDevices()
         {
             try

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Microsoft.Office.Interop.Excel;
-using PersistentLib2009;
 using BriveTec.Helpers;
 using BriveTec.Properties;
 using BriveTec.ViewModels;

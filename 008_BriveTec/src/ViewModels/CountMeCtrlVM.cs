@@ -13,7 +13,6 @@ using BriveTec.Helpers;
 using System.Windows.Data;
 using System.Windows.Controls.Primitives;
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using System.Globalization;
 using Newtonsoft.Json;
 

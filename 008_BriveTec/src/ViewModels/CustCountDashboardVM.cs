@@ -6,7 +6,6 @@ using BririLor;
 using System.Windows;
 using BriveTec.Helpers;
 using System.Collections.ObjectModel;
-using ProductMe.Models;
 using System.ComponentModel;
 using System.Windows.Controls;
 using Microsoft.Win32;

@@ -495,7 +495,7 @@ namespace BriveTec.ViewModels
 
         internal void RefreshPresets()
         {
-            var presets = SensorSel_Ex.FindByCompany(Space._SqlFactory, (int)Space._Company._ID);
+            var presets = SensorSel_Ex.FindByCompany(Space._SqlFactory, (Guid)Space._Company._ID);
             SetCurrentValue(PresetsProperty, new ObservableCollection<SensorSel_Ex>(presets));
         }
         internal void SavePreset()
@@ -512,7 +512,7 @@ namespace BriveTec.ViewModels
             }
             // Names act as a key per company: SavePreset reads the new row back by name to get its
             // id. This check keeps a second row with the same name from being created.
-            if (SensorSel_Ex.FindByName(Space._SqlFactory, (int)Space._Company._ID, PresetName) != null)
+            if (SensorSel_Ex.FindByName(Space._SqlFactory, (Guid)Space._Company._ID, PresetName) != null)
             {
                 if (MessageBoxResult.Yes == MessageBox.Show("There is already a preset with that name\nDo you want to update it?", "Saving Preset", MessageBoxButton.YesNo, MessageBoxImage.Exclamation))
                 {
@@ -573,7 +573,7 @@ namespace BriveTec.ViewModels
             newpreset._Name = presetName;
             newpreset.Insert();
             // The id is taken from the row found by name, not from the inserted object.
-            newpreset = SensorSel_Ex.FindByName(Space._SqlFactory, (int)Space._Company._ID, presetName);
+            newpreset = SensorSel_Ex.FindByName(Space._SqlFactory, (Guid)Space._Company._ID, presetName);
             SavePresetItems((int)newpreset._ID, selections);
         }
         private void SavePresetItems(int presetid, ObservableCollection<SensorSelection> selections)
@@ -589,7 +589,7 @@ namespace BriveTec.ViewModels
 
         private void UpdatePreset(string presetName, ObservableCollection<SensorSelection> selections)
         {
-            SensorSel_Ex currentpreset = SensorSel_Ex.FindByName(Space._SqlFactory, (int)Space._Company._ID, presetName);
+            SensorSel_Ex currentpreset = SensorSel_Ex.FindByName(Space._SqlFactory, (Guid)Space._Company._ID, presetName);
             // All stored items are replaced by the current selections. The preset row and its name
             // stay as they are.
             var items = SensorSelItem_Ex.FindBySel(Space._SqlFactory, (int)currentpreset._ID);

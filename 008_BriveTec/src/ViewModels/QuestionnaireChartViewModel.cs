@@ -186,13 +186,13 @@ namespace BriveTec.ViewModels
         private SmileyReport.RepType Tp2RepType(Tp tp) {
             switch (tp) {
                 case Tp.Day:
-                    return SmileyReport.RepType.Daily;
+                    return SmileyReport.RepType.Day;
                 case Tp.Week:
-                    return SmileyReport.RepType.Weekly;
+                    return SmileyReport.RepType.Week;
                 case Tp.Month:
-                    return SmileyReport.RepType.Monthly;
+                    return SmileyReport.RepType.Month;
                 case Tp.Year:
-                    return SmileyReport.RepType.Yearly;
+                    return SmileyReport.RepType.Year;
                 case Tp.Custom:
                     return SmileyReport.RepType.Custom;
 

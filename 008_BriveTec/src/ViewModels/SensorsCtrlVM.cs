@@ -1,9 +1,5 @@
-using MahApps.Metro.Controls.Dialogs;
 using BriveTec.Controls;
-using ProductMe.Utils;
-using ProductMe.Views;
 using BririLor;
-using BririLor.Classes;
 using BririLor.MyServices;
 using System;
 using System.Collections.Generic;

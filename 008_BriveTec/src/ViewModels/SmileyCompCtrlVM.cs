@@ -258,11 +258,11 @@ namespace BriveTec.ViewModels
             switch (period)
             {
                 case ESmileyCompPeriod.Month:
-                    return SmileyReport.RepType.Montly;
+                    return SmileyReport.RepType.CompMonths;
                 case ESmileyCompPeriod.Week:
-                    return SmileyReport.RepType.Weekly;
+                    return SmileyReport.RepType.CompWeeks;
                 case ESmileyCompPeriod.Day:
-                    return SmileyReport.RepType.Daily;
+                    return SmileyReport.RepType.CompDays;
                 default:
                     throw new ArgumentOutOfRangeException("period", period, "Unknown ESmileyCompPeriod");
             }

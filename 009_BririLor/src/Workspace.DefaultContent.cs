@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace BririLor
+{
+    /// <summary>
+    /// The default content of the selected country: its tag template, shown on devices with nothing else
+    /// to play.
+    /// </summary>
+    public partial class Workspace
+    {
+        public bool _DefaultContentTemplateResolved { get { return _p_DefaultContentTemplateResolved; } set { _p_DefaultContentTemplateResolved = value; SendPropertyChanged("_DefaultContentTemplateResolved"); } }
+        private bool _p_DefaultContentTemplateResolved;
+        public bool _DefaultContentTemplateResolving { get { return _p_DefaultContentTemplateResolving; } set { _p_DefaultContentTemplateResolving = value; SendPropertyChanged("_DefaultContentTemplateResolving"); } }
+        private bool _p_DefaultContentTemplateResolving;
+
+        public ObservableCollection<TagTemplate_Ex> _TagTemplates { get { return _p_TagTemplates; } set { _p_TagTemplates = value; SendPropertyChanged("_TagTemplates"); } }
+        public TagTemplate_Ex _SelectedTagTemplate { get { return _p_SelectedTagTemplate; } set { _p_SelectedTagTemplate = value; SendPropertyChanged("_SelectedTagTemplate"); } }
+
+        /// <summary>
+        /// Reads the tag templates of the selected country and selects the first, the one the default
+        /// content screen edits, with the company's containers for its files. False when the country has no
+        /// template or it cannot be read.
+        /// </summary>
+        public bool LoadDefaultContent()
+        {
+            try
+            {
+                List<TagTemplate_Ex> templates = TagTemplate_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value);
+                _TagTemplates = new ObservableCollection<TagTemplate_Ex>(templates);
+                TagTemplate_Ex template = templates.FirstOrDefault();
+                if (template == null)
+                    return false;
+                template._Container = _Container;
+                template._GlobalContainer = _GlobalContainer;
+                _SelectedTagTemplate = template;
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+    }
+}

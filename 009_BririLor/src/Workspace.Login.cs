@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Microsoft.WindowsAzure.Storage;
+
+namespace BririLor
+{
+    public partial class Workspace
+    {
+        #region Login
+        public string _Passsword { get { return _p_Passsword; } set { _p_Passsword = value; SendPropertyChanged("_Passsword"); } }
+        public string _LoginMessage { get { return _p_LoginMessage; } set { _p_LoginMessage = value; SendPropertyChanged("_LoginMessage"); } }
+        public List<string> _Environments { get { return _p_Environments; } set { _p_Environments = value; SendPropertyChanged("_Environments"); } }
+        public string _WindowTitle { get { return _p_WindowTitle; } set { _p_WindowTitle = value; SendPropertyChanged("_WindowTitle"); } }
+        private string _p_WindowTitle;
+
+        /// <summary>
+        /// Logs in with _Name and _Passsword against the program's own user table (PmUser). The user must
+        /// hold a licence that is in force now. On success the user, its company and country, the storage
+        /// keys, the company's blob container and media library, the window title and the button header are
+        /// set, and the base lists the screens read are loaded. Returns false, with _LoginMessage telling
+        /// why, when the user cannot log in.
+        /// </summary>
+        public bool Login()
+        {
+            _LoginMessage = "";
+            if ((_Name ?? "").Trim() == "" || string.IsNullOrEmpty(_Passsword))
+            {
+                _LoginMessage = "Fill user name and password.";
+                return false;
+            }
+            try
+            {
+                PmUser_Ex user = PmUser_Ex.FindByUserName(_SqlFactory, _Name.Trim());
+                if (user == null || user._Password != _Passsword)
+                {
+                    _LoginMessage = "Wrong user name or password.";
+                    return false;
+                }
+                License_Ex license = License_Ex.FindByUser(_SqlFactory, user._ID.Value);
+                DateTime now = DateTime.Now;
+                if (license == null || (license._StartTime.HasValue && license._StartTime.Value > now) || (license._FinishTime.HasValue && license._FinishTime.Value < now))
+                {
+                    _LoginMessage = "You have no valid licence.";
+                    return false;
+                }
+
+                StorageKey_Ex keys = StorageKey_Ex.FindAll(_SqlFactory).FirstOrDefault();
+                if (keys != null)
+                {
+                    MyGlobal.StorageKey = keys._AzureStorageKey;
+                    MyGlobal.AppsStorageKey = keys._PmAppsStorageKey;
+                }
+
+                _User = user;
+                _Company = user._Company;
+                _Country = user._Country ?? _Company._MyCountry;
+                _SelectedCountry = _Country;
+                _CompanyConfig = CompanyConfig_Ex.FindByCompany(_SqlFactory, _Company._ID.Value);
+                _Container = CloudStorageAccount.Parse(MyGlobal.StorageKey).CreateCloudBlobClient().GetContainerReference(_Company._ContainerName);
+                _LicenseDetails = license._SubscriptionType + (license._FinishTime.HasValue ? " until " + license._FinishTime.Value.ToShortDateString() : "");
+                _WindowTitle = "Central App - " + _Company._Title;
+                _LoginBtnGroupHeader = "Logout";
+
+                LoadBaseLists();
+                LoadLibrary();
+                LoadAsyncContents();
+                LoadAsyncCampaigns();
+
+                _LogedIn = true;
+                return true;
+            }
+            catch
+            {
+                _LoginMessage = "Login failed. Please check your connection and try again.";
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The lists nearly every screen reads: the stores of the selected country, the groups, the store
+        /// categories and the active bundle operations of the user. The devices are read again on their next
+        /// read.
+        /// </summary>
+        public void LoadBaseLists()
+        {
+            _Devices = null;
+            _ActiveDevices = null;
+            _InactiveDevices = null;
+            _Branches = new ObservableCollection<Branch_Ex>(Branch_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value).OrderBy(i => i._Name));
+            _Groups = new ObservableCollection<PmGroup_Ex>(PmGroup_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value).OrderBy(i => i._Name));
+            _Categories = new ObservableCollection<Category_Ex>(Category_Ex.FindByCompany(_SqlFactory, _Company._ID.Value).OrderBy(i => i._Name));
+            _ActiveTasks = new ObservableCollection<BundleOperationsLog_Ex>(BundleOperationsLog_Ex.FindActiveByUser(_SqlFactory, _User._ID.Value, BririLor.Helpers.PmHelper.TaskState.Checked.ToString()).OrderByDescending(i => i._Timestamp));
+        }
+
+        /// <summary>
+        /// The media library: one root folder, the company's blob container.
+        /// </summary>
+        public void LoadLibrary()
+        {
+            LibraryMedia_Ex root = new LibraryMedia_Ex();
+            root._MyDirectory = _Container.GetDirectoryReference("");
+            root._ContainerName = _Company._ContainerName;
+            _LibraryRootItem = null;
+            _Library = new ObservableCollection<LibraryMedia_Ex>() { root };
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using BririLor;
+using Enterprise.Tests.BririLor;
+using Xunit;
+
+namespace Enterprise.Tests.BriveTec
+{
+    /// <summary>
+    /// The login of the main window (Workspace.Login) against the program's own user table.
+    /// </summary>
+    public class WorkspaceLoginTests
+    {
+        static readonly Guid Company = Guid.NewGuid(), Country = Guid.NewGuid(), User = Guid.NewGuid();
+
+        static RecordsFactory Tables(DateTime licenceFinish)
+        {
+            RecordsFactory f = new RecordsFactory();
+            f.Tables["PmUser"] = RecordsFactory.Table("ID,UserName,Password,RoleID,CompanyID,BranchID,CountryID,Email,FirstName,LastName,LastLogin,SaltedPassword,PasswordLastChanged,EmailVerified,TOTPSecret",
+                new object[] { User, "anna@shop.example", "s3cret", null, Company, null, Country, "anna@shop.example", "Anna", null, null, null, null, null, null });
+            f.Tables["License"] = RecordsFactory.Table("ID,UserID,StartTime,FinishTime,SubscriptionID",
+                new object[] { Guid.NewGuid(), User, DateTime.Now.AddYears(-1), licenceFinish, null });
+            f.Tables["StorageKey"] = RecordsFactory.Table("ID,AzureStorageKey,PmAppsStorageKey",
+                new object[] { Guid.NewGuid(), "UseDevelopmentStorage=true", "UseDevelopmentStorage=true" });
+            f.Tables["Company"] = RecordsFactory.Table("ID,Title,CountryID,Vat,City,Address,State,PostalCode,Color",
+                new object[] { Company, "Shops Ltd", Country, null, null, null, null, null, null });
+            f.Tables["Country"] = RecordsFactory.Table("ID,Name,Code,CompanyID,Branches,LastChangeTimestamp",
+                new object[] { Country, "Netherlands", "NL", Company, 3, 0L });
+            return f;
+        }
+
+        [Fact]
+        public void A_user_with_a_valid_licence_logs_in_to_its_company_country_and_library()
+        {
+            Workspace space = new Workspace { _SqlFactory = Tables(DateTime.Now.AddDays(30)), _Name = " anna@shop.example ", _Passsword = "s3cret" };
+
+            Assert.True(space.Login(), space._LoginMessage);
+
+            Assert.True(space._LogedIn);
+            Assert.Equal(User, space._User._ID);
+            Assert.Equal(Company, space._Company._ID);
+            Assert.Equal(Country, space._SelectedCountry._ID);
+            Assert.Equal("Logout", space._LoginBtnGroupHeader);
+            Assert.Equal("Central App - Shops Ltd", space._WindowTitle);
+            Assert.Equal(Company.ToString("N"), space._Container.Name);
+            // The media library is one root folder: the company's container.
+            LibraryMedia_Ex root = space._Library.Single();
+            Assert.Equal(Company.ToString("N"), root._ContainerName);
+            Assert.Same(root, space._LibraryRootItem);
+            Assert.NotNull(space._Branches);
+        }
+
+        [Fact]
+        public void Login_is_refused_without_name_or_password_a_matching_password_or_a_licence_in_force()
+        {
+            RecordsFactory f = Tables(DateTime.Now.AddDays(-1));
+            Workspace space = new Workspace { _SqlFactory = f, _Name = "anna@shop.example", _Passsword = "" };
+            Assert.False(space.Login());
+            Assert.Empty(f.Selects);
+            Assert.Equal("Fill user name and password.", space._LoginMessage);
+
+            space._Passsword = "S3CRET";
+            Assert.False(space.Login());
+            Assert.Equal("Wrong user name or password.", space._LoginMessage);
+
+            space._Passsword = "s3cret";
+            Assert.False(space.Login());
+            Assert.Equal("You have no valid licence.", space._LoginMessage);
+            Assert.False(space._LogedIn);
+            Assert.Null(space._User);
+        }
+    }
+}
