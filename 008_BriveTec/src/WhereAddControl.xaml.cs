@@ -269,7 +269,7 @@ namespace BriveTec
                     Space._ContentWhereActiveStep++;
 
                     // The summary title is set directly on the TextBlock, which replaces its
-                    // binding to _ContentWhereStep3Summary from then on.
+                    // binding to _WhereAddStep3Summary from then on.
                     if (Space._ContentWhereByDevice)
                     {
                         if (Space._ContentWhereStep1)
