@@ -314,6 +314,24 @@ namespace BriveTec
 
         }
 
+        /// <summary>
+        /// Downloads the selected files into a folder the user picks; DownloadFilesWindow shows the
+        /// progress and lists the files that failed.
+        /// </summary>
+        private void FilesCntxDownload_Click(object sender, RoutedEventArgs e)
+        {
+            List<LibraryMedia_Ex> files = FilesList.SelectedItems.Cast<LibraryMedia_Ex>().ToList();
+            if (files.Count == 0) return;
+            var dlg = new System.Windows.Forms.FolderBrowserDialog();
+            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                DownloadFilesWindow downloadWindow = new DownloadFilesWindow();
+                downloadWindow.Owner = Window.GetWindow(this);
+                downloadWindow.DataContext = new Downloader(files, dlg.SelectedPath);
+                downloadWindow.ShowDialog();
+            }
+        }
+
         bool rootExpanded = false;
         /// <summary>
         /// Runs on every layout pass until the first root container exists; then it expands that

@@ -13,7 +13,7 @@ namespace BriveTec
 	public partial class SensorDataImportCtrl : UserControl
 	{
 		/// <summary>
-		/// The view has no content or handlers; the constructor only loads the empty grid.
+		/// The view has no handlers of its own: it binds the commands and values of its SensorDataImportCtrlVM.
 		/// </summary>
 		public SensorDataImportCtrl()
 		{
