@@ -409,20 +409,20 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Used by every query here, including ones that return fewer columns. Those queries rely
-        /// on ReaderWrapper handling field indexes past the returned columns.
+        /// Used by every query here, including ones that return fewer or other columns: each
+        /// column is read by its name, and a column the query does not return stays null.
         /// </summary>
         private static void ReadReader_ALL(PersistentObject item, ReaderWrapper reader)
         { 
-            (item as BundleOperationsLog_Ex)._ID = (Guid?)reader.GetField(0);
-            (item as BundleOperationsLog_Ex)._UserID = (Guid?)reader.GetField(1);
-            (item as BundleOperationsLog_Ex)._CountryID = (Guid?)reader.GetField(2);
-            (item as BundleOperationsLog_Ex)._Type = (string)reader.GetField(3);
-            (item as BundleOperationsLog_Ex)._Timestamp = (DateTime?)reader.GetField(4);
-            (item as BundleOperationsLog_Ex)._Json = (string)reader.GetField(5);
-            (item as BundleOperationsLog_Ex)._FinishTime = (DateTime?)reader.GetField(6);
-            (item as BundleOperationsLog_Ex)._TaskState = (string)reader.GetField(7);
-            (item as BundleOperationsLog_Ex)._TypeGroup = (byte?)reader.GetField(8);
+            (item as BundleOperationsLog_Ex)._ID = (Guid?)reader.GetField("ID");
+            (item as BundleOperationsLog_Ex)._UserID = (Guid?)reader.GetField("USERID");
+            (item as BundleOperationsLog_Ex)._CountryID = (Guid?)reader.GetField("COUNTRYID");
+            (item as BundleOperationsLog_Ex)._Type = (string)reader.GetField("TYPE");
+            (item as BundleOperationsLog_Ex)._Timestamp = (DateTime?)reader.GetField("TIMESTAMP");
+            (item as BundleOperationsLog_Ex)._Json = (string)reader.GetField("JSON");
+            (item as BundleOperationsLog_Ex)._FinishTime = (DateTime?)reader.GetField("FINISHTIME");
+            (item as BundleOperationsLog_Ex)._TaskState = (string)reader.GetField("TASKSTATE");
+            (item as BundleOperationsLog_Ex)._TypeGroup = (byte?)reader.GetField("TYPEGROUP");
         }
 
         public virtual void UpdateParams__ID(PersistentLib.SqlParamDictionary paramlist)
@@ -455,8 +455,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Uses "select *", so the column order is the table's own and must match the index order
-        /// in ReadReader_ALL.
+        /// Uses "select *": every column of the table, read by name.
         /// </summary>
         private static string SelectBy_CountryID =
                 "select * from BundleOperationsLog where CountryID=@CountryID";
@@ -475,8 +474,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Leaves out Json and TypeGroup so that lists can be loaded without the summary text. Here
-        /// index 5 is FinishTime and 6 is TaskState, so the positions do not match ReadReader_ALL.
+        /// Leaves out Json and TypeGroup so that lists can be loaded without the summary text.
         /// </summary>
         private static string SelectBy_CountryID2 =
                 "select ID, UserID, CountryID, " +
@@ -536,8 +534,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Returns only the Json column, so each result has only index 0 available for
-        /// ReadReader_ALL.
+        /// Returns only the Json column; the other fields of each result stay null.
         /// </summary>
         private static string SelectBy_TypeGroup_TaskState =
                 "select Json from BundleOperationsLog where TypeGroup=@TypeGroup and TaskState=@TaskState";

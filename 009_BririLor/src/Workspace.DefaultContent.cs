@@ -21,7 +21,7 @@ namespace BririLor
 
         /// <summary>
         /// Reads the tag templates of the selected country and selects the first, the one the default
-        /// content screen edits, with the company's containers for its files. False when the country has no
+        /// content screen edits, with the work folder and the company's containers for its files. False when the country has no
         /// template or it cannot be read.
         /// </summary>
         public bool LoadDefaultContent()
@@ -33,6 +33,7 @@ namespace BririLor
                 TagTemplate_Ex template = templates.FirstOrDefault();
                 if (template == null)
                     return false;
+                template._WorkFolder = _WorkFolder;
                 template._Container = _Container;
                 template._GlobalContainer = _GlobalContainer;
                 _SelectedTagTemplate = template;

@@ -80,7 +80,7 @@ namespace BririLor
 
         /// <summary>
         /// The lists nearly every screen reads: the stores of the selected country, the groups, the store
-        /// categories and the active bundle operations of the user. The devices are read again on their next
+        /// categories, the company's unused active subscriptions and the active bundle operations of the user. The devices are read again on their next
         /// read.
         /// </summary>
         public void LoadBaseLists()
@@ -91,6 +91,7 @@ namespace BririLor
             _Branches = new ObservableCollection<Branch_Ex>(Branch_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value).OrderBy(i => i._Name));
             _Groups = new ObservableCollection<PmGroup_Ex>(PmGroup_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value).OrderBy(i => i._Name));
             _Categories = new ObservableCollection<Category_Ex>(Category_Ex.FindByCompany(_SqlFactory, _Company._ID.Value).OrderBy(i => i._Name));
+            _Subscriptions = new ObservableCollection<VSubscriptions_Ex>(VSubscriptions_Ex.FindByCompanyUnusedAndActive(_SqlFactory, _Company._ID.Value, DateTime.Today).OrderByDescending(i => i._Finish));
             _ActiveTasks = new ObservableCollection<BundleOperationsLog_Ex>(BundleOperationsLog_Ex.FindActiveByUser(_SqlFactory, _User._ID.Value, BririLor.Helpers.PmHelper.TaskState.Checked.ToString()).OrderByDescending(i => i._Timestamp));
         }
 

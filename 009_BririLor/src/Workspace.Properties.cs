@@ -386,6 +386,25 @@ namespace BririLor
             }
         }
 
+        /// <summary>
+        /// The company's subscriptions, the choice of a new subscription state; read from the table on
+        /// first read.
+        /// </summary>
+        public ObservableCollection<Subscription_Ex> _AllSubscriptions
+        {
+            get
+            {
+                if (_p_AllSubscriptions == null && _Company != null)
+                    _p_AllSubscriptions = new ObservableCollection<Subscription_Ex>(Subscription_Ex.FindByCompanyAll(_SqlFactory, _Company._ID.Value));
+                return _p_AllSubscriptions;
+            }
+            set
+            {
+                _p_AllSubscriptions = value;
+                SendPropertyChanged("_AllSubscriptions");
+            }
+        }
+
         public Subscription_Ex _SubStateSelectedSubForNew
         {
             get
