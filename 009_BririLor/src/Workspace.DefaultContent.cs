@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
+using Microsoft.WindowsAzure.Storage.Blob;
 
 namespace BririLor
 {
@@ -21,8 +23,8 @@ namespace BririLor
 
         /// <summary>
         /// Reads the tag templates of the selected country and selects the first, the one the default
-        /// content screen edits, with the work folder and the company's containers for its files. False when the country has no
-        /// template or it cannot be read.
+        /// content screen edits, with the work folder and the company's containers for its files, after fetching the
+        /// template's files into the work folder. False when the country has no template or it cannot be read.
         /// </summary>
         public bool LoadDefaultContent()
         {
@@ -36,12 +38,36 @@ namespace BririLor
                 template._WorkFolder = _WorkFolder;
                 template._Container = _Container;
                 template._GlobalContainer = _GlobalContainer;
+                FetchDefaultContentTemplate();
                 _SelectedTagTemplate = template;
                 return true;
             }
             catch
             {
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Downloads the files of the global container's "DefaultContentTemplate/" folder into the work folder's
+        /// one, which the template's preview reads. Without the container the files already there are used.
+        /// </summary>
+        private void FetchDefaultContentTemplate()
+        {
+            if (_GlobalContainer == null)
+                return;
+            try
+            {
+                CloudBlobDirectory folder = _GlobalContainer.GetDirectoryReference("DefaultContentTemplate");
+                foreach (CloudBlockBlob blob in folder.ListBlobs(true).OfType<CloudBlockBlob>())
+                {
+                    string path = Path.Combine(_WorkFolder + "DefaultContentTemplate/", blob.Name.Substring(folder.Prefix.Length));
+                    Directory.CreateDirectory(Path.GetDirectoryName(path));
+                    blob.DownloadToFile(path, FileMode.Create);
+                }
+            }
+            catch
+            {
             }
         }
     }
