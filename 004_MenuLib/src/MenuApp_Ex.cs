@@ -126,7 +126,6 @@ namespace MenuLib
                     item._MyMenuApp = this;
                 _Languages = result._languages;
                 _MyLanguages = new ObservableCollection<MenuAppLang_Ex>(result._langs);
-                SendPropertyChanged("_HasLangs");
                 _MyMenuItems = new ObservableCollection<MenuAppItem_Ex>(result._items);
                 _SelectedMenuAppItem = _MyMenuItems.FirstOrDefault();
 
@@ -223,12 +222,6 @@ namespace MenuLib
                 _p_MyLanguages = value;
                 SendPropertyChanged("_MyLanguages");
             }
-        }
-
-        [System.Xml.Serialization.XmlIgnore]
-        public bool _HasLangs
-        {
-            get { return _MyLanguages != null && _MyLanguages.Count > 0; }
         }
 
         private List<Language_Ex> _p_Languages;

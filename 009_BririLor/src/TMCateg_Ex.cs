@@ -60,15 +60,9 @@ namespace BririLor
         public ObservableCollection<TMMedia_Ex> _MyMedia
         {
             get { return _p_MyMedia; }
-            set { _p_MyMedia = value; SendPropertyChanged("_MyMedia"); SendPropertyChanged("_HasMedia"); }
+            set { _p_MyMedia = value; SendPropertyChanged("_MyMedia"); }
         }
         private ObservableCollection<TMMedia_Ex> _p_MyMedia;
-
-        [XmlIgnore]
-        public bool _HasMedia
-        {
-            get { return _MyMedia != null && _MyMedia.Count > 0; }
-        }
 
         [XmlIgnore]
         public TMMedia_Ex _SelectedMedia

@@ -18,7 +18,6 @@ namespace BririLor
         public bool _DefaultContentTemplateResolving { get { return _p_DefaultContentTemplateResolving; } set { _p_DefaultContentTemplateResolving = value; SendPropertyChanged("_DefaultContentTemplateResolving"); } }
         private bool _p_DefaultContentTemplateResolving;
 
-        public ObservableCollection<TagTemplate_Ex> _TagTemplates { get { return _p_TagTemplates; } set { _p_TagTemplates = value; SendPropertyChanged("_TagTemplates"); } }
         public TagTemplate_Ex _SelectedTagTemplate { get { return _p_SelectedTagTemplate; } set { _p_SelectedTagTemplate = value; SendPropertyChanged("_SelectedTagTemplate"); } }
 
         /// <summary>
@@ -31,7 +30,6 @@ namespace BririLor
             try
             {
                 List<TagTemplate_Ex> templates = TagTemplate_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value);
-                _TagTemplates = new ObservableCollection<TagTemplate_Ex>(templates);
                 TagTemplate_Ex template = templates.FirstOrDefault();
                 if (template == null)
                     return false;

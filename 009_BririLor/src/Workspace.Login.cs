@@ -11,7 +11,6 @@ namespace BririLor
         #region Login
         public string _Passsword { get { return _p_Passsword; } set { _p_Passsword = value; SendPropertyChanged("_Passsword"); } }
         public string _LoginMessage { get { return _p_LoginMessage; } set { _p_LoginMessage = value; SendPropertyChanged("_LoginMessage"); } }
-        public List<string> _Environments { get { return _p_Environments; } set { _p_Environments = value; SendPropertyChanged("_Environments"); } }
         public string _WindowTitle { get { return _p_WindowTitle; } set { _p_WindowTitle = value; SendPropertyChanged("_WindowTitle"); } }
         private string _p_WindowTitle;
 

@@ -137,19 +137,6 @@ namespace BririLor
             }
         }
 
-        public string _StorePlanInsertStep4Summary
-        {
-            get
-            {
-                return _p_StorePlanInsertStep4Summary;
-            }
-            set
-            {
-                _p_StorePlanInsertStep4Summary = value;
-                SendPropertyChanged("_StorePlanInsertStep4Summary");
-            }
-        }
-
         public Device_Ex _StorePlanInsertDevice
         {
             get

@@ -794,25 +794,16 @@ namespace BririLor
         }
 
         #region Popups
-        public bool _ShowStoreDetailsPopup { get { return _p_ShowStoreDetailsPopup; } set { _p_ShowStoreDetailsPopup = value; SendPropertyChanged("_ShowStoreDetailsPopup"); } }
-        public Branch_Ex _SelectedStoreForDetails { get { return _p_SelectedStoreForDetails; } set { _p_SelectedStoreForDetails = value; SendPropertyChanged("_SelectedStoreForDetails"); } }
-        public bool _ShowDeviceDetailsPopup { get { return _p_ShowDeviceDetailsPopup; } set { _p_ShowDeviceDetailsPopup = value; SendPropertyChanged("_ShowDeviceDetailsPopup"); } }
-        public Device_Ex _SelectedDeviceForDetails { get { return _p_SelectedDeviceForDetails; } set { _p_SelectedDeviceForDetails = value; SendPropertyChanged("_SelectedDeviceForDetails"); } }
-        public bool _LoadingDeviceDetailsForPopup { get { return _p_LoadingDeviceDetailsForPopup; } set { _p_LoadingDeviceDetailsForPopup = value; SendPropertyChanged("_LoadingDeviceDetailsForPopup"); } }
-        public string _DeviceDetailsPopupSpotName { get { return _p_DeviceDetailsPopupSpotName; } set { _p_DeviceDetailsPopupSpotName = value; SendPropertyChanged("_DeviceDetailsPopupSpotName"); } }
-        public string _DeviceDetailsPopupSpotNo { get { return _p_DeviceDetailsPopupSpotNo; } set { _p_DeviceDetailsPopupSpotNo = value; SendPropertyChanged("_DeviceDetailsPopupSpotNo"); } }
-        public bool _ShowStoreCommentPopup { get { return _p_ShowStoreCommentPopup; } set { _p_ShowStoreCommentPopup = value; SendPropertyChanged("_ShowStoreCommentPopup"); } }
-        public Branch_Ex _SelectedStoreForComment { get { return _p_SelectedStoreForComment; } set { _p_SelectedStoreForComment = value; SendPropertyChanged("_SelectedStoreForComment"); } }
 
         /// <summary>
         /// Opens the details popup of the store; any other popup closes.
         /// </summary>
         public void showStoreDetailsPopup(Branch_Ex store)
         {
-            _ShowDeviceDetailsPopup = false;
-            _ShowStoreCommentPopup = false;
-            _SelectedStoreForDetails = store;
-            _ShowStoreDetailsPopup = true;
+            _p_ShowDeviceDetailsPopup = false;
+            _p_ShowStoreCommentPopup = false;
+            _p_SelectedStoreForDetails = store;
+            _p_ShowStoreDetailsPopup = true;
         }
 
         /// <summary>
@@ -820,10 +811,10 @@ namespace BririLor
         /// </summary>
         public void showStoreCommentPopup(Branch_Ex store)
         {
-            _ShowDeviceDetailsPopup = false;
-            _ShowStoreDetailsPopup = false;
-            _SelectedStoreForComment = store;
-            _ShowStoreCommentPopup = true;
+            _p_ShowDeviceDetailsPopup = false;
+            _p_ShowStoreDetailsPopup = false;
+            _p_SelectedStoreForComment = store;
+            _p_ShowStoreCommentPopup = true;
         }
 
         /// <summary>
@@ -832,13 +823,13 @@ namespace BririLor
         /// </summary>
         public void showDeviceDetailsPopup(Device_Ex device, Branch_Ex store, Position_Ex position = null)
         {
-            _ShowStoreDetailsPopup = false;
-            _ShowStoreCommentPopup = false;
-            _SelectedStoreForDetails = store;
-            _SelectedDeviceForDetails = device;
-            _DeviceDetailsPopupSpotName = position != null && position._MySpot != null ? position._MySpot._Name : null;
-            _DeviceDetailsPopupSpotNo = position != null && position._Code.HasValue ? position._Code.Value.ToString() : null;
-            _ShowDeviceDetailsPopup = true;
+            _p_ShowStoreDetailsPopup = false;
+            _p_ShowStoreCommentPopup = false;
+            _p_SelectedStoreForDetails = store;
+            _p_SelectedDeviceForDetails = device;
+            _p_DeviceDetailsPopupSpotName = position != null && position._MySpot != null ? position._MySpot._Name : null;
+            _p_DeviceDetailsPopupSpotNo = position != null && position._Code.HasValue ? position._Code.Value.ToString() : null;
+            _p_ShowDeviceDetailsPopup = true;
         }
         #endregion
     }

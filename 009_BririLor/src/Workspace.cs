@@ -1603,10 +1603,7 @@ namespace BririLor
 
         private string _p_LoginMessage;
 
-        /// <summary>
-        /// The environments an administrator chooses from (_AdminEnvironment) for the store-server versions.
-        /// </summary>
-        private List<string> _p_Environments = new List<string> { "Development", "Test", "Production" };
+        private List<string> _p_Environments;
 
         private string _p_AdminEnvironment = "";
 

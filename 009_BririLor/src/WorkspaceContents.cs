@@ -155,8 +155,6 @@ namespace BririLor
 			}
 			
 		}
-		public bool _LoadingContents { get { return _p_LoadingContents; } set { _p_LoadingContents = value; SendPropertyChanged("_LoadingContents"); } }
-		public bool _ContentsResolved { get { return _p_ContentsResolved; } set { _p_ContentsResolved = value; SendPropertyChanged("_ContentsResolved"); } }
 		/// <summary>
 		/// The contents of the company's country, sorted by name; the filtered list is built again from them.
 		/// </summary>
@@ -166,7 +164,7 @@ namespace BririLor
 			{
 				return Campaign_Ex.FindByCountry(this._SqlFactory, this._Company._CountryID.Value, true);
 			});
-			_LoadingContents = true;
+			_p_LoadingContents = true;
 			try
 			{
 				var result = await loadTask;
@@ -175,12 +173,11 @@ namespace BririLor
 			}
 			finally
 			{
-				_LoadingContents = false;
-				_ContentsResolved = true;
+				_p_LoadingContents = false;
+				_p_ContentsResolved = true;
 			}
 		}
 
-		public bool _LoadingCampaigns { get { return _p_LoadingCampaigns; } set { _p_LoadingCampaigns = value; SendPropertyChanged("_LoadingCampaigns"); } }
 		public bool _CampaignsResolved { get { return _p_CampaignsResolved; } set { _p_CampaignsResolved = value; SendPropertyChanged("_CampaignsResolved"); } }
 		/// <summary>
 		/// The campaigns of the company's country, sorted by name; the filtered list is dropped, so
@@ -192,7 +189,7 @@ namespace BririLor
 			{
 				return Campaign_Ex.FindByCountry(this._SqlFactory, this._Company._CountryID.Value, false);
 			});
-			_LoadingCampaigns = true;
+			_p_LoadingCampaigns = true;
 			try
 			{
 				var result = await loadTask;
@@ -202,7 +199,7 @@ namespace BririLor
 			}
 			finally
 			{
-				_LoadingCampaigns = false;
+				_p_LoadingCampaigns = false;
 				_CampaignsResolved = true;
 			}
 		}

@@ -309,14 +309,7 @@ namespace TvAdvisorLib
             {
                 _p_CategVideos = value;
                 SendPropertyChanged("_CategVideos");
-                SendPropertyChanged("_SelectedCategHasVideos");
             }
-        }
-
-        [XmlIgnore]
-        public bool _SelectedCategHasVideos
-        {
-            get { return _CategVideos != null && _CategVideos.Count > 0; }
         }
 
         private PmAppData_Ex _p_SelectedVideo;
