@@ -474,14 +474,7 @@ namespace QuameVio
             {
                 _p_CategSongs = value;
                 SendPropertyChanged("_CategSongs");
-                SendPropertyChanged("_SelectedCategHasSongs");
             }
-        }
-
-        [XmlIgnore]
-        public bool _SelectedCategHasSongs
-        {
-            get { return _CategSongs != null && _CategSongs.Count > 0; }
         }
 
         private PmAppData_Ex _p_SelectedSong;

@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Excel's automation interface (Microsoft.Office.Interop.Excel). Excel, the host
 // program, does not run here: a workbook is opened by its file only and its sheets are not read, so a
-// sheet looked up by name is not found, and the caller goes on as when Excel cannot do the step.
+// sheet looked up by name is not found, and the caller goes on as when Excel cannot do the step. What
+// the caller reaches only through a sheet that is found is named as the interfaces it is in Excel.
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -19,45 +19,37 @@ namespace Microsoft.Office.Interop.Excel
         public bool Visible { get; set; }
         public bool UserControl { get; set; }
 
+        /// <summary>
+        /// Nothing is held open, so there is nothing to close.
+        /// </summary>
         public void Quit()
         {
-            Workbooks.CloseAll();
         }
     }
 
     public class Workbooks
     {
-        private readonly List<Workbook> open = new List<Workbook>();
-
         /// <summary>
-        /// Opens the workbook file; a missing file fails as in Excel. The other arguments are Excel's options.
+        /// Opens the workbook file; a missing file fails as in Excel (0x800A03EC). The other
+        /// arguments are Excel's options.
         /// </summary>
         public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password,
             object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable,
             object Notify, object Converter, object AddToMru, object Local, object CorruptLoad)
         {
             if (!File.Exists(Filename))
-                throw new COMException("'" + Filename + "' could not be found.", Lookup.FileError);
-            Workbook wb = new Workbook(Filename);
-            open.Add(wb);
-            return wb;
-        }
-
-        internal void CloseAll()
-        {
-            open.Clear();
+                throw new COMException("'" + Filename + "' could not be found.", unchecked((int)0x800A03EC));
+            return new Workbook();
         }
     }
 
     public class Workbook
     {
-        internal Workbook(string fullName)
+        internal Workbook()
         {
-            FullName = fullName;
             Worksheets = new Sheets();
         }
 
-        public string FullName { get; private set; }
         public Sheets Worksheets { get; private set; }
         public Sheets Sheets { get { return Worksheets; } }
 
@@ -71,87 +63,40 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Sheets
     {
-        private readonly Dictionary<string, Worksheet> byName = new Dictionary<string, Worksheet>();
-
+        /// <summary>
+        /// No sheet is read, so none is found: Excel's error for an index a collection does not
+        /// hold (DISP_E_BADINDEX).
+        /// </summary>
         public object this[object Index]
         {
-            get { return Lookup.Find(byName, Index); }
+            get { throw new COMException("Invalid index.", unchecked((int)0x8002000B)); }
         }
     }
 
-    public class Worksheet
+    public interface Worksheet
     {
-        private readonly Dictionary<string, PivotTable> pivotTables = new Dictionary<string, PivotTable>();
-
-        public object PivotTables(object Index)
-        {
-            return Lookup.Find(pivotTables, Index);
-        }
+        object PivotTables(object Index);
     }
 
-    public class PivotTable
+    public interface PivotTable
     {
-        private readonly Dictionary<string, PivotField> fields = new Dictionary<string, PivotField>();
-
-        public object PivotFields(object Index)
-        {
-            return Lookup.Find(fields, Index);
-        }
+        object PivotFields(object Index);
     }
 
-    public class PivotField
+    public interface PivotField
     {
-        private readonly List<PivotItem> items = new List<PivotItem>();
-
-        public PivotField()
-        {
-            DataRange = new Range();
-        }
-
-        public Range DataRange { get; private set; }
-
-        public IEnumerable PivotItems()
-        {
-            return items;
-        }
+        Range DataRange { get; }
+        IEnumerable PivotItems();
     }
 
-    public class PivotItem
+    public interface PivotItem
     {
-        public bool ShowDetail { get; set; }
+        bool ShowDetail { get; set; }
     }
 
-    public class Range
+    public interface Range
     {
-        public object this[object RowIndex, object ColumnIndex]
-        {
-            get { return this; }
-        }
-
-        public object Group(object Start, object End, object By, object Periods)
-        {
-            return true;
-        }
-    }
-
-    internal static class Lookup
-    {
-        /// <summary>
-        /// HRESULT Excel gives for a file it cannot open.
-        /// </summary>
-        internal const int FileError = unchecked((int)0x800A03EC);
-
-        /// <summary>
-        /// HRESULT of an index or name that a collection does not hold (DISP_E_BADINDEX).
-        /// </summary>
-        private const int BadIndex = unchecked((int)0x8002000B);
-
-        internal static T Find<T>(Dictionary<string, T> items, object index)
-        {
-            T item;
-            if (index != null && items.TryGetValue(index.ToString(), out item))
-                return item;
-            throw new COMException("Invalid index.", BadIndex);
-        }
+        object this[object RowIndex, object ColumnIndex] { get; }
+        object Group(object Start, object End, object By, object Periods);
     }
 }

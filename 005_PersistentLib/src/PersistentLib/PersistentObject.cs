@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 namespace PersistentLib
 {
     [Serializable()]
-    public abstract class PersistentObject : BaseTable, IPersistentObject, ISqlFactoryContainer
+    public abstract class PersistentObject : BaseTable, ISqlFactoryContainer
     {
         #region Constructors
         protected PersistentObject()

@@ -7,8 +7,7 @@ namespace PersistentLib
 {
     /// <summary>
     /// The SQL Server factory. Without a web link it runs locally over System.Data.SqlClient: each
-    /// call takes its own pooled connection, except inside a transaction, where every command runs
-    /// on the transaction's connection. With a web link the base class sends the work to the
+    /// call takes its own pooled connection. With a web link the base class sends the work to the
     /// remote service.
     /// </summary>
     public class SqlServerFactory : SqlFactoryBaseStateless
@@ -56,12 +55,10 @@ namespace PersistentLib
         }
 
         /// <summary>
-        /// The open transaction's connection, or else a new open connection that the caller closes.
+        /// A new open connection that the caller closes.
         /// </summary>
         public override IDbConnection GetConnection()
         {
-            if (Connection != null)
-                return Connection;
             SqlConnection cn = new SqlConnection(ConnectionString);
             cn.Open();
             return cn;
@@ -116,69 +113,12 @@ namespace PersistentLib
         }
 
         #endregion
-        #region Transaction
-
-        private PersistentLib.Transaction p_currenttransaction;
-
-        /// <summary>
-        /// The top-most open transaction; the factory's commands run on its connection.
-        /// </summary>
-        public override PersistentLib.Transaction CurrentTransaction
-        {
-            get { return p_currenttransaction; }
-            set
-            {
-                p_currenttransaction = value;
-                Connection = value == null ? null : value.Connection;
-                Transaction = value == null ? null : value.DbTransaction;
-            }
-        }
-
-        public override PersistentLib.Transaction GetTransaction()
-        {
-            if (CurrentTransaction == null)
-                BeginTransaction();
-            return CurrentTransaction;
-        }
-
-        public override bool IsOpenTransaction()
-        {
-            return CurrentTransaction != null;
-        }
-
-        /// <summary>
-        /// Opens a new connection and transaction on top of the current one.
-        /// </summary>
-        public override void BeginTransaction()
-        {
-            SqlConnection cn = new SqlConnection(ConnectionString);
-            cn.Open();
-            CurrentTransaction = new PersistentLib.Transaction(this, cn.BeginTransaction(), CurrentTransaction);
-        }
-
-        public override void Commit()
-        {
-            if (CurrentTransaction == null)
-                throw new ClosedTransactionException();
-            CurrentTransaction.Commit();
-        }
-
-        public override void Rollback()
-        {
-            if (CurrentTransaction == null)
-                throw new ClosedTransactionException();
-            CurrentTransaction.Rollback();
-        }
-
-        #endregion
         #region Commands
 
         public override IDbCommand GetCommand(string querystring, IEnumerable<IDbDataParameter> paramlist)
         {
             IDbConnection cn = GetConnection();
             IDbCommand cmd = cn.CreateCommand();
-            if (cn == Connection)
-                cmd.Transaction = Transaction;
             if (CommandTimeout.HasValue)
                 cmd.CommandTimeout = CommandTimeout.Value;
             cmd.CommandText = querystring;
@@ -198,13 +138,13 @@ namespace PersistentLib
 
         /// <summary>
         /// Clears the parameters (records reuse theirs from call to call) and closes the command's
-        /// own connection; a transaction's connection stays open.
+        /// connection.
         /// </summary>
         public override void ReleaseCommand(IDbCommand cmd)
         {
             IDbConnection cn = cmd.Connection;
             base.ReleaseCommand(cmd);
-            if (cn != null && cn != Connection)
+            if (cn != null)
                 cn.Dispose();
         }
 
@@ -321,20 +261,19 @@ namespace PersistentLib
         }
 
         /// <summary>
-        /// Runs the command and hands back its reader. Outside a transaction the reader closes the
-        /// command's connection when it is closed.
+        /// Runs the command and hands back its reader, which closes the command's connection when
+        /// it is closed.
         /// </summary>
         public override IDataReader ExecuteReader(IDbCommand cmd, IEnumerable<IDbDataParameter> paramlist)
         {
             AddParameters(cmd, paramlist);
             try
             {
-                return cmd.ExecuteReader(cmd.Transaction == null ? CommandBehavior.CloseConnection : CommandBehavior.Default);
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {
-                if (cmd.Transaction == null)
-                    cmd.Connection.Dispose();
+                cmd.Connection.Dispose();
                 throw;
             }
             finally
@@ -358,7 +297,7 @@ namespace PersistentLib
             IDbCommand cmd = GetCommand(query, paramlist);
             try
             {
-                return cmd.ExecuteReader(cmd.Transaction == null ? behavior | CommandBehavior.CloseConnection : behavior);
+                return cmd.ExecuteReader(behavior | CommandBehavior.CloseConnection);
             }
             catch
             {
