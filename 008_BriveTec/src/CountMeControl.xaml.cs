@@ -378,6 +378,7 @@ namespace BriveTec
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             Space._SelectedCountMeFilter = FilterSelector.SelectedItem as CountMeFilter_Ex;
+            Space.ApplyCountMeFilter(Space._SelectedCountMeFilter);
         }
 
         #region Export Try me Sessions

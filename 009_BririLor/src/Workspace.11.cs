@@ -522,7 +522,8 @@ namespace BririLor
         public bool deviceStateReasonsResolved;
 
         /// <summary>
-        /// The reasons a device state can be given; no catch, and resolved is set even on failure.
+        /// The reasons a device state can be given, after an entry 255 at index 0 that stands for no reason
+        /// filter (the request's value when none is chosen); no catch, and resolved is set even on failure.
         /// </summary>
         public async void LoadDeviceStateReasonsAsync()
         {
@@ -533,6 +534,7 @@ namespace BririLor
             try
             {
                 var result = await loadTask;
+                result.Insert(0, new DeviceStateReason_Ex { _ID = 255, _Description = "All reasons" });
                 _DeviceStateReasons = new ObservableCollection<DeviceStateReason_Ex>(result);
             }
             finally

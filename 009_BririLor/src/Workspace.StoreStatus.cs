@@ -796,11 +796,21 @@ namespace BririLor
         #region Popups
 
         /// <summary>
+        /// The device details popup of the status list: open or not, the device and store it shows, and
+        /// the spot and position code the device stands on.
+        /// </summary>
+        public bool _ShowDeviceDetailsPopup { get { return _p_ShowDeviceDetailsPopup; } set { _p_ShowDeviceDetailsPopup = value; SendPropertyChanged("_ShowDeviceDetailsPopup"); } }
+        public Device_Ex _SelectedDeviceForDetails { get { return _p_SelectedDeviceForDetails; } set { _p_SelectedDeviceForDetails = value; SendPropertyChanged("_SelectedDeviceForDetails"); } }
+        public Branch_Ex _SelectedStoreForDetails { get { return _p_SelectedStoreForDetails; } set { _p_SelectedStoreForDetails = value; SendPropertyChanged("_SelectedStoreForDetails"); } }
+        public string _DeviceDetailsPopupSpotName { get { return _p_DeviceDetailsPopupSpotName; } set { _p_DeviceDetailsPopupSpotName = value; SendPropertyChanged("_DeviceDetailsPopupSpotName"); } }
+        public string _DeviceDetailsPopupSpotNo { get { return _p_DeviceDetailsPopupSpotNo; } set { _p_DeviceDetailsPopupSpotNo = value; SendPropertyChanged("_DeviceDetailsPopupSpotNo"); } }
+
+        /// <summary>
         /// Opens the details popup of the store; any other popup closes.
         /// </summary>
         public void showStoreDetailsPopup(Branch_Ex store)
         {
-            _p_ShowDeviceDetailsPopup = false;
+            _ShowDeviceDetailsPopup = false;
             _p_ShowStoreCommentPopup = false;
             _p_SelectedStoreForDetails = store;
             _p_ShowStoreDetailsPopup = true;
@@ -811,7 +821,7 @@ namespace BririLor
         /// </summary>
         public void showStoreCommentPopup(Branch_Ex store)
         {
-            _p_ShowDeviceDetailsPopup = false;
+            _ShowDeviceDetailsPopup = false;
             _p_ShowStoreDetailsPopup = false;
             _p_SelectedStoreForComment = store;
             _p_ShowStoreCommentPopup = true;
@@ -825,11 +835,11 @@ namespace BririLor
         {
             _p_ShowStoreDetailsPopup = false;
             _p_ShowStoreCommentPopup = false;
-            _p_SelectedStoreForDetails = store;
-            _p_SelectedDeviceForDetails = device;
-            _p_DeviceDetailsPopupSpotName = position != null && position._MySpot != null ? position._MySpot._Name : null;
-            _p_DeviceDetailsPopupSpotNo = position != null && position._Code.HasValue ? position._Code.Value.ToString() : null;
-            _p_ShowDeviceDetailsPopup = true;
+            _SelectedStoreForDetails = store;
+            _SelectedDeviceForDetails = device;
+            _DeviceDetailsPopupSpotName = position != null ? position._SpotName : null;
+            _DeviceDetailsPopupSpotNo = position != null && position._Code.HasValue ? position._Code.Value.ToString() : null;
+            _ShowDeviceDetailsPopup = true;
         }
         #endregion
     }

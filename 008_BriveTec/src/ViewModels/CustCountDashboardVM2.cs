@@ -125,9 +125,10 @@ namespace BriveTec.ViewModels
 
         void CompanyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // The string must match the property name the workspace raises.
-            if (e.PropertyName == "_Company" && Space._Company != null)
-                FillCollections(Space);
+            // The string must match the property name the workspace raises. Login raises it on its
+            // worker thread, so the presets are filled on the thread this view-model belongs to.
+            if (e.PropertyName == "_Company")
+                Dispatcher.BeginInvoke(new Action(() => { if (Space._Company != null) FillCollections(Space); }));
         }
 
         private void FillCollections(Workspace ws)
