@@ -142,7 +142,7 @@ namespace BriveTec
                 else
                 {
                     Space._LoadingStorePlanReplaceSpotStores = false;
-                    Space._StorePlanRemoveActiveStep--;
+                    Space._StorePlanReplaceSpotActiveStep--;
                     MessageBox.Show("The selected spot to replace doesn't exist in any of your stores.", "Storeplan replace spot", MessageBoxButton.OK, MessageBoxImage.Information);
                 }
             }

@@ -179,6 +179,11 @@ namespace BririLor
             set {
                 _p_SelectedStoreHours = value;
                 SendPropertyChanged("_SelectedStoreHours");
+                // The selected entry gets the stores it can be assigned to, then its assignments.
+                if (_p_SelectedStoreHours != null && _Branches != null) {
+                    _p_SelectedStoreHours._Branches = new List<Branch_Ex>(_Branches);
+                    _p_SelectedStoreHours.LoadDataAsync();
+                }
             }
         }
 
@@ -218,6 +223,9 @@ namespace BririLor
             set {
                 _p_SelectedStoreHoursMapStore = value;
                 SendPropertyChanged("_SelectedStoreHoursMapStore");
+                // Picking a store narrows the list to the store hours it uses.
+                if (_p_SelectedStoreHoursMapStore != null)
+                    FindStoreHoursByStoreAsync(_p_SelectedStoreHoursMapStore);
             }
         }
 

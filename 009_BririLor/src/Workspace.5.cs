@@ -157,12 +157,17 @@ namespace BririLor
         #region _BdDetailsColumns
 
         /// <summary>
-        /// Has no change notification; bindings do not refresh when this is replaced.
+        /// The company's detail columns, read on first use. Has no change notification; bindings
+        /// do not refresh when this is replaced.
         /// </summary>
         public List<CompanyBranchDeviceColumn_Ex> _BdDetailsColumns
         {
             get
             {
+                if (_p_BdDetailsColumns == null && _Company != null)
+                {
+                    _p_BdDetailsColumns = CompanyBranchDeviceColumn_Ex.FindByCompany(_SqlFactory, _Company._ID.Value);
+                }
                 return _p_BdDetailsColumns;
             }
             set

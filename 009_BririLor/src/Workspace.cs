@@ -1897,7 +1897,7 @@ namespace BririLor
 
         private bool _p_HasSelectFolder;
 
-        private bool _p_ImportingStorePlanGridEnable;
+        private bool _p_ImportingStorePlanGridEnable = true;
 
         private bool _p_ExportingCountMeExcel;
 
@@ -1947,7 +1947,7 @@ namespace BririLor
 
         private string _p_SearchPriceLogUser;
 
-        private int _p_ContentWhereActiveStep;
+        private int _p_ContentWhereActiveStep = 1;
 
         private Boolean _p_ContentWhereByStore;
 
@@ -1987,9 +1987,9 @@ namespace BririLor
 
         private string _p_SearchDeviceName;
 
-        private bool _p_RemovingStorePlanDevicesGridEnable;
+        private bool _p_RemovingStorePlanDevicesGridEnable = true;
 
-        private int _p_StorePlanRemoveActiveStep;
+        private int _p_StorePlanRemoveActiveStep = 1;
 
         private string _p_StorePlanRemoveDeviceCodeSearch;
 
@@ -1999,11 +1999,11 @@ namespace BririLor
 
         private int _p_NumOfPositions;
 
-        private int _p_StorePlanReplaceSpotActiveStep;
+        private int _p_StorePlanReplaceSpotActiveStep = 1;
 
         private string _p_StorePlanReplaceSpotCategorySearch;
 
-        private bool _p_StorePlanReplaceSpotGridEnable;
+        private bool _p_StorePlanReplaceSpotGridEnable = true;
 
         private string _p_StorePlanReplaceSpotNameSearch;
 
@@ -2011,7 +2011,7 @@ namespace BririLor
 
         private bool _p_ShowWhereRemoveSelectedLastStepStoresBtn;
 
-        private int _p_WhereRemoveActiveStep;
+        private int _p_WhereRemoveActiveStep = 1;
 
         private string _p_WhereRemoveContentSearch;
 

@@ -112,14 +112,46 @@ namespace BririLor
         public bool _InsertingStorePlanDevicesGridEnable { get { return _p_InsertingStorePlanDevicesGridEnable; } set { _p_InsertingStorePlanDevicesGridEnable = value; SendPropertyChanged("_InsertingStorePlanDevicesGridEnable"); } }
         private bool _p_InsertingStorePlanDevicesGridEnable = true;
 
-        public string _StorePlanInsertDeviceCodeSearch { get { return _p_StorePlanInsertDeviceCodeSearch; } set { _p_StorePlanInsertDeviceCodeSearch = value; SendPropertyChanged("_StorePlanInsertDeviceCodeSearch"); } }
+        public string _StorePlanInsertDeviceCodeSearch { get { return _p_StorePlanInsertDeviceCodeSearch; } set { _p_StorePlanInsertDeviceCodeSearch = value; SendPropertyChanged("_StorePlanInsertDeviceCodeSearch"); SendPropertyChanged("_StorePlanInsertDevices"); } }
         private string _p_StorePlanInsertDeviceCodeSearch;
-        public string _StorePlanInsertDeviceNameSearch { get { return _p_StorePlanInsertDeviceNameSearch; } set { _p_StorePlanInsertDeviceNameSearch = value; SendPropertyChanged("_StorePlanInsertDeviceNameSearch"); } }
+        public string _StorePlanInsertDeviceNameSearch { get { return _p_StorePlanInsertDeviceNameSearch; } set { _p_StorePlanInsertDeviceNameSearch = value; SendPropertyChanged("_StorePlanInsertDeviceNameSearch"); SendPropertyChanged("_StorePlanInsertDevices"); } }
         private string _p_StorePlanInsertDeviceNameSearch;
-        public string _StorePlanInsertSpotNameSearch { get { return _p_StorePlanInsertSpotNameSearch; } set { _p_StorePlanInsertSpotNameSearch = value; SendPropertyChanged("_StorePlanInsertSpotNameSearch"); } }
+        public string _StorePlanInsertSpotNameSearch { get { return _p_StorePlanInsertSpotNameSearch; } set { _p_StorePlanInsertSpotNameSearch = value; SendPropertyChanged("_StorePlanInsertSpotNameSearch"); SendPropertyChanged("_StorePlanInsertSpots"); } }
         private string _p_StorePlanInsertSpotNameSearch;
         public string _StorePlanInsertStoreNameSearch { get { return _p_StorePlanInsertStoreNameSearch; } set { _p_StorePlanInsertStoreNameSearch = value; SendPropertyChanged("_StorePlanInsertStoreNameSearch"); SendPropertyChanged("_StorePlanInsertSearchedStores"); } }
         private string _p_StorePlanInsertStoreNameSearch;
+
+        /// <summary>
+        /// The devices of step 1: the active devices whose code and name contain the search texts.
+        /// </summary>
+        public ObservableCollection<Device_Ex> _StorePlanInsertDevices
+        {
+            get { return ActiveDevicesMatching(_StorePlanInsertDeviceCodeSearch, _StorePlanInsertDeviceNameSearch); }
+        }
+
+        /// <summary>
+        /// Active devices whose code and name contain the given texts, case-insensitive; blank texts
+        /// match every device.
+        /// </summary>
+        private ObservableCollection<Device_Ex> ActiveDevicesMatching(string code, string name)
+        {
+            if (_ActiveDevices == null)
+                return new ObservableCollection<Device_Ex>();
+            return new ObservableCollection<Device_Ex>(_ActiveDevices.Where(c => (c._Code ?? "").ToUpper().Contains((code ?? "").Trim().ToUpper()) && (c._Name ?? "").ToUpper().Contains((name ?? "").Trim().ToUpper())));
+        }
+
+        /// <summary>
+        /// The spots of step 2 whose name contains the spot search text, case-insensitive.
+        /// </summary>
+        public ObservableCollection<Spot_Ex> _StorePlanInsertSpots
+        {
+            get
+            {
+                if (_Spots == null)
+                    return new ObservableCollection<Spot_Ex>();
+                return new ObservableCollection<Spot_Ex>(_Spots.Where(c => (c._Name ?? "").ToUpper().Contains((_StorePlanInsertSpotNameSearch ?? "").Trim().ToUpper())));
+            }
+        }
 
         /// <summary>
         /// The stores of step 3 whose name contains the store search text, case-insensitive.

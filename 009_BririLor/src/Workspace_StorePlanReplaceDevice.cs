@@ -16,12 +16,20 @@ namespace BririLor
         public bool _StorePlanReplaceGridEnabled { get { return _p_StorePlanReplaceGridEnabled; } set { _p_StorePlanReplaceGridEnabled = value; SendPropertyChanged("_StorePlanReplaceGridEnabled"); } }
         private bool _p_StorePlanReplaceGridEnabled = true;
 
-        public string _StorePlanReplaceDeviceCodeSearch { get { return _p_StorePlanReplaceDeviceCodeSearch; } set { _p_StorePlanReplaceDeviceCodeSearch = value; SendPropertyChanged("_StorePlanReplaceDeviceCodeSearch"); } }
+        public string _StorePlanReplaceDeviceCodeSearch { get { return _p_StorePlanReplaceDeviceCodeSearch; } set { _p_StorePlanReplaceDeviceCodeSearch = value; SendPropertyChanged("_StorePlanReplaceDeviceCodeSearch"); SendPropertyChanged("_StorePlanReplaceDevices"); } }
         private string _p_StorePlanReplaceDeviceCodeSearch;
-        public string _StorePlanReplaceDeviceNameSearch { get { return _p_StorePlanReplaceDeviceNameSearch; } set { _p_StorePlanReplaceDeviceNameSearch = value; SendPropertyChanged("_StorePlanReplaceDeviceNameSearch"); } }
+        public string _StorePlanReplaceDeviceNameSearch { get { return _p_StorePlanReplaceDeviceNameSearch; } set { _p_StorePlanReplaceDeviceNameSearch = value; SendPropertyChanged("_StorePlanReplaceDeviceNameSearch"); SendPropertyChanged("_StorePlanReplaceDevices"); } }
         private string _p_StorePlanReplaceDeviceNameSearch;
         public string _StorePlanReplaceStoreNameSearch { get { return _p_StorePlanReplaceStoreNameSearch; } set { _p_StorePlanReplaceStoreNameSearch = value; SendPropertyChanged("_StorePlanReplaceStoreNameSearch"); } }
         private string _p_StorePlanReplaceStoreNameSearch;
+
+        /// <summary>
+        /// The devices of steps 1 and 3: the active devices whose code and name contain the search texts.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<Device_Ex> _StorePlanReplaceDevices
+        {
+            get { return ActiveDevicesMatching(_StorePlanReplaceDeviceCodeSearch, _StorePlanReplaceDeviceNameSearch); }
+        }
 
         /// <summary>
         /// The stores of the country whose store plan holds the device to replace.
