@@ -69,6 +69,9 @@ namespace BriveTec
           // buttons load again.
           Space._DefaultContentTemplateResolved = true;
           TopGrid.Visibility = System.Windows.Visibility.Visible;
+          // The template was set on the worker thread and its binding passes it on only later, so the
+          // one just loaded is taken here.
+          SetCurrentValue(DataContextProperty, space._SelectedTagTemplate);
 
           if (tagTemplate != null)
           {
@@ -276,6 +279,7 @@ namespace BriveTec
       try
       {
         var result = await task;
+        SetCurrentValue(DataContextProperty, space._SelectedTagTemplate);
 
           if (tagTemplate != null)
           {

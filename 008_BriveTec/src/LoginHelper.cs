@@ -43,10 +43,31 @@ namespace BriveTec
             Space._Country = null;
             Space._SelectedCountry = null;
             Space._Container = null;
+            Space._GlobalContainer = null;
             Space._Name = null;
             Space._Remember = false;
             Space._LogedIn = false;
             Space._LoginBtnGroupHeader = "Login";
+
+            // the lists the screens loaded for this login; the next login reads them again
+            Space._SelectedTagTemplate = null;
+            Space._DefaultContentTemplateResolved = false;
+            Space._AllEmployees = null;
+            Space._ActiveEmployees = null;
+            Space._InactiveEmployees = null;
+            Space._EmployeesResolved = false;
+            Space._BranchUsers = null;
+            Space._BranchUsersResolved = false;
+            Space._ButlerUsers = null;
+            Space._ButlerUsersResolved = false;
+            Space._CountryUsers = null;
+            Space._CountryUsersResolved = false;
+            Space._SelectedWeldevikReportPerson = null;
+            Space._WeldevikReportPersons = null;
+            Space._WeldevikReportPersonsResolved = false;
+            Space._Collectors = null;
+            Space._CollectorsResolved = false;
+            Space._SubStates = null;
         }
 
         public static void SaveUserXml(Workspace Space)

@@ -833,7 +833,7 @@ namespace BriveTec
                 MessageBoxResult result = MessageBox.Show("Are you sure you want to delete store user " + itemToDelete._UserName + " ?", "Confirm delete", MessageBoxButton.YesNo, MessageBoxImage.Question);
                 if (result == MessageBoxResult.Yes)
                 {
-                    DeleteBranchUserAsync(Space, itemToDelete);
+                    CheckLasrBranchUserAsync(Space, itemToDelete);
                 }
             }
         }
@@ -909,7 +909,7 @@ namespace BriveTec
                 MessageBoxResult result = MessageBox.Show("Are you sure you want to delete butler administrator user " + itemToDelete._Email + " ?", "Confirm delete", MessageBoxButton.YesNo, MessageBoxImage.Question);
                 if (result == MessageBoxResult.Yes)
                 {
-                    DeleteButlerUserAsync(Space, itemToDelete);
+                    CheckLastButlerUserAsync(Space, itemToDelete);
                 }
             }
         }

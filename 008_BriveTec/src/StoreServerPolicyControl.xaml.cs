@@ -15,5 +15,18 @@ namespace BriveTec
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Each time the screen is shown the stores of the login are sorted into the policy lists again.
+        /// </summary>
+        private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            BririLor.Workspace space = DataContext as BririLor.Workspace;
+            if (IsVisible && space != null)
+            {
+                space.FilterSyncPolicyStores();
+                space.FilterUpdatePolicyStores();
+            }
+        }
     }
 }

@@ -94,11 +94,7 @@ namespace BriveTec
                     newPersonEmail.Text = null;
                     newPersonType.SelectedIndex = -1;
 
-                    var v = new WeldevikDeviceReportPerson();
-                    v._ID = rowKey;
-                    v._Email = email;
-                    v._Name = "";
-                    v._Type = type;
+                    var v = Space.NewWeldevikReportPerson(new Workspace.WeldevikReportPersonResponse() { ID = rowKey, Email = email, Name = "", Type = type });
                     Space._WeldevikReportPersons.AddSorted(v);
                     // The list is rebuilt in this order: type descending, then e-mail ascending.
                     // For example, a type 2 entry sorts above type 1 entries, and within one type

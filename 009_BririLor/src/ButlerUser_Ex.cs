@@ -39,6 +39,11 @@ namespace BririLor
         public override object RowID { get { return _ID; } }
 
         /// <summary>
+        /// Key condition for Delete.
+        /// </summary>
+        private static string pk = "ID = @ID ";
+
+        /// <summary>
         /// The Butler users of the stores of one country.
         /// </summary>
         private static string SelectBy_CountryID = "select ButlerUser.* from ButlerUser inner join Branch on Branch.ID = ButlerUser.BranchID where Branch.CountryID=@CountryID";
@@ -75,6 +80,11 @@ namespace BririLor
             SetParameterValue(Email_param, _Email);
             paramlist.Add(Email_param);
             return paramlist;
+        }
+
+        public override int Delete()
+        {
+            return Delete(pk);
         }
     }
 }

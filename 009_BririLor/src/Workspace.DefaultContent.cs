@@ -23,7 +23,8 @@ namespace BririLor
         /// <summary>
         /// Reads the tag templates of the selected country and selects the first, the one the default
         /// content screen edits, with the work folder and the company's containers for its files, after fetching the
-        /// template's files into the work folder. False when the country has no template or it cannot be read.
+        /// template's files and the country's own logo, font and svg into the work folder. False when the country has
+        /// no template or it cannot be read.
         /// </summary>
         public bool LoadDefaultContent()
         {
@@ -37,6 +38,9 @@ namespace BririLor
                 template._Container = _Container;
                 template._GlobalContainer = _GlobalContainer;
                 FetchDefaultContentTemplate();
+                FetchDefaultContentMedia(template._MyLogo, "logo.png");
+                FetchDefaultContentMedia(template._MyFont, "font.otf");
+                FetchDefaultContentMedia(template._MySvg, "background.svg");
                 _SelectedTagTemplate = template;
                 return true;
             }
@@ -67,6 +71,17 @@ namespace BririLor
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// Downloads the country's own logo, font or svg background from the company's container over the
+        /// template's file of that name in the work folder, as the template's Revert methods do.
+        /// </summary>
+        private void FetchDefaultContentMedia(Media_Ex media, string fileName)
+        {
+            if (media == null)
+                return;
+            _Container.GetBlockBlobReference(media._BlobName).DownloadToFile(_WorkFolder + "DefaultContentTemplate/" + fileName, FileMode.Create);
         }
     }
 }

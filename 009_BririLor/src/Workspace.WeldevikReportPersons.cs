@@ -70,7 +70,11 @@ namespace BririLor
             }
         }
 
-        private WeldevikDeviceReportPerson NewWeldevikReportPerson(WeldevikReportPersonResponse p)
+        /// <summary>
+        /// A report person as the services hold it, loaded or just added, with the stores it covers and the
+        /// other stores of the country free to add.
+        /// </summary>
+        public WeldevikDeviceReportPerson NewWeldevikReportPerson(WeldevikReportPersonResponse p)
         {
             List<Guid> storeIDs = p.StoreIDs ?? new List<Guid>();
             return new WeldevikDeviceReportPerson()
