@@ -161,6 +161,40 @@ namespace BririLor
             }
         }
 
+        /// <summary>
+        /// Lists the folder and every folder below it, each with its files, on a worker thread, so that
+        /// the library trees show the whole library at once. _Working is set while it runs.
+        /// </summary>
+        public void LoadFolderTreeAsync(LibraryMedia_Ex folder)
+        {
+            folder._Working = true;
+            Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    LoadFolderTree(folder);
+                }
+                finally
+                {
+                    folder._Working = false;
+                }
+            });
+        }
+
+        /// <summary>
+        /// A folder whose listing fails keeps the files and folders it had.
+        /// </summary>
+        private void LoadFolderTree(LibraryMedia_Ex folder)
+        {
+            List<List<LibraryMedia_Ex>> result = LoadFolder(folder);
+            if (result.Count < 2)
+                return;
+            foreach (LibraryMedia_Ex child in result[1])
+                LoadFolderTree(child);
+            folder._Files = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[0]);
+            folder._Folders = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[1]);
+        }
+
         public bool _RemovingFileFromContents
         {
             set

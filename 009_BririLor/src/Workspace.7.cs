@@ -269,8 +269,16 @@ namespace BririLor
                 _p_ContentWhereStep1 = value;
                 SendPropertyChanged("_ContentWhereStep1");
                 SendPropertyChanged("_WhereAddStep1SummaryTitle");
+                SendPropertyChanged("_ContentWhereSelectedActionTxt");
 
             }
+        }
+        /// <summary>
+        /// The where add wizard's title, after the choice of step 1 between a content and campaigns.
+        /// </summary>
+        public String _ContentWhereSelectedActionTxt
+        {
+            get { return _ContentWhereStep1 ? "Add a Content" : "Add Campaign(s)"; }
         }
         public String _WhereAddDeviceCodeSearch
         {
@@ -289,7 +297,8 @@ namespace BririLor
             }
         }
         /// <summary>
-        /// Both filters must match. A device with a null code is excluded whenever any search text
+        /// The active devices of _Devices, whose ticks Next, select-all, the summary and SaveContentWhere
+        /// read. Both filters must match. A device with a null code is excluded whenever any search text
         /// is given, even if only the name search is filled. An empty code search still matches any
         /// non-null code.
         /// </summary>
@@ -297,12 +306,13 @@ namespace BririLor
         {
             get
             {
-                if (_ActiveDevices != null)
+                if (_Devices != null)
                 {
+                    List<Device_Ex> activeDevices = _Devices.ToList().FindAll(i => i._Active == true);
                     if ((_WhereAddDeviceCodeSearch ?? "").Trim() == "" && (_WhereAddDeviceNameSearch ?? "").Trim() == "")
-                        return new ObservableCollection<Device_Ex>(_ActiveDevices);
+                        return new ObservableCollection<Device_Ex>(activeDevices);
                     else
-                        return new ObservableCollection<Device_Ex>((_ActiveDevices.ToList() ?? new List<Device_Ex>())
+                        return new ObservableCollection<Device_Ex>(activeDevices
                      .FindAll(c => ((c._Code != null ? c._Code.ToUpper().Contains((_WhereAddDeviceCodeSearch ?? "").Trim().ToUpper()) : false) && c._Name.ToUpper().Contains((_WhereAddDeviceNameSearch ?? "").Trim().ToUpper()))));
 
                 }

@@ -17,9 +17,10 @@ namespace BririLor
         /// <summary>
         /// Logs in with _Name and _Passsword against the program's own user table (PmUser). The user must
         /// hold a licence that is in force now. On success the user, its company and country, the storage
-        /// keys, the company's blob container and media library, the window title and the button header are
-        /// set, and the base lists the screens read are loaded. Returns false, with _LoginMessage telling
-        /// why, when the user cannot log in.
+        /// keys, the company's blob container and media library, the global container of the default content
+        /// templates (setting ContainerNameGlobal), the window title and the button header are set, and the base
+        /// lists the screens read are loaded. Returns false, with _LoginMessage telling why, when the user cannot
+        /// log in.
         /// </summary>
         public bool Login()
         {
@@ -54,10 +55,14 @@ namespace BririLor
 
                 _User = user;
                 _Company = user._Company;
+                SendPropertyChanged("_Company");
                 _Country = user._Country ?? _Company._MyCountry;
                 _SelectedCountry = _Country;
                 _CompanyConfig = CompanyConfig_Ex.FindByCompany(_SqlFactory, _Company._ID.Value);
+                SendPropertyChanged("_CompanyConfig");
                 _Container = CloudStorageAccount.Parse(MyGlobal.StorageKey).CreateCloudBlobClient().GetContainerReference(_Company._ContainerName);
+                string globalContainerName = System.Configuration.ConfigurationManager.AppSettings["ContainerNameGlobal"];
+                _GlobalContainer = string.IsNullOrEmpty(globalContainerName) ? null : _Container.ServiceClient.GetContainerReference(globalContainerName);
                 _LicenseDetails = license._SubscriptionType + (license._FinishTime.HasValue ? " until " + license._FinishTime.Value.ToShortDateString() : "");
                 _WindowTitle = "Central App - " + _Company._Title;
                 _LoginBtnGroupHeader = "Logout";
@@ -79,12 +84,13 @@ namespace BririLor
 
         /// <summary>
         /// The lists nearly every screen reads: the stores of the selected country, the groups, the store
-        /// categories, the company's unused active subscriptions and the active bundle operations of the user. The devices are read again on their next
-        /// read.
+        /// categories, the company's unused active subscriptions and the active bundle operations of the user. The devices
+        /// and all the company's subscriptions are read again on their next read.
         /// </summary>
         public void LoadBaseLists()
         {
             _Devices = null;
+            _AllSubscriptions = null;
             _ActiveDevices = null;
             _InactiveDevices = null;
             _Branches = new ObservableCollection<Branch_Ex>(Branch_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value).OrderBy(i => i._Name));
@@ -95,7 +101,8 @@ namespace BririLor
         }
 
         /// <summary>
-        /// The media library: one root folder, the company's blob container.
+        /// The media library: one root folder, the company's blob container, whose folders and files are
+        /// listed in the background.
         /// </summary>
         public void LoadLibrary()
         {
@@ -104,6 +111,7 @@ namespace BririLor
             root._ContainerName = _Company._ContainerName;
             _LibraryRootItem = null;
             _Library = new ObservableCollection<LibraryMedia_Ex>() { root };
+            LoadFolderTreeAsync(root);
         }
         #endregion
     }

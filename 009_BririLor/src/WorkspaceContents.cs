@@ -501,10 +501,16 @@ namespace BririLor
         }
 
         #region Video Wall
+        /// <summary>
+        /// The company's video walls, sorted by name; read from the database on first read, since the where
+        /// wizards need them before Management › Video walls loads them.
+        /// </summary>
         public ObservableCollection<VideoWall_Ex> _VideoWalls
 		{
 			get
 			{
+				if (_p_VideoWalls == null && _Company != null)
+					_p_VideoWalls = new ObservableCollection<VideoWall_Ex>(VideoWall_Ex.FindByCompany(_SqlFactory, _Company._ID.Value).OrderBy(i => i._Name));
 				return _p_VideoWalls;
 			}
 			set

@@ -137,7 +137,8 @@ namespace BririLor.Helpers
 
         /// <summary>
         /// Uploads a library file to its storage path with its hash. A new file starts unused (USED 0); a
-        /// replacement (replace true) must find the blob and keeps its USED count.
+        /// replacement (replace true) must find the blob and keeps its USED count. An html file gets its
+        /// start page (HTMLPAGE).
         /// </summary>
         public bool UploadFile(CloudBlobContainer container, string containerName, string blobName, string localPath, LibraryMedia_Ex file, bool replace)
         {
@@ -195,6 +196,9 @@ namespace BririLor.Helpers
             metadata["USED"] = used;
             if (file != null && file._Hash != null)
                 metadata["HASH"] = file._Hash;
+            // An html file is its own start page until one is set (UpdateHtmlStartPage writes this key).
+            if (file != null && file._IsHtml)
+                metadata[OverlayMetaData.HTMLPAGE.ToString()] = blob.Name.Split('/').Last();
             return metadata;
         }
 
