@@ -115,19 +115,20 @@ namespace PickUpLib
                 }
 
                 _SelectionImage = false;
-                if (this._Selection != null && this._Selection._Name == PickUp_Ex.SelectionType.IMAGE)
+                if (this._Selection != null && (this._Selection._Name == PickUp_Ex.SelectionType.IMAGE || this._Selection._Name == PickUp_Ex.SelectionType.IMAGE_DD))
                 {
                     _SelectionImage = true;
                 }
 
                 _SelectionVideo = false;
-                if (this._Selection != null && this._Selection._Name == PickUp_Ex.SelectionType.VIDEO)
+                if (this._Selection != null && (this._Selection._Name == PickUp_Ex.SelectionType.VIDEO || this._Selection._Name == PickUp_Ex.SelectionType.VIDEO_DD))
                 {
                     _SelectionVideo = true;
                 }
 
                 _SelectionDeviceData = false;
-                if (this._Selection != null && this._Selection._Name == PickUp_Ex.SelectionType.DEVICE_DATA)
+                if (this._Selection != null && (this._Selection._Name == PickUp_Ex.SelectionType.DEVICE_DATA ||
+                    this._Selection._Name == PickUp_Ex.SelectionType.IMAGE_DD || this._Selection._Name == PickUp_Ex.SelectionType.VIDEO_DD))
                 {
                     _SelectionDeviceData = true;
                 }

@@ -184,9 +184,9 @@ namespace PickUpLib
                 PmAppPacketDevice_Ex.DeleteByAppPacket(this.PmSpace._SqlFactory, pickUp._ID.Value);
                 BririLor.MyServices.MyServices cn = new BririLor.MyServices.MyServices();
                 // The content service is told to drop the package under both its ID and its
-                // secondary ID.
+                // secondary ID, each through a proxy of its own.
                 cn.DeleteAppPacketAndFromContentAndUpdateTimestampsAsync(pickUp._ID.ToString(), this.PmSpace._Environment);
-                cn.DeleteAppPacketAndFromContentAndUpdateTimestampsAsync(pickUp._SecID.ToString(), this.PmSpace._Environment);
+                new BririLor.MyServices.MyServices().DeleteAppPacketAndFromContentAndUpdateTimestampsAsync(pickUp._SecID.ToString(), this.PmSpace._Environment);
                 pickUp.Delete();
                 return true;
             }

@@ -49,7 +49,8 @@ namespace PickUpLib
         }
 
         /// <summary>
-        /// Notifies the content service under the packet ID and, when given, the secondary ID.
+        /// Notifies the content service under the packet ID and, when given, the secondary ID. Each
+        /// call has a proxy of its own: a proxy sends one state-less asynchronous call at a time.
         /// </summary>
         public bool UpdateLastChangeTimestamp(string id, string secId)
         {
@@ -58,7 +59,7 @@ namespace PickUpLib
                 BririLor.MyServices.MyServices ws = new BririLor.MyServices.MyServices();
                 ws.UpdatePositionsLastSyncTimestampFromAppPacketAsync(id, _Environment);
                 if (!string.IsNullOrEmpty(secId))
-                    ws.UpdatePositionsLastSyncTimestampFromAppPacketAsync(secId, _Environment);
+                    new BririLor.MyServices.MyServices().UpdatePositionsLastSyncTimestampFromAppPacketAsync(secId, _Environment);
                 return true;
             }
             catch

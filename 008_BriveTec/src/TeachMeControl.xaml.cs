@@ -292,6 +292,64 @@ namespace BriveTec
 
         private void TeachMeCategDelete_Click(object sender, RoutedEventArgs e)
         {
+            TMCateg_Ex tmCateg = (e.Source as MenuItem).DataContext as TMCateg_Ex;
+            if (tmCateg != null)
+            {
+                if (MessageBox.Show("Are you sure you want to delete '" + tmCateg._Name + "' Category ?", "Confirm delete", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
+                    CheckCategUsedInTeachMe(tmCateg);
+            }
+        }
+
+        /// <summary>
+        /// A category that a TeachMe still holds is not deleted; the user is only told. Only the
+        /// "ok" result hands off to DeleteTeachMeCategAsync.
+        /// </summary>
+        public async void CheckCategUsedInTeachMe(TMCateg_Ex tmCateg)
+        {
+            var t = Task<string>.Factory.StartNew(() =>
+            {
+                return tmCateg.CheckUsedInTeachMe();
+            });
+
+            string result = await t;
+            if (result == "failed")
+                MessageBox.Show("Delete Category has failed. Please try again.", "Delete", MessageBoxButton.OK, MessageBoxImage.Hand);
+            else if (result == "used")
+                MessageBox.Show("Category is used in TeachMe apps.", "Delete", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            else if (result == "ok")
+                DeleteTeachMeCategAsync(tmCateg);
+        }
+
+        public async void DeleteTeachMeCategAsync(TMCateg_Ex tmCateg)
+        {
+            var t = Task<bool>.Factory.StartNew(() =>
+            {
+                try
+                {
+                    tmCateg.Delete();
+                    return true;
+                }
+                catch
+                {
+                    return false;
+                }
+            });
+
+            bool result = await t;
+            if (!result)
+                MessageBox.Show("Delete Category has failed. Please try again.", "Delete", MessageBoxButton.OK, MessageBoxImage.Hand);
+            else
+            {
+                Space._AllTMCategories.Remove(tmCateg);
+                Space.SendPropertyChanged("_SearchedTMCategories");
+                // The selected TeachMe's own category list drops it too, as a saved category is
+                // added to both.
+                if (Space._SelectedTeachMe != null && Space._SelectedTeachMe._AllTMCategories != null)
+                {
+                    Space._SelectedTeachMe._AllTMCategories.RemoveAll(i => i._ID == tmCateg._ID);
+                    Space._SelectedTeachMe.SendPropertyChanged("_SearchedTMCategories");
+                }
+            }
         }
     }
 }

@@ -70,6 +70,7 @@ namespace BririLor
                     // These collections are assigned from inside the background task, so their
                     // change notifications are raised off the calling thread.
                     _MyCategories = new ObservableCollection<PlayMeCateg_Ex>(PlayMeCateg_Ex.FindByPlayMe(SqlFactory, _ID.Value).OrderBy(i => i._No));
+                    _AllCategories = PlayMeCateg_Ex.FindByCompany(SqlFactory, _CompanyID.Value).OrderBy(i => i._Name).ToList();
                     _AllDevices = Device_Ex.FindByCompanyActive(SqlFactory, _CompanyID.Value, true);
                     _MyDevices = new ObservableCollection<PlayMeDevice_Ex>(PlayMeDevice_Ex.FindByPlayMe(SqlFactory, _ID.Value).OrderBy(i => i._No));
 

@@ -429,6 +429,28 @@ namespace BririLor
             "select TMCateg.*, TMCategTM.TeachMeID, TMCategTM.No, TMCategTM.WhoChangeTimestamp from TMCateg " +
             "join TMCategTM on TMCategTM.TMCategID=TMCateg.ID where TMCategTM.TeachMeID=@TeachMeID";
         private static string UpdateNo = "update TMCategTM set No=@No where TMCategID=@ID and TeachMeID=@TeachMeID";
+        private static string SelectLinksBy_ID =
+            "select TMCateg.*, TMCategTM.TeachMeID, TMCategTM.No, TMCategTM.WhoChangeTimestamp from TMCateg " +
+            "join TMCategTM on TMCategTM.TMCategID=TMCateg.ID where TMCateg.ID=@ID";
+
+        /// <summary>
+        /// "used" while a TeachMe holds the category, "ok" when none does, "failed" when the check
+        /// fails.
+        /// </summary>
+        public string CheckUsedInTeachMe()
+        {
+            try
+            {
+                List<TMCateg_Ex> links = SelectList<TMCateg_Ex>(SelectLinksBy_ID, BuildParams__ID, ReadReader_ALL);
+                if (links == null || links.Count > 0)
+                    return "used";
+                return "ok";
+            }
+            catch
+            {
+                return "failed";
+            }
+        }
 
         public static List<TMCateg_Ex> FindByCompany(ISqlFactory sf, Guid companyid)
         {
@@ -455,6 +477,15 @@ namespace BririLor
             IDbDataParameter CompanyID_param = SqlFactory.CreateParam("@CompanyID", SqlDbType.UniqueIdentifier);
             SetParameterValue(CompanyID_param, _CompanyID);
             paramlist.Add(CompanyID_param);
+            return paramlist;
+        }
+
+        public virtual List<IDbDataParameter> BuildParams__ID()
+        {
+            List<IDbDataParameter> paramlist = new List<IDbDataParameter>();
+            IDbDataParameter ID_param = SqlFactory.CreateParam("@ID", SqlDbType.UniqueIdentifier);
+            SetParameterValue(ID_param, _ID);
+            paramlist.Add(ID_param);
             return paramlist;
         }
 

@@ -239,6 +239,8 @@ namespace BririLor
                 {
                     //my
                     _MyCategories = new ObservableCollection<TMCateg_Ex>((TMCateg_Ex.FindByTeachMe(SqlFactory, (Guid)this._ID).OrderBy(i => i._No)));
+                    // the company's categories, to add from
+                    _AllTMCategories = TMCateg_Ex.FindByCompany(SqlFactory, (Guid)_CompanyID).OrderBy(i => i._Name).ToList();
 
                     var AllDefaultTemplates = PmAppTemplate_Ex.FindByAppGlobalAll(SqlFactory, (Guid)_AppID);
                     var CustomerTemplates = PmAppTemplate_Ex.FindByAppCustomer(SqlFactory, (Guid)_AppID, (Guid)_CompanyID).OrderBy(i => i._Name).ToList();

@@ -92,6 +92,9 @@ namespace BririLor
             {
                 _p_SelectedTeachMe = value;
                 SendPropertyChanged("_SelectedTeachMe");
+                // Selecting a TeachMe loads its data; assigning null only clears the selection.
+                if (_p_SelectedTeachMe != null)
+                    _p_SelectedTeachMe.LoadDataAsync();
             }
         }
         public string _NewTeachMeName { get { return _p_NewTeachMeName; } set { _p_NewTeachMeName = value; SendPropertyChanged("_NewTeachMeName"); } }

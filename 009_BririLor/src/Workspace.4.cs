@@ -129,6 +129,9 @@ namespace BririLor
             {
                 _p_SelectedPlayMe = value;
                 SendPropertyChanged("_SelectedPlayMe");
+                // Selecting a PlayMe loads its data; assigning null only clears the selection.
+                if (_p_SelectedPlayMe != null)
+                    _p_SelectedPlayMe.LoadDataAsync();
             }
         }
         //PlayMe Category
