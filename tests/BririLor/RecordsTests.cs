@@ -18,7 +18,7 @@ namespace Enterprise.Tests.BririLor
         static DataTable RowFor(PersistentTable record)
         {
             string cols = Regex.Match(record.InsertCommandText, @"\(([^)]*)\)").Groups[1].Value;
-            DataTable t = RecordsFactory.Table(cols);
+            DataTable t = TestDb.Table(cols);
             DataRow row = t.NewRow();
             for (int i = 0; i < t.Columns.Count - 1; i++)
             {
@@ -42,7 +42,7 @@ namespace Enterprise.Tests.BririLor
             foreach (PersistentTable record in new PersistentTable[] { new Branch(), new Device(), new Campaign(), new PmAppData() })
             {
                 DataTable t = RowFor(record);
-                RecordsFactory f = new RecordsFactory();
+                TestDb f = new TestDb();
                 record.ParseRow(t.Rows[0]);
                 record.SqlFactory = f;
                 record.Insert();
@@ -78,8 +78,8 @@ namespace Enterprise.Tests.BririLor
         public void Campaign_finders_read_the_Campaign_table_with_their_parameters()
         {
             Guid country = Guid.NewGuid(), first = Guid.NewGuid(), branch = Guid.NewGuid();
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["Campaign"] = RecordsFactory.Table(
+            TestDb f = new TestDb();
+            f.Tables["Campaign"] = TestDb.Table(
                 "ID, CountryID, Name, StartDay, FinishDay, IsContent, LastChangeTimestamp, Consecutive, FinishTime, StartTime, WhereChangeTimestamp, IsVideoWall",
                 new object[] { first, country, "Summer", DBNull.Value, DBNull.Value, true, 5L, false, "20:00", "08:00", DBNull.Value, false },
                 new object[] { Guid.NewGuid(), country, "Wall", DBNull.Value, DBNull.Value, true, 6L, false, DBNull.Value, DBNull.Value, DBNull.Value, true });

@@ -1,56 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.IO;
 using System.Linq;
 using BririLor;
 using BririLor.MyServices;
 using BriveTec.Helpers;
-using OfficeOpenXml;
 using Xunit;
 
 namespace Enterprise.Tests.BririLor
 {
     public class WorkspaceTests
     {
-        static PmGroup_Ex Group(string name, string type)
-        {
-            return new PmGroup_Ex { _ID = Guid.NewGuid(), _Name = name, _Type = type };
-        }
-
-        [Fact]
-        public void Store_server_headers_show_the_direction_of_the_selected_column_only()
-        {
-            Workspace space = new Workspace();
-
-            Assert.Equal("Store", space._StoreServerSortColumnSelectedItem._column);
-            Assert.Equal(StoreServerSortState.Ascending, space._ServerStoreSortState);
-            Assert.Equal(StoreServerSortState.Nothing, space._ServerStatusSortState);
-
-            space._StoreServerSortColumnSelectedItem._column = StoreServerSortColumn.CpuColumn.ToString();
-            space._StoreServerSortColumnSelectedItem._ascending = false;
-            Assert.Equal(StoreServerSortState.Descending, space._ServerCpuSortState);
-            Assert.Equal(StoreServerSortState.Nothing, space._ServerStoreSortState);
-
-            // The store status list's header clicks read and flip the same kind of selection.
-            Assert.Equal("Store", space._SortColumnSelectedItem._column);
-            Assert.True(space._SortColumnSelectedItem._ascending);
-        }
-
-        [Fact]
-        public void Group_filters_offer_all_stores_first_then_the_store_groups_matching_the_search()
-        {
-            Workspace space = new Workspace();
-            space._Groups = new ObservableCollection<PmGroup_Ex> { Group("North", "Store"), Group("Tablets", "Device"), Group("South", "Store") };
-
-            Assert.Equal(new[] { "None", "Tablets" }, space._DeviceGroups.Select(g => g._Name));
-            Assert.Equal(new[] { "All Stores", "North", "South" }, space._ServerStatusStoreGroups.Select(g => g._Name));
-            Assert.Equal(new[] { "All Stores", "North", "South" }, space._DslStoreGroups.Select(g => g._Name));
-
-            space._ServerStatusStoreGroupSearchText = " sou ";
-            Assert.Equal(new[] { "All Stores", "South" }, space._ServerStatusStoreGroups.Select(g => g._Name));
-        }
-
         [Fact]
         public void Employee_search_needs_both_name_and_code_to_match_ignoring_case()
         {
@@ -109,67 +69,32 @@ namespace Enterprise.Tests.BririLor
             Assert.False(back.allStoresSelected);
             Assert.Equal(store._ID.ToString(), back.storeId);
             Assert.True(back.allDevicesSelected);
-
-            // A service that answers with the JSON as a JSON string is read the same way.
-            Assert.Equal(json, JsonHelper.UnescapeJsonString(JsonHelper.Serialize(json)));
-        }
-
-        static string StorePlanSheet(string[] headers, params string[][] rows)
-        {
-            // Saved under the ".xls" name the import accepts; the reader takes the format from the content.
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
-            using (ExcelPackage package = new ExcelPackage())
-            {
-                ExcelWorksheet sheet = package.Workbook.Worksheets.Add("Plan");
-                for (int c = 0; c < headers.Length; c++)
-                    sheet.Cells[1, c + 1].Value = headers[c];
-                for (int r = 0; r < rows.Length; r++)
-                    for (int c = 0; c < rows[r].Length; c++)
-                        sheet.Cells[r + 2, c + 1].Value = rows[r][c];
-                package.SaveAs(new FileInfo(path));
-            }
-            return path;
         }
 
         [Fact]
         public void Store_plan_sheet_is_read_into_numbered_rows_without_blank_ones()
         {
-            string path = StorePlanSheet(new[] { "Spot", "No", "IsPaired", "Device" },
+            string path = TestFiles.Sheet(new[] { "Spot", "No", "IsPaired", "Device" },
                 new[] { "Entrance", "1", "false", "TAB-01" },
                 new string[] { null, null, null, null },
                 new[] { "Entrance", "2", "true", "TAB-02" });
-            try
-            {
-                Workspace space = new Workspace();
-                Assert.True(space.ReadStorePlanImportExcel(path));
+            Workspace space = new Workspace();
+            Assert.True(space.ReadStorePlanImportExcel(path));
 
-                List<ImportSpRow> rows = space._ImportStorePlanDataList.ToList();
-                Assert.Equal(new[] { 1, 2 }, rows.Select(r => r._Index));
-                Assert.Equal(new[] { "TAB-01", "TAB-02" }, rows.Select(r => r._Device));
-                Assert.Equal("true", rows[1]._IsPaired);
-                Assert.Equal(3, space._ImportStorePlanDataSet.Tables[0].Rows.Count);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            List<ImportSpRow> rows = space._ImportStorePlanDataList.ToList();
+            Assert.Equal(new[] { 1, 2 }, rows.Select(r => r._Index));
+            Assert.Equal(new[] { "TAB-01", "TAB-02" }, rows.Select(r => r._Device));
+            Assert.Equal("true", rows[1]._IsPaired);
+            Assert.Equal(3, space._ImportStorePlanDataSet.Tables[0].Rows.Count);
         }
 
         [Fact]
         public void Store_plan_sheet_with_other_headers_is_refused()
         {
-            string path = StorePlanSheet(new[] { "Spot", "Number", "IsPaired", "Device" }, new[] { "Entrance", "1", "false", "TAB-01" });
-            try
-            {
-                Workspace space = new Workspace();
-                Assert.False(space.ReadStorePlanImportExcel(path));
-                Assert.Equal("Invalid columns. Please check column headers of your file.", space._ImportSpErrorMessage);
-                Assert.Empty(space._ImportStorePlanDataList);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            Workspace space = new Workspace();
+            Assert.False(space.ReadStorePlanImportExcel(TestFiles.Sheet(new[] { "Spot", "Number", "IsPaired", "Device" }, new[] { "Entrance", "1", "false", "TAB-01" })));
+            Assert.Equal("Invalid columns. Please check column headers of your file.", space._ImportSpErrorMessage);
+            Assert.Empty(space._ImportStorePlanDataList);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using BririLor;
-using Enterprise.Tests.BririLor;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
@@ -20,26 +19,35 @@ namespace Enterprise.Tests.BriveTec
             LocalServices.Reset();
         }
 
-        static Workspace Space(RecordsFactory f)
+        static Workspace Space(TestDb f)
         {
             return new Workspace { _SqlFactory = f, _Company = new Company_Ex { _ID = CompanyID }, _Environment = "test" };
         }
 
         [Fact]
-        public void TeachMe_lists_the_company_packets_by_name_and_saves_a_category_once_per_name()
+        public void TeachMe_selected_from_the_list_loads_its_categories_saves_a_category_once_per_name_and_is_deleted_with_its_rows()
         {
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["TeachMe"] = RecordsFactory.Table("ID,CompanyID,Name,Description,Type,IdentifyUser,AskForAck,TemplateID,AppID",
-                new object[] { Guid.NewGuid(), CompanyID, "Safety", null, (byte)0, false, false, null, null },
+            Guid safetyID = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["TeachMe"] = TestDb.Table("ID,CompanyID,Name,Description,Type,IdentifyUser,AskForAck,TemplateID,AppID",
+                new object[] { safetyID, CompanyID, "Safety", null, (byte)0, false, false, null, Guid.NewGuid() },
                 new object[] { Guid.NewGuid(), CompanyID, "Onboarding", null, (byte)0, false, false, null, null });
-            f.Tables["TMCateg"] = RecordsFactory.Table("ID,CompanyID,Name,Description", new object[] { Guid.NewGuid(), CompanyID, "Tools", null });
+            // A category read for a TeachMe carries its link row's TeachMeID and No.
+            f.Tables["TMCateg"] = TestDb.Table("ID,CompanyID,Name,Description,TeachMeID,No",
+                new object[] { Guid.NewGuid(), CompanyID, "Tools", null, safetyID, (short)0 },
+                new object[] { Guid.NewGuid(), CompanyID, "Hygiene", null, null, null });
             Workspace space = Space(f);
 
             space.LoadTeachMeAsync();
             Wait.Until(() => space._TeachMeResolved);
             Assert.Equal(new[] { "Onboarding", "Safety" }, space._AllTeachMe.Select(t => t._Name));
             space._SearchTeachMeText = " SAFE";
-            Assert.Equal(new[] { "Safety" }, space._SearchedteachMeList.Select(t => t._Name));
+            TeachMe_Ex safety = space._SearchedteachMeList.Single();
+
+            space._SelectedTeachMe = safety;
+            Wait.Until(() => !safety._LoadingData);
+            Assert.Equal(new[] { "Tools" }, safety._MyCategories.Select(c => c._Name));
+            Assert.Equal(new[] { "Hygiene", "Tools" }, safety._SearchedTMCategories.Select(c => c._Name));
 
             space._NewTMCategName = " Tools ";
             space._NewTMCategDescription = "";
@@ -48,10 +56,18 @@ namespace Enterprise.Tests.BriveTec
             space._NewTMCategDescription = " Floors and shelves ";
             TMCateg_Ex saved = space.SaveTMCateg();
             Assert.True(saved._ID.HasValue);
-            RecordsFactory.Command insert = f.Writes.Single();
+            TestDb.Command insert = f.Writes.Single();
             Assert.Equal("Cleaning", insert.Values["@Name"]);
             Assert.Equal("Floors and shelves", insert.Values["@Description"]);
             Assert.Equal(CompanyID, insert.Values["@CompanyID"]);
+
+            f.Writes.Clear();
+            Assert.Equal("ok", safety.CheckUsedInContent());
+            Assert.True(space.DeleteTeachMe(safety));
+            // Its media, category links, employees' categories and button icon go before it.
+            Assert.Equal(safetyID, f.Writes.Last().Values["@ID"]);
+            Assert.Equal(5, f.Selects.Concat(f.Writes).Count(c => c.Query.TrimStart().StartsWith("Delete", StringComparison.OrdinalIgnoreCase) && c.Values.Values.Contains(safetyID)));
+            Assert.Contains(safetyID.ToString(), LocalServices.WaitFor("DeleteAppPacketAndFromContentAndUpdateTimestamps").Body);
         }
 
         [Fact]
@@ -59,10 +75,10 @@ namespace Enterprise.Tests.BriveTec
         {
             Guid teachMe = Guid.NewGuid(), categ = Guid.NewGuid();
             Guid[] media = { Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid() };
-            WhereFactory f = new WhereFactory();
-            f.Tables["TeachMe"] = RecordsFactory.Table("ID,CompanyID,Name,Description,Type,IdentifyUser,AskForAck,TemplateID,AppID",
+            TestDb f = new TestDb();
+            f.Tables["TeachMe"] = TestDb.Table("ID,CompanyID,Name,Description,Type,IdentifyUser,AskForAck,TemplateID,AppID",
                 new object[] { teachMe, CompanyID, "Safety", null, (byte)0, false, false, null, null });
-            f.Tables["TMMedia"] = RecordsFactory.Table("ID,TeachMeID,TMCategID,CompanyID,Name,Description,Path,Hash,Type,No",
+            f.Tables["TMMedia"] = TestDb.Table("ID,TeachMeID,TMCategID,CompanyID,Name,Description,Path,Hash,Type,No",
                 new object[] { media[2], teachMe, categ, CompanyID, "c.mp4", null, "cont/c.mp4", "h3", (byte)1, (short)2 },
                 new object[] { media[0], teachMe, categ, CompanyID, "a.mp4", null, "cont/a.mp4", "h1", (byte)1, (short)0 },
                 new object[] { media[1], teachMe, categ, CompanyID, "b.mp4", null, "cont/b.mp4", "h2", (byte)1, (short)1 },
@@ -82,19 +98,34 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void PlayMe_lists_the_company_packets_by_name_saves_a_category_once_and_deletes_a_packet_with_its_rows()
+        public void PlayMe_selected_from_the_list_loads_and_takes_a_category_saves_a_category_once_and_deletes_a_packet_with_its_rows()
         {
-            Guid partyID = Guid.NewGuid();
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["PlayMe"] = RecordsFactory.Table("ID,CompanyID,Name,AppID,TemplateID,CurrencyID,DefaultSoundVolume,IdleTime",
-                new object[] { partyID, CompanyID, "Party", null, null, null, 70, 120 },
+            Guid partyID = Guid.NewGuid(), jazzID = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["PlayMe"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID,CurrencyID,DefaultSoundVolume,IdleTime",
+                new object[] { partyID, CompanyID, "Party", Guid.NewGuid(), null, null, 70, 120 },
                 new object[] { Guid.NewGuid(), CompanyID, "Lounge", null, null, null, 70, 120 });
-            f.Tables["PlayMeCateg"] = RecordsFactory.Table("ID,CompanyID,Name", new object[] { Guid.NewGuid(), CompanyID, "Jazz" });
+            // A category read for a PlayMe carries its link row's PlayMeID; Jazz is in none yet.
+            f.Tables["PlayMeCateg"] = TestDb.Table("ID,CompanyID,Name,PlayMeID", new object[] { jazzID, CompanyID, "Jazz", null });
             Workspace space = Space(f);
 
             space.LoadPlayMeAsync();
             Wait.Until(() => space._PlayMeResolved);
             Assert.Equal(new[] { "Lounge", "Party" }, space._AllPlayMe.Select(p => p._Name));
+
+            PlayMe_Ex selected = space._SearchedPlayMeList.Single(p => p._Name == "Party");
+            space._SelectedPlayMe = selected;
+            Wait.Until(() => !selected._LoadingData);
+            Assert.Empty(selected._MyCategories);
+            PlayMeCateg_Ex jazz = selected._SearchedCategories.Single();
+            Assert.Equal(jazzID, jazz._ID);
+            PlayMeCategPlayMe_Ex link = selected.AddCategory(jazz);
+            Assert.Equal(partyID, link._PlayMeID);
+            TestDb.Command linked = f.Writes.Single();
+            Assert.Equal(jazzID, linked.Values["@PlayMeCategID"]);
+            Assert.Equal(partyID, linked.Values["@PlayMeID"]);
+            Assert.Contains(partyID.ToString(), LocalServices.WaitFor("UpdatePositionsLastSyncTimestampFromAppPacket").Body);
+            f.Writes.Clear();
 
             space._NewPlayMeCategName = "Jazz ";
             Assert.False(space.SavePlayMeCateg()._ID.HasValue);
@@ -117,10 +148,10 @@ namespace Enterprise.Tests.BriveTec
         {
             Guid playMe = Guid.NewGuid(), categ = Guid.NewGuid();
             Guid[] music = { Guid.NewGuid(), Guid.NewGuid() };
-            WhereFactory f = new WhereFactory();
-            f.Tables["PlayMe"] = RecordsFactory.Table("ID,CompanyID,Name,AppID,TemplateID,CurrencyID,DefaultSoundVolume,IdleTime",
+            TestDb f = new TestDb();
+            f.Tables["PlayMe"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID,CurrencyID,DefaultSoundVolume,IdleTime",
                 new object[] { playMe, CompanyID, "Party", null, null, null, 70, 120 });
-            f.Tables["PmAppData"] = RecordsFactory.Table("ID,AppContentID,Type,Value,AppObjectID,IsFile,Name,Hash,No,IsPacketMedia",
+            f.Tables["PmAppData"] = TestDb.Table("ID,AppContentID,Type,Value,AppObjectID,IsFile,Name,Hash,No,IsPacketMedia",
                 new object[] { music[1], playMe, PlayMe_Ex.DataObjectType.MUSIC_FILES, "cont/b.mp3", categ, true, "b.mp3", "h2", 1, true },
                 new object[] { Guid.NewGuid(), playMe, PlayMe_Ex.DataObjectType.MUSIC_CATEG_ICON, "cont/i.png", categ, true, "i.png", "h3", 0, false },
                 new object[] { music[0], playMe, PlayMe_Ex.DataObjectType.MUSIC_FILES, "cont/a.mp3", categ, true, "a.mp3", "h1", 0, false });
@@ -138,7 +169,7 @@ namespace Enterprise.Tests.BriveTec
             Assert.Contains(playMe.ToString(), LocalServices.WaitFor("UpdatePositionsLastSyncTimestampFromAppPacket").Body);
 
             Assert.Equal("ok", category.CheckUsedInPlayMe());
-            f.Tables["PlayMeCategPlayMe"] = RecordsFactory.Table("PlayMeID,PlayMeCategID,No", new object[] { playMe, categ, 0 });
+            f.Tables["PlayMeCategPlayMe"] = TestDb.Table("PlayMeID,PlayMeCategID,No", new object[] { playMe, categ, 0 });
             Assert.Equal("used", category.CheckUsedInPlayMe());
         }
     }

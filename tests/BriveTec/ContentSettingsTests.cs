@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using BririLor;
 using BririLor.WeldevikReportPersons;
-using Enterprise.Tests.BririLor;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
@@ -22,7 +21,7 @@ namespace Enterprise.Tests.BriveTec
             LocalServices.Reset();
         }
 
-        static Workspace Space(RecordsFactory f)
+        static Workspace Space(TestDb f)
         {
             Company_Ex company = new Company_Ex { _ID = CompanyID, _CountryID = CountryID, _Color = "#000000" };
             return new Workspace
@@ -41,13 +40,13 @@ namespace Enterprise.Tests.BriveTec
             Guid template = Guid.NewGuid();
             Guid[] fields = Enumerable.Range(0, 5).Select(i => Guid.NewGuid()).ToArray();
             Guid[] styles = Enumerable.Range(0, 5).Select(i => Guid.NewGuid()).ToArray();
-            WhereFactory f = new WhereFactory();
-            f.Tables["TagTemplate"] = RecordsFactory.Table("ID,CountryID,Name,BackgroundColor,HasTitle,Subtitle,HasSubtitle,FontID,HasFont,LogoID,HasLogo,LogoRight,LogoLeft,HasPrice,CurrencyID,SvgUserID,HasUserSvg,HasAppSvg,SvgAppID,Version",
+            TestDb f = new TestDb();
+            f.Tables["TagTemplate"] = TestDb.Table("ID,CountryID,Name,BackgroundColor,HasTitle,Subtitle,HasSubtitle,FontID,HasFont,LogoID,HasLogo,LogoRight,LogoLeft,HasPrice,CurrencyID,SvgUserID,HasUserSvg,HasAppSvg,SvgAppID,Version",
                 new object[] { template, CountryID, "Tag", "#FFFFFF", true, "Sub", true, null, false, null, true, false, true, false, null, null, false, false, null, "1" });
-            f.Tables["TagTextField"] = RecordsFactory.Table("ID,Type,Code", fields.Select((id, i) => new object[] { id, "text", i }).ToArray());
-            f.Tables["TagTextFieldStyle"] = RecordsFactory.Table("ID,TagTemplateID,TagTextFieldID,FontColor,FontSize,Weight",
+            f.Tables["TagTextField"] = TestDb.Table("ID,Type,Code", fields.Select((id, i) => new object[] { id, "text", i }).ToArray());
+            f.Tables["TagTextFieldStyle"] = TestDb.Table("ID,TagTemplateID,TagTextFieldID,FontColor,FontSize,Weight",
                 styles.Select((id, i) => new object[] { id, template, fields[i], "#FF1122" + i + "3", 10 + i, "bold" }).ToArray());
-            string work = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
+            string work = TestFiles.New("/");
             Directory.CreateDirectory(work + "DefaultContentTemplate");
             File.WriteAllText(work + "DefaultContentTemplate/defaultdata.js", "TitleFontSize TitleFontColor PriceValue PriceVisibility LogoVisibility logoname BackColor _HtmlWidth_");
             Workspace space = Space(f);
@@ -66,7 +65,7 @@ namespace Enterprise.Tests.BriveTec
             // Only the changed style is written, and the devices are told the country changed.
             tag._TitleField._FontSize = 30;
             Assert.True(tag.Save(space._Company._ContainerName, space._Environment));
-            RecordsFactory.Command write = f.Writes.Single();
+            TestDb.Command write = f.Writes.Single();
             Assert.Equal(styles[0], write.Values["@ID"]);
             Assert.Equal(30, write.Values["@FontSize"]);
             Assert.Contains(CountryID.ToString(), LocalServices.WaitFor("UpdateCountryLastChange").Body);
@@ -80,7 +79,7 @@ namespace Enterprise.Tests.BriveTec
         public void Report_recipients_come_from_the_services_with_their_stores_highest_type_first()
         {
             Branch_Ex north = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "North" }, south = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "South" }, east = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "East" };
-            Workspace space = Space(new RecordsFactory());
+            Workspace space = Space(new TestDb());
             space._Branches = new ObservableCollection<Branch_Ex> { north, south, east };
             LocalServices.Answer("getWeldevikReportPersons", "[{\"ID\":\"1\",\"Email\":\"bert@shop.example\",\"Type\":1,\"StoreIDs\":[\"" + south._ID + "\",\"" + north._ID + "\"]},"
                 + "{\"ID\":\"2\",\"Email\":\"anna@shop.example\",\"Type\":2,\"StoreIDs\":null}]");
@@ -104,13 +103,13 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void Device_settings_load_and_save_only_what_changed_raising_the_settings_version()
         {
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["DevicePrefs"] = RecordsFactory.Table("ID,CompanyID,Portrait,Landscape,AutoRotate,StretchImages,WiFiAutoConnect,ChargerAlarm,EarphonesAlarm,AutoHideButtons,AutoHideButtonsOnVideo,HideVideoControls,BlockSettings,BlockCamera,BlockPlayStore,BlockBrowsers,SimCardAlarm,EnableStoreHours,TextureViewVideo,FullDeviceLock,ClearDevice,DataAutoConnect,LockDropDown,KioskMode",
+            TestDb f = new TestDb();
+            f.Tables["DevicePrefs"] = TestDb.Table("ID,CompanyID,Portrait,Landscape,AutoRotate,StretchImages,WiFiAutoConnect,ChargerAlarm,EarphonesAlarm,AutoHideButtons,AutoHideButtonsOnVideo,HideVideoControls,BlockSettings,BlockCamera,BlockPlayStore,BlockBrowsers,SimCardAlarm,EnableStoreHours,TextureViewVideo,FullDeviceLock,ClearDevice,DataAutoConnect,LockDropDown,KioskMode",
                 new object[] { Guid.NewGuid(), CompanyID }.Concat(Enumerable.Repeat((object)false, 22)).ToArray());
-            f.Tables["SocialMe"] = RecordsFactory.Table("ID,CountryID,Facebook,Youtube,Twitter,GooglePlus,WebPage,Eshop",
+            f.Tables["SocialMe"] = TestDb.Table("ID,CountryID,Facebook,Youtube,Twitter,GooglePlus,WebPage,Eshop",
                 new object[] { Guid.NewGuid(), CountryID, "fb.example/shop", null, null, null, null, null });
-            f.Tables["TimeSetting"] = RecordsFactory.Table("ID,CountryID,TryMeTime,SocialMeTime", new object[] { Guid.NewGuid(), CountryID, 30, 60 });
-            f.Tables["DeviceDetailSettings"] = RecordsFactory.Table("ID,CountryID,DetailsNo,DetailsToShow", new object[] { Guid.NewGuid(), CountryID, 4, 2 });
+            f.Tables["TimeSetting"] = TestDb.Table("ID,CountryID,TryMeTime,SocialMeTime", new object[] { Guid.NewGuid(), CountryID, 30, 60 });
+            f.Tables["DeviceDetailSettings"] = TestDb.Table("ID,CountryID,DetailsNo,DetailsToShow", new object[] { Guid.NewGuid(), CountryID, 4, 2 });
             Workspace space = Space(f);
             space._CompanyConfig = new CompanyConfig_Ex { _BatteryTempLimit = 45 };
 
@@ -136,8 +135,8 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void A_new_store_is_offered_the_unused_active_subscriptions_of_the_company_latest_first()
         {
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["VSubscriptions"] = RecordsFactory.Table("UsedCount,ID,CompanyID,Start,Finish,No,Type",
+            TestDb f = new TestDb();
+            f.Tables["VSubscriptions"] = TestDb.Table("UsedCount,ID,CompanyID,Start,Finish,No,Type",
                 new object[] { 0, 1, CompanyID, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 5, "Year" },
                 new object[] { 1, 2, CompanyID, new DateTime(2024, 1, 1), new DateTime(2031, 1, 1), 5, "Year" });
             Workspace space = Space(f);
@@ -145,7 +144,7 @@ namespace Enterprise.Tests.BriveTec
             space.LoadBaseLists();
 
             Assert.Equal(new int?[] { 2, 1 }, space._Subscriptions.Select(s => s._ID));
-            RecordsFactory.Command select = f.Selects.Single(s => s.Query.Contains("VSubscriptions"));
+            TestDb.Command select = f.Selects.Single(s => s.Query.Contains("VSubscriptions"));
             Assert.Equal(CompanyID, select.Values["@CompanyID"]);
             Assert.Equal(DateTime.Today, select.Values["@Finish"]);
         }

@@ -1,18 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using BririLor;
-using Enterprise.Tests.BririLor;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Blob;
 using Newtonsoft.Json;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
 {
     /// <summary>
-    /// The contents and campaigns screens and the wizards that put them on stores and devices. (The
-    /// media library's own rules are its storage paths, tested with the records; the rest of it is
-    /// blob storage.)
+    /// The contents and campaigns screens and the wizards that put them on stores and devices.
     /// </summary>
     public class ContentTests
     {
@@ -24,7 +24,7 @@ namespace Enterprise.Tests.BriveTec
             LocalServices.Reset();
         }
 
-        static Workspace Space(RecordsFactory f)
+        static Workspace Space(TestDb f)
         {
             return new Workspace
             {
@@ -50,8 +50,8 @@ namespace Enterprise.Tests.BriveTec
         public void A_content_is_saved_once_per_name_and_copied_or_deleted_through_the_services()
         {
             Guid summerID = Guid.NewGuid();
-            WhereFactory f = new WhereFactory();
-            f.Tables["Campaign"] = RecordsFactory.Table(CampaignColumns, Campaign(summerID, "Summer", true), Campaign(Guid.NewGuid(), "Winter", false));
+            TestDb f = new TestDb();
+            f.Tables["Campaign"] = TestDb.Table(CampaignColumns, Campaign(summerID, "Summer", true), Campaign(Guid.NewGuid(), "Winter", false));
             Workspace space = Space(f);
 
             // A campaign's name is taken too.
@@ -63,7 +63,7 @@ namespace Enterprise.Tests.BriveTec
             space._NewContentName = " Autumn ";
             Campaign_Ex autumn = space.SaveContent(true);
             Assert.True(autumn._ID.HasValue);
-            RecordsFactory.Command insert = f.Writes.Single();
+            TestDb.Command insert = f.Writes.Single();
             Assert.Equal("Autumn", insert.Values["@Name"]);
             Assert.Equal(true, insert.Values["@IsContent"]);
             Assert.Equal(true, insert.Values["@IsVideoWall"]);
@@ -85,11 +85,12 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void A_video_wall_content_is_in_use_by_its_walls_other_contents_by_their_devices()
         {
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["VideoWallWhere"] = RecordsFactory.Table("VideoWallID,BranchID,ContentID", new object[] { 3, Guid.NewGuid(), Guid.NewGuid() });
+            Guid wallContent = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["VideoWallWhere"] = TestDb.Table("VideoWallID,BranchID,ContentID", new object[] { 3, Guid.NewGuid(), wallContent });
             Workspace space = Space(f);
 
-            Assert.Equal(Workspace.ContentUsed.Yes, space.ContentIsUsed(new Campaign_Ex { _ID = Guid.NewGuid(), _IsVideoWall = true }));
+            Assert.Equal(Workspace.ContentUsed.Yes, space.ContentIsUsed(new Campaign_Ex { _ID = wallContent, _IsVideoWall = true }));
             Assert.Equal(Workspace.ContentUsed.No, space.ContentIsUsed(new Campaign_Ex { _ID = Guid.NewGuid(), _IsVideoWall = false }));
             Assert.StartsWith("SELECT DeviceCampaign.*", f.Selects.Last().Query.Trim());
             Assert.Equal(Workspace.ContentUsed.Failed, space.ContentIsUsed(new Campaign_Ex { _ID = Guid.NewGuid() }));
@@ -99,12 +100,12 @@ namespace Enterprise.Tests.BriveTec
         public void A_campaign_schedule_writes_the_changed_removed_and_added_times_once()
         {
             Guid campaignID = Guid.NewGuid(), monday = Guid.NewGuid(), morning = Guid.NewGuid(), afternoon = Guid.NewGuid();
-            WhereFactory f = new WhereFactory();
-            f.Tables["Campaign"] = RecordsFactory.Table(CampaignColumns, Campaign(campaignID, "Summer", false), Campaign(Guid.NewGuid(), "Promo", true));
-            f.Tables["CampaignDay"] = RecordsFactory.Table("ID,CampaignID,Day,Name,Active,AllDay",
+            TestDb f = new TestDb();
+            f.Tables["Campaign"] = TestDb.Table(CampaignColumns, Campaign(campaignID, "Summer", false), Campaign(Guid.NewGuid(), "Promo", true));
+            f.Tables["CampaignDay"] = TestDb.Table("ID,CampaignID,Day,Name,Active,AllDay",
                 new object[] { monday, campaignID, (byte)1, "Monday", true, false },
                 new object[] { Guid.NewGuid(), campaignID, (byte)2, "Tuesday", false, true });
-            f.Tables["CampaignTime"] = RecordsFactory.Table("ID,DayID,StartTime,FinishTime",
+            f.Tables["CampaignTime"] = TestDb.Table("ID,DayID,StartTime,FinishTime",
                 new object[] { morning, monday, "9/0", "12/0" },
                 new object[] { afternoon, monday, "14/30", "18/0" });
             Workspace space = Space(f);
@@ -131,7 +132,7 @@ namespace Enterprise.Tests.BriveTec
             Assert.True(campaign.SaveSchedule());
             Assert.Equal(afternoon, f.Writes.Single(w => w.Query.StartsWith("Delete", StringComparison.OrdinalIgnoreCase)).Values["@ID"]);
             Assert.Equal("10/15", f.Writes.Single(w => w.Values.ContainsKey("@StartTime") && morning.Equals(w.Values["@ID"])).Values["@StartTime"]);
-            RecordsFactory.Command added = f.Writes.Single(w => w.Query.StartsWith("Insert", StringComparison.OrdinalIgnoreCase));
+            TestDb.Command added = f.Writes.Single(w => w.Query.StartsWith("Insert", StringComparison.OrdinalIgnoreCase));
             Assert.Equal(monday, added.Values["@DayID"]);
             Assert.Equal("19/0", added.Values["@StartTime"]);
             Assert.Contains(campaignID.ToString(), LocalServices.WaitFor("UpdatePositionsLastSynecTimestamp").Body);
@@ -148,7 +149,7 @@ namespace Enterprise.Tests.BriveTec
             Campaign_Ex summer = new Campaign_Ex { _ID = Guid.NewGuid(), _Name = "Summer", _IsContent = true };
             Branch_Ex north = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "North", _ContentWhereSelected = true };
             Device_Ex tab1 = new Device_Ex { _ID = Guid.NewGuid(), _Name = "Tab 1", _ContentWhereSelected = true }, tab2 = new Device_Ex { _ID = Guid.NewGuid(), _Name = "Tab 2" };
-            RecordsFactory f = new RecordsFactory();
+            TestDb f = new TestDb();
             Workspace space = Space(f);
             space._Branches = new ObservableCollection<Branch_Ex> { north, new Branch_Ex { _ID = Guid.NewGuid(), _Name = "South" } };
             space._Devices = new ObservableCollection<Device_Ex> { tab1, tab2 };
@@ -177,7 +178,7 @@ namespace Enterprise.Tests.BriveTec
             Campaign_Ex winter = new Campaign_Ex { _ID = Guid.NewGuid(), _Name = "Winter", _IsContent = false };
             Spot_Ex door = new Spot_Ex { _ID = Guid.NewGuid(), _Name = "Door", _WhereRemoveSelected = true };
             Branch_Ex north = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "North", _WhereRemoveSelected = true };
-            Workspace space = Space(new RecordsFactory());
+            Workspace space = Space(new TestDb());
             space._Branches = new ObservableCollection<Branch_Ex> { north };
             space._Spots = new ObservableCollection<Spot_Ex> { door };
             space._AllCampaigns = new ObservableCollection<Campaign_Ex> { winter };
@@ -197,6 +198,138 @@ namespace Enterprise.Tests.BriveTec
             string sent = LocalServices.WaitFor("RemoveWhere").Body;
             Assert.Contains("<positionsType>1</positionsType>", sent);
             Assert.Contains("<campaignID>" + winter._ID + "</campaignID>", sent);
+        }
+
+        [Fact]
+        public void A_listed_content_is_synced_and_a_library_file_dropped_on_its_labels_is_saved_counted_and_removed()
+        {
+            Guid summerID = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["Campaign"] = TestDb.Table(CampaignColumns, Campaign(summerID, "Summer", true));
+            Workspace space = Space(f);
+            space._Container = CloudStorageAccount.Parse(LocalBlobStorage.ConnectionString).CreateCloudBlobClient().GetContainerReference(Guid.NewGuid().ToString("N"));
+            space._Container.CreateIfNotExists();
+            CloudBlockBlob blob = space._Container.GetBlockBlobReference("Labels/sale.png");
+            blob.Metadata["USED"] = "0";
+            blob.UploadText("png");
+
+            space.LoadAsyncContents();
+            Wait.Until(() => space._AllContents != null);
+            Campaign_Ex summer = space._Contents.Single();
+            LocalServices.Answer("SyncContentCampaign", "true");
+            Assert.True(space.SyncContent(summer));
+            Assert.Contains(summerID.ToString(), LocalServices.Calls("SyncContentCampaign").Single().Body);
+
+            // Its labels as saved (read here as the Revert button reads them: LoadWhatDataAsync also reads
+            // the apps, whose type holds a WPF image), and the library's file dropped on them.
+            summer.RevertLabelImages();
+            LibraryMedia_Ex file = new LibraryMedia_Ex { _MyBlob = blob };
+            Assert.Same(file, summer.CheckFilesExist(new List<LibraryMedia_Ex> { file })[1].Single());
+            CntMedia_Ex label = new CntMedia_Ex { _ID = Guid.NewGuid(), _ContentID = summer._ID, _Path = file._Path, _Type = "Label", _IsNew = true, SqlFactory = summer.SqlFactory };
+            summer._LabelImages.Add(label);
+
+            Assert.Empty(summer.SaveLabelImages(space._Container));
+            Dictionary<string, object> inserted = f.Sent("Insert", "CntMedia").Single();
+            Assert.Equal(space._Container.Name + "/Labels/sale.png", inserted["@Path"]);
+            Assert.Equal("Label", inserted["@Type"]);
+            Assert.Equal(0, inserted["@No"]);
+            blob.FetchAttributes();
+            Assert.Equal("1", blob.Metadata["USED"]);
+
+            Assert.Empty(summer.RemoveSelectedLabels(new List<CntMedia_Ex> { label }, space._Container));
+            Assert.Equal(label._ID, f.Sent("Delete", "CntMedia").Single()["@ID"]);
+            blob.FetchAttributes();
+            Assert.Equal("0", blob.Metadata["USED"]);
+        }
+
+        [Fact]
+        public void A_campaign_is_saved_only_under_a_name_no_content_or_campaign_has()
+        {
+            TestDb f = new TestDb();
+            f.Tables["Campaign"] = TestDb.Table(CampaignColumns, Campaign(Guid.NewGuid(), "Summer", true));
+            Workspace space = Space(f);
+
+            space._NewCampaignName = " Summer ";
+            Assert.False(space.SaveCampaign(false)._ID.HasValue);
+            Assert.Empty(f.Writes);
+
+            space._NewCampaignName = " Autumn ";
+            Campaign_Ex autumn = space.SaveCampaign(true);
+            Dictionary<string, object> inserted = f.Sent("Insert", "Campaign").Single();
+            Assert.Equal(autumn._ID, inserted["@ID"]);
+            Assert.Equal("Autumn", inserted["@Name"]);
+            Assert.Equal(false, inserted["@IsContent"]);
+            Assert.Equal(true, inserted["@IsVideoWall"]);
+            Assert.Equal(CountryID, inserted["@CountryID"]);
+        }
+
+        [Fact]
+        public void A_content_put_on_a_device_ticked_in_the_wizard_s_device_list_is_sent_for_that_device()
+        {
+            Guid tab1 = Guid.NewGuid(), tab2 = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["Device"] = TestDb.Table("ID,Name,OsID,BrandID,Active,CompanyID,Code,Description,Price,LastChangeTimestamp",
+                new object[] { tab1, "Tab 1", null, null, true, CompanyID, "T1", null, null, 0L },
+                new object[] { tab2, "Tab 2", null, null, true, CompanyID, "T2", null, null, 0L },
+                new object[] { Guid.NewGuid(), "Old tab", null, null, false, CompanyID, "T0", null, null, 0L });
+            Campaign_Ex summer = new Campaign_Ex { _ID = Guid.NewGuid(), _Name = "Summer", _IsContent = true, _IsVideoWall = false };
+            Branch_Ex north = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "North" };
+            Workspace space = Space(f);
+            space._Branches = new ObservableCollection<Branch_Ex> { north };
+            space._AllContents = new ObservableCollection<Campaign_Ex> { summer };
+            Assert.Equal(1, space._ContentWhereActiveStep);
+
+            space._ContentWhereStep1 = true;
+            space._ContentWhereSelectedContent = space._WhereAddContents.Single();
+            space._ContentWhereByDevice = true;
+            space._ContentWhereAddDevices = true;
+            Assert.Equal(new[] { "Tab 1", "Tab 2" }, space._WhereAddDevices.Select(d => d._Name));
+            space._WhereAddDevices.First()._ContentWhereSelected = true;
+            space._ContentWhereStores = new ObservableCollection<Branch_Ex>(space.LoadContentWhereStores());
+            north._ContentWhereSelected = true;
+
+            Assert.Equal("Where Add", space.SaveContentWhere()._Type);
+            string sent = LocalServices.WaitFor("AddWhere").Body;
+            Assert.Contains(tab1.ToString(), sent);
+            Assert.Contains(north._ID.ToString(), sent);
+            Assert.DoesNotContain(tab2.ToString(), sent);
+        }
+
+        [Fact]
+        public void A_content_chosen_in_the_remove_wizard_is_taken_off_the_devices_ticked_in_its_stores()
+        {
+            Guid summerID = Guid.NewGuid(), tab1 = Guid.NewGuid(), tab2 = Guid.NewGuid();
+            Branch_Ex north = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "North" };
+            TestDb f = new TestDb();
+            f.Tables["Campaign"] = TestDb.Table(CampaignColumns, Campaign(summerID, "Summer", true));
+            f.Tables["Device"] = TestDb.Table("ID,Name,OsID,BrandID,Active,CompanyID,Code,Description,Price,LastChangeTimestamp",
+                new object[] { tab1, "Tab 1", null, null, true, CompanyID, "T1", null, null, 0L },
+                new object[] { tab2, "Tab 2", null, null, true, CompanyID, "T2", null, null, 0L });
+            f.Tables["DeviceCampaign"] = TestDb.Table("ID,BranchID,DeviceID,CampaignID",
+                new object[] { Guid.NewGuid(), north._ID, tab1, summerID },
+                new object[] { Guid.NewGuid(), north._ID, tab2, summerID });
+            Workspace space = Space(f);
+            space._Branches = new ObservableCollection<Branch_Ex> { north, new Branch_Ex { _ID = Guid.NewGuid(), _Name = "South" } };
+            space.LoadAsyncContents();
+            Wait.Until(() => space._AllContents != null);
+            Assert.Equal(1, space._WhereRemoveActiveStep);
+
+            // Step 1: the content; step 2: by store; step 3: its stores; step 4: their devices.
+            space._WhereRemoveStep1Content = true;
+            space._WhereRemoveSelectedContent = space._WhereRemoveContents.Single();
+            Assert.True(space.LoadWhereRemoveData());
+            space._WhereRemoveByStore = true;
+            space._WhereRemoveStores = new ObservableCollection<Branch_Ex>(space.LoadWhereDataList().Cast<Branch_Ex>());
+            space._WhereRemoveSearchedStores.Single()._WhereRemoveSelected = true;
+            space._WhereRemoveDevices = new ObservableCollection<Device_Ex>(space.LoadWhereRemoveDevices());
+            space._WhereRemoveSearchedDevices.Single(d => d._Name == "Tab 2")._WhereRemoveSelected = true;
+
+            Assert.Equal("Where Remove", space.SaveWhereRemove()._Type);
+            string sent = LocalServices.WaitFor("RemoveWhere").Body;
+            Assert.Contains(summerID.ToString(), sent);
+            Assert.Contains(north._ID.ToString(), sent);
+            Assert.Contains(tab2.ToString(), sent);
+            Assert.DoesNotContain(tab1.ToString(), sent);
         }
     }
 }

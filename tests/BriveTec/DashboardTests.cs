@@ -10,34 +10,16 @@ using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Xml;
 using BririLor;
+using BririLor.MyServices;
 using BririLor.Reporting;
 using BriveTec;
 using BriveTec.Helpers;
-using Enterprise.Tests.BririLor;
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing.Chart;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
 {
-    /// <summary>
-    /// A local SQL Server factory whose selects answer only the rows whose columns equal the query's
-    /// parameters of the same name (parameters naming no column, such as time bounds, are not applied).
-    /// </summary>
-    public class MatchingFactory : RecordsFactory
-    {
-        public override IDataReader ExecuteReader(string query, IEnumerable<IDbDataParameter> paramlist)
-        {
-            DataTable all = new DataTable();
-            all.Load(base.ExecuteReader(query, paramlist));
-            DataTable rows = all.Clone();
-            foreach (DataRow row in all.Rows)
-                if (Selects.Last().Values.All(p => !all.Columns.Contains(p.Key.TrimStart('@')) || Equals(row[p.Key.TrimStart('@')], p.Value)))
-                    rows.ImportRow(row);
-            return rows.CreateDataReader();
-        }
-    }
-
     /// <summary>
     /// The console's own view-model and helper code, reached by reflection: the view-models are
     /// dependency objects (WindowsBase) and many helpers are internal to the program.
@@ -94,8 +76,6 @@ namespace Enterprise.Tests.BriveTec
         static readonly Guid CompanyID = Guid.NewGuid();
         static readonly DateTime Day = new DateTime(2024, 5, 6);
 
-        static string TempFile(string extension) { return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension); }
-
         static Device_Ex Device(string name, bool selected) { return new Device_Ex { _ID = Guid.NewGuid(), _Name = name, _IsCountMe = selected }; }
         static Branch_Ex Store(string name, bool selected) { return new Branch_Ex { _ID = Guid.NewGuid(), _Name = name, _IsCountMe = selected }; }
 
@@ -131,6 +111,86 @@ namespace Enterprise.Tests.BriveTec
             Assert.Null(log._CompanyID);
         }
 
+        static string[] Slices(IEnumerable<StatusData> chart) { return chart.Select(i => i.Status + ":" + i.Number).ToArray(); }
+
+        [Fact]
+        public void Store_status_asks_for_the_chosen_store_and_page_and_its_charts_count_the_status_answers()
+        {
+            LocalServices.Reset();
+            Branch_Ex north = Store("North", false);
+            north._Code = "12";
+            Device_Ex screen = Device("Screen 1", false);
+            Workspace space = new Workspace { _Company = new Company_Ex { _ID = CompanyID }, _SelectedCountry = new Country_Ex { _ID = Guid.NewGuid() }, _StatusSelectedStore = north, _Interval = "0" };
+            space._Branches = new ObservableCollection<Branch_Ex> { north };
+            space._Devices = new ObservableCollection<Device_Ex> { screen };
+            space._Spots = new ObservableCollection<Spot_Ex>();
+
+            // The second page, as the page buttons fetch it: a device heard from a minute ago and
+            // one not heard from for two hours, the first named from the device list.
+            DateTime now = DateTime.UtcNow;
+            DataSet answer = new DataSet();
+            DataTable rows = answer.Tables.Add("Positions");
+            rows.Columns.Add("BranchID", typeof(Guid));
+            rows.Columns.Add("DeviceID", typeof(Guid));
+            rows.Columns.Add("StatusBranchName", typeof(string));
+            rows.Columns.Add("ServerTimestamp", typeof(DateTime));
+            rows.Rows.Add(north._ID, screen._ID, "North", now.AddMinutes(-1));
+            rows.Rows.Add(north._ID, Guid.NewGuid(), "North", now.AddHours(-2));
+            LocalServices.Answer("FetchStoreStatusPositions", answer);
+
+            ObservableCollection<Position_Ex> positions = space.FetchStatusPositions(now.AddMinutes(-10), 200, 200);
+            Assert.Equal(new[] { "(12) - North", "(12) - North" }, positions.Select(p => p._StatusBranchName));
+            Assert.Equal("Screen 1", positions[0]._StatusDeviceName);
+            Assert.Equal(new[] { true, false }, positions.Select(p => p._Online));
+            Assert.Equal(new[] { 201, 202 }, positions.Select(p => p._StoreStatusListNo));
+            string sent = LocalServices.Calls("FetchStoreStatusPositions").Single().Body;
+            Assert.Contains("<branchID>" + north._ID + "</branchID>", sent);
+            Assert.Contains("<singleStore>true</singleStore>", sent);
+            Assert.Contains("<startIndex>200</startIndex>", sent);
+
+            // The status answer and the mode chart's answer, as the screen's refresh hands them on.
+            space.LoadStatusChart(new StoreStatusResponse { _Online = 2, _Offline = 1 });
+            space.LoadStatusChartsDetails(new StoreStatusChartsResponse { _Closed = 1, _Show = 3, _ModeCount = 4 }, "Mode");
+            Assert.Equal(new[] { "Online 66%:2", "Offline 33%:1" }, Slices(space._StatusDataList));
+            Assert.Equal(new[] { "Not running 25%:1", "Main menu 0%:0", "Show 75%:3", "Protection 0%:0", "Sleep 0%:0", "Alarm 0%:0" }, Slices(space._StatusModeDataList));
+        }
+
+        [Fact]
+        public void Store_servers_are_asked_for_by_store_group_and_their_charts_count_the_answers()
+        {
+            LocalServices.Reset();
+            PmGroup_Ex west = new PmGroup_Ex { _ID = Guid.NewGuid(), _Name = "West", _Type = "Store" };
+            Workspace space = new Workspace { _Company = new Company_Ex { _ID = CompanyID }, _SelectedCountry = new Country_Ex { _ID = Guid.NewGuid() } };
+            space._Groups = new ObservableCollection<PmGroup_Ex> { west };
+            space._ServerStatusSelectedStoreGroup = west;
+
+            Assert.Empty(space.FetchStoreServerStatus(DateTime.UtcNow, 0, 200));
+            string sent = LocalServices.Calls("FetchStoreServerStatusPositions").Single().Body;
+            Assert.Contains("<storeGroupID>" + west._ID + "</storeGroupID>", sent);
+            Assert.Contains("<storeGroup>true</storeGroup>", sent);
+
+            space.LoadServerStatusChart(new StoreServerStatusResponse { _Online = 3, _Offline = 1 });
+            space.LoadServerStatusChartsDetails(new StoreServerStatusChartsResponse { _AppUpdated = 1, _AppNotUpdated = 3, _AppUpdatedCount = 4 }, "AppUpdated");
+            Assert.Equal(new[] { "Online 75%:3", "Offline 25%:1" }, Slices(space._ServerStatusDataList));
+            Assert.Equal(new[] { "Updated 25%:1", "Pending Update 75%:3" }, Slices(space._ServerStatusAppUpdatedDataList));
+        }
+
+        [Fact]
+        public void Device_state_logs_cleared_filter_asks_for_every_reason_and_the_extras_offer_the_stored_reasons()
+        {
+            TestDb f = new TestDb();
+            f.Tables["DeviceStateReason"] = TestDb.Table("ID,Description", new object[] { (byte)0, "No reason" }, new object[] { (byte)3, "Screen broken" });
+            Workspace space = new Workspace { _SqlFactory = f, _Company = new Company_Ex { _ID = CompanyID } };
+
+            // The tab's first visit loads the reasons; Clear then takes the first (DeviceStateLogs.ClearFiltersBtn_Click).
+            space.LoadDeviceStateReasonsAsync();
+            Wait.Until(() => space.deviceStateReasonsResolved);
+            space._SelectedDeviceStateReason = space._DeviceStateReasons.First();
+            Assert.Equal(255, space.getDeviceSteLogsRequest().reason);
+            // A log's extras offer the reasons after the first one.
+            Assert.Equal(new[] { "No reason", "Screen broken" }, space._DeviceStateReasons.Skip(1).Select(r => r._Description));
+        }
+
         static object[] Count(Device_Ex d, Branch_Ex b, int hour, int count)
         {
             return new object[] { Guid.NewGuid(), d._ID, b._ID, null, Day.AddHours(hour), count, null, null };
@@ -141,7 +201,7 @@ namespace Enterprise.Tests.BriveTec
         {
             Device_Ex tabA = Device("Tab A", true), tabB = Device("Tab B", false);
             Branch_Ex north = Store("North", true), south = Store("South", true);
-            MatchingFactory f = new MatchingFactory();
+            TestDb f = new TestDb();
             Workspace space = new Workspace
             {
                 _SqlFactory = f,
@@ -151,14 +211,20 @@ namespace Enterprise.Tests.BriveTec
                 _NewFilterName = "Both stores"
             };
 
-            CountMeFilter_Ex saved = space.SaveCountMeFilter();
-            Assert.Equal("Both stores", f.Writes.Single().Values["@Name"]);
+            space.SaveCountMeFilter();
+            Dictionary<string, object> row = f.Writes.Single().Values;
+            Assert.Equal("Both stores", row["@Name"]);
+            f.Tables["CountMeFilter"] = TestDb.Table("ID,UserID,Name,FilterXml", new[] { row["@ID"], row["@UserID"], row["@Name"], row["@FilterXml"] });
             north._IsCountMe = tabA._IsCountMe = false;
             tabB._IsCountMe = true;
-            space.ApplyCountMeFilter(saved);
+            // The tab's list of saved filters, then what choosing one in it does (CountMeControl's selection handler).
+            space.LoadAsyncCountMeFilters();
+            Wait.Until(() => space._CountMeFiltersResolved);
+            space._SelectedCountMeFilter = space._CountMeFilters.Single();
+            space.ApplyCountMeFilter(space._SelectedCountMeFilter);
             Assert.Equal(new[] { true, false, true, true }, new[] { tabA._IsCountMe, tabB._IsCountMe, north._IsCountMe, south._IsCountMe });
 
-            f.Tables["UserCount"] = RecordsFactory.Table("ID,DeviceID,BranchID,CountryID,Timestamp,Count,Gender,Age",
+            f.Tables["UserCount"] = TestDb.Table("ID,DeviceID,BranchID,CountryID,Timestamp,Count,Gender,Age",
                 Count(tabA, north, 10, 4), Count(tabA, south, 11, 3), Count(tabA, north, 10, 6), Count(tabB, north, 10, 9));
             object vm = Activator.CreateInstance(Console008.Type("ViewModels.CountMeCtrlVM"));
             Console008.Set(vm, "Space", space);
@@ -171,7 +237,7 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(new int?[] { 10, 3 }, counted._Results.Select(r => r._Count));
 
             CountMeResultSet results = new CountMeResultSet(null) { Data = { counted }, Devices = { tabA }, Branches = { south, north } };
-            string path = TempFile(".xlsx");
+            string path = TestFiles.New(".xlsx");
             new ExportExcelCountMe().Export("06/05/2024", results, (List<UserCount_Ex>)Console008.Get(vm, "_rawdata"), path);
             using (ExcelPackage p = new ExcelPackage(new FileInfo(path)))
             {
@@ -187,10 +253,10 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void Customer_count_reads_both_directions_of_two_way_sensors_and_halves_one_way_counts()
         {
-            MatchingFactory f = new MatchingFactory();
+            TestDb f = new TestDb();
             Sensor_Ex door = new Sensor_Ex { _ID = Guid.NewGuid(), _Bidirectional = true, SqlFactory = f };
             Sensor_Ex aisle = new Sensor_Ex { _ID = Guid.NewGuid(), _Bidirectional = false, SqlFactory = f };
-            f.Tables["SensorData"] = RecordsFactory.Table("SensorID,Timestamp,Direction,Count",
+            f.Tables["SensorData"] = TestDb.Table("SensorID,Timestamp,Direction,Count",
                 new object[] { door._ID, Day.AddHours(10), (short)1, 5 },
                 new object[] { door._ID, Day.AddHours(10), (short)2, 3 },
                 new object[] { aisle._ID, Day.AddHours(11), (short)0, 7 },
@@ -203,6 +269,25 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(new[] { "1:5", "2:3", "0:4" }, read.Select(d => d._Direction + ":" + d._Count));
             Assert.Equal(Day, f.Selects[0].Values["@FromDate"]);
             Assert.Equal(Day, ((DateTime)f.Selects[0].Values["@ToDate"]).Date);
+        }
+
+        [Fact]
+        public void Customer_count_presets_of_the_company_are_read_once_login_has_set_the_company()
+        {
+            TestDb f = WorkspaceLoginTests.Tables(DateTime.Now.AddDays(30));
+            Guid company = (Guid)f.Tables["Company"].Rows[0]["ID"];
+            f.Tables["SensorSel"] = TestDb.Table("ID,CompanyID,Name", new object[] { 1, company, "Entrances" }, new object[] { 2, Guid.NewGuid(), "Elsewhere" });
+            Workspace space = new Workspace { _SqlFactory = f, _Name = "anna@shop.example", _Passsword = "s3cret" };
+            List<string> presets = null;
+            // What the dashboard's view-model does on that change (CustCountDashboardVM2.CompanyChanged, RefreshPresets).
+            space.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "_Company" && space._Company != null)
+                    presets = SensorSel_Ex.FindByCompany(space._SqlFactory, (Guid)space._Company._ID).Select(p => p._Name).ToList();
+            };
+
+            Assert.True(space.Login(), space._LoginMessage);
+            Assert.Equal(new[] { "Entrances" }, presets);
         }
 
         static object Counts(string selection, int direction, params int[] hourCounts)
@@ -219,7 +304,7 @@ namespace Enterprise.Tests.BriveTec
             IList data = Console008.ListOf("Helpers.CuCExportData", Counts("Sensor 'Door'", 1, 10, 4, 12, 2), Counts("Sensor 'Door'", 2, 10, 3));
             // Filter on with "In" ticked (as CustCountDashboardCtrl2 builds it), no month grouping.
             object options = Console008.Make("Helpers.CuCExportParams", "Pivot", true, "FilterDirection", 1);
-            string path = TempFile(".xlsx");
+            string path = TestFiles.New(".xlsx");
 
             Console008.Call(Activator.CreateInstance(Console008.Type("Helpers.ExportExcelCuCount"), true), "ExportPlain", data, Day.AddHours(9), Day.AddHours(12), path, options);
 
@@ -265,10 +350,10 @@ namespace Enterprise.Tests.BriveTec
         public void Questionnaire_results_of_the_period_are_narrowed_to_the_chosen_devices_and_stores()
         {
             Guid tab = Guid.NewGuid(), kiosk = Guid.NewGuid(), north = Guid.NewGuid(), south = Guid.NewGuid();
-            RecordsFactory f = new RecordsFactory();
+            TestDb f = new TestDb();
             Questionnarie_Ex q = new Questionnarie_Ex { _ID = Guid.NewGuid(), SqlFactory = f };
             Func<Guid, Guid, int, object[]> result = (store, device, count) => new object[] { Guid.NewGuid(), q._ID, Guid.NewGuid(), store, null, device, null, Day.AddHours(9), count, null, null };
-            f.Tables["Qresult"] = RecordsFactory.Table("ID,QuestionnarieID,AnswerID,BranchID,PositionID,DeviceID,FreeComment,Timestamp,Count,Gender,Age",
+            f.Tables["Qresult"] = TestDb.Table("ID,QuestionnarieID,AnswerID,BranchID,PositionID,DeviceID,FreeComment,Timestamp,Count,Gender,Age",
                 result(north, tab, 3), result(north, kiosk, 2), result(south, tab, 5));
 
             Assert.Equal(new int?[] { 3 }, q.GetResults(Day, Day.AddDays(1).AddSeconds(-1), new List<Guid> { tab }, new List<Guid> { north }).Select(r => r._Count));

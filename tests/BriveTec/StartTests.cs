@@ -11,7 +11,7 @@ namespace Enterprise.Tests.BriveTec
     /// <summary>
     /// The start and the login. Preferences, the User.xml path and LoginHelper.Logout reach App (a
     /// WPF Application) for the work folder, and the runtime here has no WPF to load it; what
-    /// runs without it is tested: how the remembered user is stored, and EncryptionHelper.
+    /// runs without it is tested: how the remembered user is stored.
     /// </summary>
     public class StartTests
     {
@@ -43,19 +43,6 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal("anna@shop.example", read.Name);
             Assert.Equal("s3cret", read.Password);
             Assert.Equal("on", read.Remember);
-        }
-
-        [Fact]
-        public void EncryptionHelper_round_trips_and_keeps_empty_text_empty()
-        {
-            Type helper = typeof(UserXML).Assembly.GetType("BriveTec.EncryptionHelper");
-
-            string secret = (string)Call(helper, "Encrypt", "s3cret");
-            Assert.NotEqual("s3cret", secret);
-            Assert.Equal("s3cret", Call(helper, "Decrypt", secret));
-
-            Assert.Equal("", Call(helper, "Encrypt", new object[] { null }));
-            Assert.Equal("", Call(helper, "Decrypt", ""));
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using BririLor;
-using Enterprise.Tests.BririLor;
 using OfficeOpenXml;
 using Xunit;
 
@@ -17,7 +16,7 @@ namespace Enterprise.Tests.BriveTec
     {
         static readonly Guid CompanyID = Guid.NewGuid(), CountryID = Guid.NewGuid();
 
-        static Workspace Space(RecordsFactory f)
+        static Workspace Space(TestDb f)
         {
             return new Workspace
             {
@@ -55,8 +54,8 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void A_group_name_is_unique_per_type_and_only_new_items_are_inserted()
         {
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["PmGroup"] = RecordsFactory.Table("ID,CountryID,Name,Type,ForCustomerCount",
+            TestDb f = new TestDb();
+            f.Tables["PmGroup"] = TestDb.Table("ID,CountryID,Name,Type,ForCustomerCount",
                 new object[] { Guid.NewGuid(), CountryID, "North", "Store", false });
             Workspace space = Space(f);
 
@@ -89,7 +88,7 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void A_store_user_is_created_once_per_store_and_brings_its_butler_administrator_when_asked()
         {
-            RecordsFactory f = new RecordsFactory();
+            TestDb f = new TestDb();
             Workspace space = Space(f);
             Branch_Ex store = Store("North");
             space._NewBranchUser = store;
@@ -104,7 +103,7 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(2, f.Writes.Count);
 
             // The store has its user now.
-            f.Tables["PmUser"] = RecordsFactory.Table("ID,UserName,Password,RoleID,CompanyID,BranchID,CountryID,Email,FirstName,LastName,LastLogin,SaltedPassword,PasswordLastChanged,EmailVerified,TOTPSecret",
+            f.Tables["PmUser"] = TestDb.Table("ID,UserName,Password,RoleID,CompanyID,BranchID,CountryID,Email,FirstName,LastName,LastLogin,SaltedPassword,PasswordLastChanged,EmailVerified,TOTPSecret",
                 new object[] { space._NewStoreUser._ID, "manager@north.example", "x", null, CompanyID, store._ID, CountryID, null, null, null, null, null, null, null, null });
             Assert.Equal("storeexist", space.SaveBranchUser());
 
@@ -142,30 +141,16 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(new[] { "South" }, space._StorePlanInsertSearchedStores.Select(s => s._Name));
         }
 
-        static string Workbook(params object[][] rows)
-        {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
-            using (ExcelPackage p = new ExcelPackage(new FileInfo(path)))
-            {
-                var ws = p.Workbook.Worksheets.Add("Devices");
-                for (int r = 0; r < rows.Length; r++)
-                    for (int c = 0; c < rows[r].Length; c++)
-                        ws.Cells[r + 1, c + 1].Value = rows[r][c];
-                p.Save();
-            }
-            return path;
-        }
-
         [Fact]
         public void Device_import_creates_the_new_codes_keeps_the_known_ones_and_refuses_bad_sheets()
         {
             Guid known = Guid.NewGuid();
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["Device"] = RecordsFactory.Table("ID,Name,OsID,BrandID,Active,CompanyID,Code,Description,Price,LastChangeTimestamp",
+            TestDb f = new TestDb();
+            f.Tables["Device"] = TestDb.Table("ID,Name,OsID,BrandID,Active,CompanyID,Code,Description,Price,LastChangeTimestamp",
                 new object[] { known, "Tablet 1", null, null, true, CompanyID, "D1", null, "10", 0L });
             Workspace space = Space(f);
 
-            List<Device_Ex> saved = space.ImportDevices(Workbook(
+            List<Device_Ex> saved = space.ImportDevices(TestFiles.Sheet(
                 new object[] { "Code", "Name", "Active", "Price" },
                 new object[] { "D1", "Tablet 1", 1, "10" },
                 new object[] { null, null, null, null },
@@ -176,37 +161,42 @@ namespace Enterprise.Tests.BriveTec
             Assert.False(saved[1]._Active.Value);
             Assert.Equal("Tablet 2", f.Writes.Single().Values["@Name"]);
 
-            Assert.Null(space.ImportDevices(Workbook(new object[] { "Name" }, new object[] { "Tablet" })));
-            Assert.Null(space.ImportDevices(Workbook(new object[] { "Code" }, new object[] { "D3" }, new object[] { "D3" })));
+            Assert.Null(space.ImportDevices(TestFiles.Sheet(new object[] { "Name" }, new object[] { "Tablet" })));
+            Assert.Null(space.ImportDevices(TestFiles.Sheet(new object[] { "Code" }, new object[] { "D3" }, new object[] { "D3" })));
             Assert.Equal("Code values must be unique and not empty. Please check data of column Code.", space._ImportErrorMessage);
         }
 
         [Fact]
-        public void Store_hours_and_device_state_logs_are_exported_to_workbooks()
+        public void Store_hours_are_exported_one_row_a_store_with_the_name_of_its_store_hours()
         {
             Guid weekend = Guid.NewGuid();
             Branch_Ex north = Store("North", "N1");
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["StoreHours"] = RecordsFactory.Table("ID,Name,CompanyID,Schedule,Version",
+            TestDb f = new TestDb();
+            f.Tables["StoreHours"] = TestDb.Table("ID,Name,CompanyID,Schedule,Version",
                 new object[] { Guid.NewGuid(), "Weekdays", CompanyID, null, 1 },
                 new object[] { weekend, "Weekend", CompanyID, null, 1 });
-            f.Tables["BranchStoreHours"] = RecordsFactory.Table("BranchID,StoreHoursID", new object[] { north._ID, weekend });
+            f.Tables["BranchStoreHours"] = TestDb.Table("BranchID,StoreHoursID", new object[] { north._ID, weekend });
             Workspace space = Space(f);
             space._Branches = new ObservableCollection<Branch_Ex> { north };
 
-            string hours = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            string hours = TestFiles.New(".xlsx");
             Assert.True(space.exportStoreHours(hours));
             using (ExcelPackage p = new ExcelPackage(new FileInfo(hours)))
             {
                 var ws = p.Workbook.Worksheets["Store hours"];
                 Assert.Equal(new object[] { "N1", "North", "Weekend" }, new[] { ws.Cells[2, 1].Value, ws.Cells[2, 2].Value, ws.Cells[2, 3].Value });
             }
+        }
 
+        [Fact]
+        public void Device_state_logs_are_exported_with_their_statistics()
+        {
+            Workspace space = new Workspace();
             DateTime from = new DateTime(2024, 5, 6, 8, 0, 0);
             var log = new DeviceStateLog_Ex { _No = 1, _StoreName = "North", _DeviceName = "Tab", _FromDate = from, _ToDate = from.AddSeconds(3725), _Show = true };
             var stats = new DslStatistic();
             stats.Items.Add(new DslStatisticItem { StoreName = "North", DeviceName = "Tab", ShowPerc = 75 });
-            string logs = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            string logs = TestFiles.New(".xlsx");
             Assert.True(space.exportDslData(logs, new List<DeviceStateLog_Ex> { log }, new List<DslStatistic> { stats }, new DslGeneralStats { ShowPerc = 75 }, new Workspace.GetDeviceSteLogsRequest { fromDate = "2024-05-06" }));
             using (ExcelPackage p = new ExcelPackage(new FileInfo(logs)))
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using BririLor;
-using Enterprise.Tests.BririLor;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
@@ -13,18 +12,18 @@ namespace Enterprise.Tests.BriveTec
     {
         static readonly Guid Company = Guid.NewGuid(), Country = Guid.NewGuid(), User = Guid.NewGuid();
 
-        static RecordsFactory Tables(DateTime licenceFinish)
+        internal static TestDb Tables(DateTime licenceFinish)
         {
-            RecordsFactory f = new RecordsFactory();
-            f.Tables["PmUser"] = RecordsFactory.Table("ID,UserName,Password,RoleID,CompanyID,BranchID,CountryID,Email,FirstName,LastName,LastLogin,SaltedPassword,PasswordLastChanged,EmailVerified,TOTPSecret",
+            TestDb f = new TestDb();
+            f.Tables["PmUser"] = TestDb.Table("ID,UserName,Password,RoleID,CompanyID,BranchID,CountryID,Email,FirstName,LastName,LastLogin,SaltedPassword,PasswordLastChanged,EmailVerified,TOTPSecret",
                 new object[] { User, "anna@shop.example", "s3cret", null, Company, null, Country, "anna@shop.example", "Anna", null, null, null, null, null, null });
-            f.Tables["License"] = RecordsFactory.Table("ID,UserID,StartTime,FinishTime,SubscriptionID",
+            f.Tables["License"] = TestDb.Table("ID,UserID,StartTime,FinishTime,SubscriptionID",
                 new object[] { Guid.NewGuid(), User, DateTime.Now.AddYears(-1), licenceFinish, null });
-            f.Tables["StorageKey"] = RecordsFactory.Table("ID,AzureStorageKey,PmAppsStorageKey",
+            f.Tables["StorageKey"] = TestDb.Table("ID,AzureStorageKey,PmAppsStorageKey",
                 new object[] { Guid.NewGuid(), "UseDevelopmentStorage=true", "UseDevelopmentStorage=true" });
-            f.Tables["Company"] = RecordsFactory.Table("ID,Title,CountryID,Vat,City,Address,State,PostalCode,Color",
+            f.Tables["Company"] = TestDb.Table("ID,Title,CountryID,Vat,City,Address,State,PostalCode,Color",
                 new object[] { Company, "Shops Ltd", Country, null, null, null, null, null, null });
-            f.Tables["Country"] = RecordsFactory.Table("ID,Name,Code,CompanyID,Branches,LastChangeTimestamp",
+            f.Tables["Country"] = TestDb.Table("ID,Name,Code,CompanyID,Branches,LastChangeTimestamp",
                 new object[] { Country, "Netherlands", "NL", Company, 3, 0L });
             return f;
         }
@@ -53,7 +52,7 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void Login_is_refused_without_name_or_password_a_matching_password_or_a_licence_in_force()
         {
-            RecordsFactory f = Tables(DateTime.Now.AddDays(-1));
+            TestDb f = Tables(DateTime.Now.AddDays(-1));
             Workspace space = new Workspace { _SqlFactory = f, _Name = "anna@shop.example", _Passsword = "" };
             Assert.False(space.Login());
             Assert.Empty(f.Selects);

@@ -18,7 +18,7 @@ namespace Enterprise.Tests.HairSalon
     {
         static readonly Guid Company = Guid.NewGuid();
 
-        static HairSalonStore NewStore(SalonFactory f, string name)
+        static HairSalonStore NewStore(TestDb f, string name)
         {
             return new HairSalonStore(new Branch_Ex { _ID = Guid.NewGuid(), _CompanyID = Company, _Name = name, SqlFactory = f });
         }
@@ -26,9 +26,9 @@ namespace Enterprise.Tests.HairSalon
         [Fact]
         public void The_company_salon_is_found_and_its_stores_are_searched_by_name_or_code()
         {
-            SalonFactory f = new SalonFactory();
-            f.Tables["HsHairSalon"] = SalonFactory.Table("ID,CompanyID,Name,AppID,TemplateID", new object[] { Guid.NewGuid(), Company, "Salon", Guid.NewGuid(), DBNull.Value });
-            f.Tables["Branch"] = SalonFactory.Table("ID,Name,Code,CompanyID",
+            TestDb f = new TestDb();
+            f.Tables["HsHairSalon"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID", new object[] { Guid.NewGuid(), Company, "Salon", Guid.NewGuid(), DBNull.Value });
+            f.Tables["Branch"] = TestDb.Table("ID,Name,Code,CompanyID",
                 new object[] { Guid.NewGuid(), "North", "N1", Company }, new object[] { Guid.NewGuid(), "Center", "C1", Company });
 
             // The start of HairSalonHostControl and HsHairSalon_Ex.LoadDataAsync (whose app record
@@ -47,14 +47,14 @@ namespace Enterprise.Tests.HairSalon
         [Fact]
         public void A_new_product_is_saved_active_and_is_not_inactivated_while_it_is_in_an_offer()
         {
-            SalonFactory f = new SalonFactory();
+            TestDb f = new TestDb();
             HairSalonStore store = NewStore(f, "Center");
             store._NewProductName = "Shampoo";
             store._NewProductCode = "SH1";
             store._NewProductPoints = 5;
 
             HsProduct_Ex prod = store.SaveProduct();
-            SalonFactory.Write insert = f.Writes.Single();
+            TestDb.Command insert = f.Writes.Single();
             Assert.StartsWith("Insert into HsProduct", insert.Query, StringComparison.OrdinalIgnoreCase);
             Assert.Equal(store._ID.Value, insert.Values["@BranchID"]);
             Assert.Equal(Company, insert.Values["@CompanyID"]);
@@ -62,7 +62,7 @@ namespace Enterprise.Tests.HairSalon
             Assert.Equal(5, insert.Values["@Points"]);
             Assert.Equal(true, insert.Values["@Active"]);
 
-            f.Tables["HsOfferProduct"] = SalonFactory.Table("HsOfferID,HsProductID", new object[] { Guid.NewGuid(), prod._ID.Value });
+            f.Tables["HsOfferProduct"] = TestDb.Table("HsOfferID,HsProductID", new object[] { Guid.NewGuid(), prod._ID.Value });
             Assert.Equal(HairSalonStore.ActivateInactivateProductResult.EXIST_IN_OFFER, store.ActivateInactivateProduct(prod, false));
             Assert.True(prod._Active);
             Assert.Single(f.Writes);
@@ -82,7 +82,7 @@ namespace Enterprise.Tests.HairSalon
         [Fact]
         public void An_offer_is_saved_with_its_product_links_and_keeps_its_state_when_activation_fails()
         {
-            SalonFactory f = new SalonFactory();
+            TestDb f = new TestDb();
             HairSalonStore store = NewStore(f, "Center");
             HsProduct_Ex prod = new HsProduct_Ex { _ID = Guid.NewGuid(), _Name = "Shampoo", _Points = 5 };
             HsOffer_Ex offer = new HsOffer_Ex { SqlFactory = f, _ID = Guid.NewGuid(), _CompanyID = Company, _BranchID = store._ID, _Active = true, _IsNew = true };
@@ -110,43 +110,26 @@ namespace Enterprise.Tests.HairSalon
         [Fact]
         public void Imported_points_update_the_store_products_and_create_the_missing_ones()
         {
-            SalonFactory f = new SalonFactory();
+            TestDb f = new TestDb();
             HairSalonStore center = NewStore(f, "Center");
             HairSalonStore north = NewStore(f, "North");
             Guid shampoo = Guid.NewGuid();
-            f.Tables["HsProduct"] = SalonFactory.Table("ID,CompanyID,BranchID,Name,Code,Points,Active",
+            f.Tables["HsProduct"] = TestDb.Table("ID,CompanyID,BranchID,Name,Code,Points,Active",
                 new object[] { shampoo, Company, center._ID.Value, "Shampoo", "SH1", 1, true });
             HsHairSalon_Ex hs = new HsHairSalon_Ex { SqlFactory = f, _CompanyID = Company };
             hs._AllStores = new List<HairSalonStore> { center, north };
 
             // Row 1 holds the codes, row 2 the names, and each further row a store's points.
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
-            using (ExcelPackage excel = new ExcelPackage(new FileInfo(path)))
-            {
-                ExcelWorksheet ws = excel.Workbook.Worksheets.Add("Products");
-                ws.Cells["A1"].Value = "Code";
-                ws.Cells["B1"].Value = "SH1";
-                ws.Cells["C1"].Value = "CT1";
-                ws.Cells["A2"].Value = "Store";
-                ws.Cells["B2"].Value = "Shampoo";
-                ws.Cells["C2"].Value = "Cut";
-                ws.Cells["A3"].Value = "Center";
-                ws.Cells["B3"].Value = 5;
-                ws.Cells["C3"].Value = 8;
-                ws.Cells["A4"].Value = "North";
-                ws.Cells["C4"].Value = 3;
-                excel.Save();
-            }
-
+            string path = TestFiles.Sheet(new object[] { "Code", "SH1", "CT1" }, new object[] { "Store", "Shampoo", "Cut" },
+                new object[] { "Center", 5, 8 }, new object[] { "North", null, 3 });
             Assert.True(hs.importProducts(path));
-            File.Delete(path);
 
             Assert.Equal(4, f.Writes.Count);
             Assert.StartsWith("Update HsProduct", f.Writes[0].Query, StringComparison.OrdinalIgnoreCase);
             Assert.Equal(shampoo, f.Writes[0].Values["@ID"]);
             Assert.Equal(5, f.Writes[0].Values["@Points"]);
             // The same name in another store is another product; an empty cell leaves its points unset.
-            foreach (SalonFactory.Write w in f.Writes.Skip(1))
+            foreach (TestDb.Command w in f.Writes.Skip(1))
                 Assert.StartsWith("Insert into HsProduct", w.Query, StringComparison.OrdinalIgnoreCase);
             Assert.Equal(new object[] { "CT1", center._ID.Value, 8 }, new[] { f.Writes[1].Values["@Code"], f.Writes[1].Values["@BranchID"], f.Writes[1].Values["@Points"] });
             Assert.Equal(new object[] { "SH1", north._ID.Value, DBNull.Value }, new[] { f.Writes[2].Values["@Code"], f.Writes[2].Values["@BranchID"], f.Writes[2].Values["@Points"] });
@@ -157,7 +140,7 @@ namespace Enterprise.Tests.HairSalon
         [Fact]
         public async Task Customer_results_ask_only_for_a_partial_selection_and_come_back_by_store_and_mobile()
         {
-            SalonFactory f = new SalonFactory();
+            TestDb f = new TestDb();
             HairSalonStore center = NewStore(f, "Center");
             HairSalonStore north = NewStore(f, "North");
             HsHairSalon_Ex hs = new HsHairSalon_Ex { _CompanyID = Company, _Environment = "test" };
@@ -169,13 +152,12 @@ namespace Enterprise.Tests.HairSalon
             GetDashboardUsersResponse response = new GetDashboardUsersResponse();
             response.Users.Add(new HsDashboardUser { BranchName = "North", Mobile = "6902" });
             response.Users.Add(new HsDashboardUser { BranchName = "Center", Mobile = "6901", TermsAccepted = true });
-            List<HsDashboardUser> result;
-            LocalApi api;
-            using (api = new LocalApi(new JavaScriptSerializer().Serialize(response)))
-                result = await hs.LoadCustomersResults();
+            LocalServices.Reset();
+            LocalServices.Answer("api/HairSalonController/getDashboardUsers", new JavaScriptSerializer().Serialize(response));
+            List<HsDashboardUser> result = await hs.LoadCustomersResults();
 
-            Assert.Equal("/api/HairSalonController/getDashboardUsers", api.Path);
-            GetDashboardUsersRequest request = JsonConvert.DeserializeObject<GetDashboardUsersRequest>(api.Body);
+            string sent = LocalServices.Calls("api/HairSalonController/getDashboardUsers").Single().Body;
+            GetDashboardUsersRequest request = JsonConvert.DeserializeObject<GetDashboardUsersRequest>(sent);
             Assert.Equal(new[] { center._ID.ToString() }, request.StoreIDs);
             Assert.Empty(request.UserIDs);
             Assert.Equal(new[] { "Center", "North" }, result.Select(u => u.BranchName));
@@ -191,15 +173,15 @@ namespace Enterprise.Tests.HairSalon
             response.Offers.Add(new HsDashboardOffer { StoreName = "Center", UserMobile = "6901", OfferName = "Wash and cut", Points = 10 });
             response.Redemptions.Add(new HsDashboardRedemption { StoreName = "Center", UserMobile = "6901", RewardName = "Free wash", Points = 30 });
             HsHairSalon_Ex hs = new HsHairSalon_Ex { _CompanyID = Company, _Environment = "test" };
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            string path = TestFiles.New(".xlsx");
             File.WriteAllText(path, "an older file");
 
-            LocalApi api;
-            using (api = new LocalApi(new JavaScriptSerializer().Serialize(response)))
-                Assert.True(await hs.ExportData(path, new DateTime(2020, 1, 1), null));
+            LocalServices.Reset();
+            LocalServices.Answer("api/HairSalonController/exportData", new JavaScriptSerializer().Serialize(response));
+            Assert.True(await hs.ExportData(path, new DateTime(2020, 1, 1), null));
 
-            Assert.Equal("/api/HairSalonController/exportData", api.Path);
-            ExportDataRequest request = JsonConvert.DeserializeObject<ExportDataRequest>(api.Body);
+            string sent = LocalServices.Calls("api/HairSalonController/exportData").Single().Body;
+            ExportDataRequest request = JsonConvert.DeserializeObject<ExportDataRequest>(sent);
             Assert.Equal(Company.ToString(), request.CompanyID);
             Assert.Equal(new DateTime(2020, 1, 1), request.From);
             Assert.Null(request.To);
@@ -215,7 +197,6 @@ namespace Enterprise.Tests.HairSalon
                 Assert.Equal("Free wash", sheets["Rewards"].Cells[2, 3].Value);
                 Assert.Equal(30, sheets["Rewards"].Cells[2, 4].GetValue<int>());
             }
-            File.Delete(path);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using BririLor;
@@ -17,23 +16,10 @@ namespace Enterprise.Tests.Menu
 		static readonly Guid English = Guid.NewGuid(), German = Guid.NewGuid();
 		static readonly Guid SoupNameEn = Guid.NewGuid();
 
-		/// <summary>
-		/// Without a context the loaders' continuations run on the pool while the test waits.
-		/// </summary>
-		static void WaitFor(Func<bool> done)
+		static TestDb Menus()
 		{
-			Stopwatch w = Stopwatch.StartNew();
-			while (!done())
-			{
-				Assert.True(w.ElapsedMilliseconds < 10000, "timed out");
-				Thread.Sleep(10);
-			}
-		}
-
-		static MenuDb Menus()
-		{
-			MenuDb db = new MenuDb();
-			DataTable m = db.Table("MenuApp", "ID", "CompanyID", "AppID", "Name:String", "TemplateID", "CurrencyID", "IdleTime:Int32");
+			TestDb db = new TestDb();
+			DataTable m = db.Tables["MenuApp"] = TestDb.Table("ID,CompanyID,AppID,Name,TemplateID,CurrencyID,IdleTime");
 			m.Rows.Add(Guid.NewGuid(), Company, App, "Lunch", DBNull.Value, DBNull.Value, 1200);
 			m.Rows.Add(MenuID, Company, App, "Breakfast", DBNull.Value, DBNull.Value, 600);
 			m.Rows.Add(Guid.NewGuid(), Company, App, "lunch box", DBNull.Value, DBNull.Value, 1200);
@@ -41,7 +27,7 @@ namespace Enterprise.Tests.Menu
 			return db;
 		}
 
-		static MenuSpace Space(MenuDb db)
+		static MenuSpace Space(TestDb db)
 		{
 			Workspace ws = new Workspace();
 			ws._SqlFactory = db;
@@ -53,22 +39,22 @@ namespace Enterprise.Tests.Menu
 		/// A menu with two items (Salad ordered before Soup), two languages (German the default),
 		/// and for Soup two prices, one extra detail and an English name.
 		/// </summary>
-		static MenuDb OneMenu()
+		static TestDb OneMenu()
 		{
-			MenuDb db = Menus();
-			DataTable items = db.Table("MenuAppItem", "ID", "OrderNo:Int32", "MenuAppID", "ParentID", "Name:String", "IsItem:Boolean", "Type:String");
+			TestDb db = Menus();
+			DataTable items = db.Tables["MenuAppItem"] = TestDb.Table("ID,OrderNo,MenuAppID,ParentID,Name,IsItem,Type");
 			items.Rows.Add(Soup, 1, MenuID, DBNull.Value, "Soup", true, "MENU_ITEM");
 			items.Rows.Add(Salad, 0, MenuID, DBNull.Value, "Salad", true, "MENU_ITEM");
 			items.Rows.Add(Price1, 1, MenuID, Soup, "1", false, "ITEM_PRICE");
 			items.Rows.Add(Detail, 0, MenuID, Soup, "0", false, "ITEM_EXTRA_DETAIL");
 			items.Rows.Add(Price0, 0, MenuID, Soup, "0", false, "ITEM_PRICE");
-			DataTable langs = db.Table("MenuAppLang", "MenuAppID", "LanguageID", "IsDefault:Boolean", "IsEnabled:Boolean");
+			DataTable langs = db.Tables["MenuAppLang"] = TestDb.Table("MenuAppID,LanguageID,IsDefault,IsEnabled");
 			langs.Rows.Add(MenuID, English, false, true);
 			langs.Rows.Add(MenuID, German, true, true);
-			DataTable language = db.Table("Language", "ID", "Name:String");
+			DataTable language = db.Tables["Language"] = TestDb.Table("ID,Name");
 			language.Rows.Add(German, "German");
 			language.Rows.Add(English, "English");
-			DataTable data = db.PmAppData();
+			DataTable data = db.Tables["PmAppData"] = TestDb.Table(TestDb.PmAppDataColumns);
 			data.Rows.Add(Guid.NewGuid(), MenuID, "LOGO_ICON", "logos/menu.png", MenuID, true, "menu.png", "h", DBNull.Value, true);
 			data.Rows.Add(SoupNameEn, MenuID, "ITEM_NAME", "Soup", Soup, false, English.ToString(), DBNull.Value, DBNull.Value, false);
 			data.Rows.Add(Guid.NewGuid(), MenuID, "ITEM_NAME", "Suppe", Soup, false, German.ToString(), DBNull.Value, DBNull.Value, false);
@@ -78,12 +64,12 @@ namespace Enterprise.Tests.Menu
 			return db;
 		}
 
-		static MenuApp_Ex Open(MenuDb db)
+		static MenuApp_Ex Open(TestDb db)
 		{
 			MenuApp_Ex menu = MenuApp_Ex.FindByCompany(db, Company).Single(i => i._ID == MenuID);
 			SynchronizationContext.SetSynchronizationContext(null);
 			menu.LoadDataAsync();
-			WaitFor(() => menu._MyMenuItems != null && !menu._LoadingData);
+			Wait.Until(() => menu._MyMenuItems != null && !menu._LoadingData);
 			return menu;
 		}
 
@@ -92,7 +78,7 @@ namespace Enterprise.Tests.Menu
 			MenuAppItem_Ex soup = menu._MyMenuItems.Single(i => i._ID == Soup);
 			SynchronizationContext.SetSynchronizationContext(null);
 			menu._SelectedMenuAppItem = soup;
-			WaitFor(() => soup._MyPrices != null && !soup._Working);
+			Wait.Until(() => soup._MyPrices != null && !soup._Working);
 			return soup;
 		}
 
@@ -102,7 +88,7 @@ namespace Enterprise.Tests.Menu
 			MenuSpace space = Space(Menus());
 			SynchronizationContext.SetSynchronizationContext(null);
 			space.LoadMenuAppListAsync(space.PmSpace);
-			WaitFor(() => space._MenuAppList != null && !space._LoadingMenuAppList);
+			Wait.Until(() => space._MenuAppList != null && !space._LoadingMenuAppList);
 
 			Assert.Equal(new[] { "Breakfast", "Lunch", "lunch box" }, space._MenuAppList.Select(i => i._Name));
 			Assert.Equal("Breakfast", space._SelectedMenuApp._Name);
@@ -131,7 +117,7 @@ namespace Enterprise.Tests.Menu
 		[Fact]
 		public void A_new_menu_whose_trimmed_name_is_taken_is_not_saved()
 		{
-			MenuDb db = Menus();
+			TestDb db = Menus();
 			MenuSpace space = Space(db);
 			space._MenuAppList = new List<MenuApp_Ex>();
 
@@ -144,23 +130,23 @@ namespace Enterprise.Tests.Menu
 			Assert.Equal(new[] { "Breakfast", "Lunch", "lunch box" }, space._MenuAppList.Select(i => i._Name));
 		}
 
-		/// <summary>
-		/// Without a MyServicesUrl setting the back-end call fails here, so only the deletes before it
-		/// are checked.
-		/// </summary>
 		[Fact]
-		public void Deleting_a_menu_removes_its_data_items_prices_and_languages()
+		public void Deleting_a_menu_removes_its_data_items_prices_and_languages_then_the_menu()
 		{
-			MenuDb db = Menus();
+			LocalServices.Reset();
+			TestDb db = Menus();
 			MenuSpace space = Space(db);
 			MenuApp_Ex menu = MenuApp_Ex.FindByCompany(db, Company).Single(i => i._ID == MenuID);
 
-			space.DeleteMenuApp(menu);
+			Assert.True(space.DeleteMenuApp(menu));
 
 			Assert.Equal(MenuID, db.Sent("delete", "PmAppData").Single()["@AppContentID"]);
 			Assert.Equal(new object[] { "MENU_ITEM", "ITEM_PRICE" }, db.Sent("Delete", "MenuAppItem").Select(p => p["@Type"]));
 			Assert.All(db.Sent("Delete", "MenuAppItem"), p => Assert.Equal(MenuID, p["@MenuAppID"]));
 			Assert.Equal(MenuID, db.Sent("Delete", "MenuAppLang").Single()["@MenuAppID"]);
+			Assert.Equal(MenuID, db.Writes.Last().Values["@ID"]);
+			Assert.Equal(MenuID, db.Sent("delete", "MenuApp").Single()["@ID"]);
+			Assert.Contains(MenuID.ToString(), LocalServices.WaitFor("DeleteAppPacketAndFromContentAndUpdateTimestamps").Body);
 		}
 
 		[Fact]
@@ -207,7 +193,7 @@ namespace Enterprise.Tests.Menu
 		[Fact]
 		public void Saving_an_item_writes_the_changed_rows_of_every_language()
 		{
-			MenuDb db = OneMenu();
+			TestDb db = OneMenu();
 			MenuApp_Ex menu = Open(db);
 			MenuAppItem_Ex soup = OpenSoup(menu);
 
@@ -219,7 +205,8 @@ namespace Enterprise.Tests.Menu
 			soup._NameField._NewValue = null;
 			soup._NameField._HasChanged = true;
 			soup._SelectedRelItem = null;
-			db.Commands.Clear();
+			db.Selects.Clear();
+			db.Writes.Clear();
 
 			Assert.True(soup.SaveData());
 
@@ -234,17 +221,19 @@ namespace Enterprise.Tests.Menu
 			Assert.True(soup._NameField._IsNew);
 			Assert.False(soup._DescField._HasChanged);
 
-			db.Commands.Clear();
+			db.Selects.Clear();
+			db.Writes.Clear();
 			Assert.True(soup.SaveData());
-			Assert.Empty(db.Commands);
+			Assert.Empty(db.Selects.Concat(db.Writes));
 		}
 
 		[Fact]
 		public void Moving_a_price_writes_the_new_order_of_the_rows_that_moved()
 		{
-			MenuDb db = OneMenu();
+			TestDb db = OneMenu();
 			MenuAppItem_Ex soup = OpenSoup(Open(db));
-			db.Commands.Clear();
+			db.Selects.Clear();
+			db.Writes.Clear();
 
 			soup._MyPrices.Move(1, Extensions.MoveDirection.Up);
 			Assert.True(soup.MovePriceItem());
@@ -260,10 +249,11 @@ namespace Enterprise.Tests.Menu
 		[Fact]
 		public void Removing_a_language_deletes_its_texts_then_the_language()
 		{
-			MenuDb db = OneMenu();
+			TestDb db = OneMenu();
 			MenuApp_Ex menu = Open(db);
 			MenuAppLang_Ex english = menu._MyLanguages.Single(l => l._LanguageID == English);
-			db.Commands.Clear();
+			db.Selects.Clear();
+			db.Writes.Clear();
 
 			menu.RemoveLang(english);
 

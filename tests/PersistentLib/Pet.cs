@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using PersistentLib;
 
@@ -107,51 +106,6 @@ namespace Enterprise.Tests.PersistentLib
 		{
 			Pet p = (Pet)copy;
 			return p != null && _ID == p._ID && _Name == p._Name && _Legs == p._Legs;
-		}
-
-		public static DataTable Table(params object[][] rows)
-		{
-			DataTable t = new DataTable("Pet");
-			t.Columns.Add("ID", typeof(int));
-			t.Columns.Add("Name", typeof(string));
-			t.Columns.Add("Legs", typeof(short));
-			foreach (object[] r in rows)
-				t.Rows.Add(r);
-			return t;
-		}
-	}
-
-	/// <summary>
-	/// The SQL Server factory with its two calls to the server answered in memory: readers come
-	/// from a DataTable, and non-queries are recorded with their parameter values.
-	/// </summary>
-	public class TableFactory : SqlServerFactory
-	{
-		public DataTable Table;
-		public List<string> Queries = new List<string>();
-		public Dictionary<string, object> LastParams = new Dictionary<string, object>();
-
-		public TableFactory(DataTable table) : base("Server=localhost", "") { Table = table; }
-
-		public override IDataReader ExecuteReader(string query, IEnumerable<IDbDataParameter> paramlist)
-		{
-			Record(query, paramlist);
-			return Table.CreateDataReader();
-		}
-
-		public override int ExecuteNonQuery(string query, IEnumerable<IDbDataParameter> paramlist)
-		{
-			Record(query, paramlist);
-			return 1;
-		}
-
-		void Record(string query, IEnumerable<IDbDataParameter> paramlist)
-		{
-			Queries.Add(query);
-			LastParams.Clear();
-			if (paramlist != null)
-				foreach (IDbDataParameter p in paramlist)
-					LastParams[p.ParameterName] = p.Value;
 		}
 	}
 }

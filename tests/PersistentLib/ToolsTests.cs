@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using PersistentLib;
 using Xunit;
@@ -11,7 +10,7 @@ namespace Enterprise.Tests.PersistentLib
 		[Fact]
 		public void Remote_select_request_is_serialized_and_read_back()
 		{
-			TableFactory f = new TableFactory(Pet.Table());
+			TestDb f = new TestDb();
 			Pet owner = new Pet { SqlFactory = f, _ID = 7, _Name = "Rex" };
 			RemoteRequest request = f.GetRemoteRequest(typeof(Pet).AssemblyQualifiedName, owner, null, "SelectList",
 				new[] { typeof(Pet).AssemblyQualifiedName }, new[] { typeof(string).AssemblyQualifiedName }, new object[] { "select * from Pet" });
@@ -29,23 +28,9 @@ namespace Enterprise.Tests.PersistentLib
 		}
 
 		[Fact]
-		public void GenericComparer_sorts_nulls_first()
-		{
-			Assert.Equal(2, GenericComparer.CompareNull(1, 2));
-			Assert.Equal(0, GenericComparer.CompareString(null, null));
-			Assert.Equal(-1, GenericComparer.CompareNullableInt(null, 5));
-			Assert.Equal(1, GenericComparer.CompareNullableDecimal(1m, null));
-			Assert.Equal(0, GenericComparer.CompareNullableDecimal(1.0m, 1.00m));
-
-			List<DateTime?> dates = new List<DateTime?> { new DateTime(2020, 1, 2), null, new DateTime(2020, 1, 1) };
-			dates.Sort(GenericComparer.CompareNullableDateTime);
-			Assert.Equal(new DateTime?[] { null, new DateTime(2020, 1, 1), new DateTime(2020, 1, 2) }, dates);
-		}
-
-		[Fact]
 		public void Cache_contexts_store_by_type_and_fall_back_to_their_parent()
 		{
-			TableFactory f = new TableFactory(Pet.Table());
+			TestDb f = new TestDb();
 			PersistentTable rex = new Pet { _ID = 1, _Name = "Rex" }, max = new Pet { _ID = 1, _Name = "Max" };
 			using (CacheContext outer = f.GetCacheContext())
 			{

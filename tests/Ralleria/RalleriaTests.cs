@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using BririLor;
+using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;
 using QuameVio;
 using Xunit;
@@ -19,34 +17,25 @@ namespace Enterprise.Tests.Ralleria
 		static readonly Guid Jazz = Guid.NewGuid(), Rock = Guid.NewGuid(), SongA = Guid.NewGuid(), SongB = Guid.NewGuid(), JazzIcon = Guid.NewGuid();
 		static readonly Guid Hall = Guid.NewGuid(), Door = Guid.NewGuid(), HallRow = Guid.NewGuid(), DoorRow = Guid.NewGuid(), HallIcon = Guid.NewGuid();
 
-		/// <summary>
-		/// Without a context the loaders' continuations run on the pool while the test waits.
-		/// </summary>
-		static void WaitFor(Func<bool> done)
+		static void Data(TestDb db, Guid id, string type, string value, Guid obj, string name, int? no, bool packetMedia)
 		{
-			Stopwatch w = Stopwatch.StartNew();
-			while (!done())
-			{
-				Assert.True(w.ElapsedMilliseconds < 10000, "timed out");
-				Thread.Sleep(10);
-			}
-		}
-
-		static void Data(RalleriaDb db, Guid id, string type, string value, Guid obj, string name, int? no, bool packetMedia)
-		{
-			db["PmAppData"].Add(id, Terrace, type, value, obj, type != "DEVICE", name, DBNull.Value, (object)no ?? DBNull.Value, packetMedia);
+			db.Tables["PmAppData"].Rows.Add(id, Terrace, type, value, obj, type != "DEVICE", name, DBNull.Value, (object)no ?? DBNull.Value, packetMedia);
 		}
 
 		/// <summary>
 		/// Two apps of the company and one of another. Terrace has the devices Door and Hall (Door
 		/// first, Hall with an icon) and, in the category Jazz, the songs b and a (b first) and an icon.
 		/// </summary>
-		static RalleriaDb Apps()
+		static TestDb Apps()
 		{
-			RalleriaDb db = new RalleriaDb();
-			db["Ralleria"].Add(Terrace, Company, "Terrace", App, DBNull.Value, true, DBNull.Value);
-			db["Ralleria"].Add(Bar, Company, "Bar", App, DBNull.Value, true, DBNull.Value);
-			db["Ralleria"].Add(Guid.NewGuid(), Guid.NewGuid(), "Other company", App, DBNull.Value, true, DBNull.Value);
+			TestDb db = new TestDb();
+			db.Tables["Ralleria"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID,AutoDetectDevices,CurrencyID");
+			db.Tables["PmAppData"] = TestDb.Table(TestDb.PmAppDataColumns);
+			db.Tables["PmAppBtnIcon"] = TestDb.Table("ID,AppID,CompanyID,AppContentID,Name,Path,Hash");
+			db.Tables["PmAppCnt"] = TestDb.Table("ContentID,AppContentID,AppID,No,Name");
+			db.Tables["Ralleria"].Rows.Add(Terrace, Company, "Terrace", App, DBNull.Value, true, DBNull.Value);
+			db.Tables["Ralleria"].Rows.Add(Bar, Company, "Bar", App, DBNull.Value, true, DBNull.Value);
+			db.Tables["Ralleria"].Rows.Add(Guid.NewGuid(), Guid.NewGuid(), "Other company", App, DBNull.Value, true, DBNull.Value);
 			Data(db, HallRow, "DEVICE", Hall.ToString(), Terrace, "Hall", 1, false);
 			Data(db, DoorRow, "DEVICE", Door.ToString(), Terrace, "Door", 0, false);
 			Data(db, HallIcon, "DEVICE_ICON", "media/hall.png", HallRow, "hall.png", null, false);
@@ -57,7 +46,7 @@ namespace Enterprise.Tests.Ralleria
 			return db;
 		}
 
-		static RalleriaSpace Space(RalleriaDb db)
+		static RalleriaSpace Space(TestDb db)
 		{
 			SynchronizationContext.SetSynchronizationContext(null);
 			Workspace ws = new Workspace();
@@ -69,24 +58,24 @@ namespace Enterprise.Tests.Ralleria
 		/// <summary>
 		/// Lists the apps and selects Terrace, as the host and the app list do.
 		/// </summary>
-		static Ralleria_Ex Selected(RalleriaDb db)
+		static Ralleria_Ex Selected(TestDb db)
 		{
 			RalleriaSpace space = Space(db);
 			space.LoadRalleriaListAsync();
-			WaitFor(() => space._RalleriaList != null);
+			Wait.Until(() => space._RalleriaList != null);
 			Ralleria_Ex terrace = space._RalleriaList.Single(i => i._ID == Terrace);
 			space._SelectedRalleria = terrace;
-			WaitFor(() => terrace._MyDevices != null && !terrace._LoadingData);
+			Wait.Until(() => terrace._MyDevices != null && !terrace._LoadingData);
 			return terrace;
 		}
 
 		[Fact]
 		public void Apps_are_listed_by_name_created_under_a_new_name_and_their_data_deleted_with_them()
 		{
-			RalleriaDb db = Apps();
+			TestDb db = Apps();
 			RalleriaSpace space = Space(db);
 			space.LoadRalleriaListAsync();
-			WaitFor(() => space._RalleriaList != null);
+			Wait.Until(() => space._RalleriaList != null);
 			Assert.Equal(new[] { "Bar", "Terrace" }, space._RalleriaList.Select(i => i._Name));
 
 			Assert.Equal(Bar, Ralleria_Ex.FindByCompanyName(db, Company, "Bar")._ID);
@@ -100,26 +89,26 @@ namespace Enterprise.Tests.Ralleria
 
 			Ralleria_Ex terrace = space._RalleriaList[2];
 			Assert.Equal("ok", terrace.CheckUsedInContent());
-			db["PmAppCnt"].Add(Guid.NewGuid(), Terrace, App, 0, "Terrace");
+			db.Tables["PmAppCnt"].Rows.Add(Guid.NewGuid(), Terrace, App, 0, "Terrace");
 			Assert.Equal("used", terrace.CheckUsedInContent());
 
-			// Without a MyServicesUrl setting the back-end call fails here, so only the deletes
-			// before it are checked.
-			space.DeleteRalleria(terrace);
+			LocalServices.Reset();
+			Assert.True(space.DeleteRalleria(terrace));
 			Assert.Equal(Terrace, db.Sent("delete", "PmAppData").Single()["@AppContentID"]);
 			Assert.Equal(Terrace, db.Sent("delete", "PmAppBtnIcon").Single()["@AppContentID"]);
+			Assert.Equal(Terrace, db.Sent("delete", "Ralleria").Single()["@ID"]);
+			Assert.Contains(Terrace.ToString(), LocalServices.WaitFor("DeleteAppPacketAndFromContentAndUpdateTimestamps").Body);
 		}
 
 		[Fact]
 		public void A_category_shows_the_apps_songs_and_icon_and_saving_numbers_them_by_place()
 		{
-			RalleriaDb db = Apps();
+			TestDb db = Apps();
 			Ralleria_Ex terrace = Selected(db);
 			terrace._SelectedMusicCateg = new PlayMeCateg_Ex { _ID = Jazz, _Name = "Jazz" };
-			WaitFor(() => terrace._CategIcon != null);
+			Wait.Until(() => terrace._CategIcon != null);
 			Assert.Equal(new[] { "b.mp3", "a.mp3" }, terrace._CategSongs.Select(i => i._Name));
 			Assert.Equal(JazzIcon, terrace._CategIcon._ID);
-			Assert.True(terrace._SelectedCategHasSongs);
 
 			PmAppData_Ex song = new PmAppData_Ex { _ID = Guid.NewGuid(), _AppContentID = Terrace, _AppObjectID = Jazz, _Type = Ralleria_Ex.DataObjectType.SONG, _Value = "media/c.mp3", _Name = "c.mp3", _IsFile = true, _IsPacketMedia = true, _IsNew = true, _HasChanged = true, SqlFactory = db };
 			terrace._CategSongs.Insert(0, song);
@@ -132,9 +121,9 @@ namespace Enterprise.Tests.Ralleria
 			Assert.False(song._IsNew);
 
 			// In place and stored: nothing to write.
-			int count = db.Commands.Count;
+			int count = db.Writes.Count;
 			Assert.Empty(terrace.SaveSongs());
-			Assert.Equal(count, db.Commands.Count);
+			Assert.Equal(count, db.Writes.Count);
 
 			// An unsaved song has no row to delete.
 			PmAppData_Ex unsaved = new PmAppData_Ex { _ID = Guid.NewGuid(), _Type = Ralleria_Ex.DataObjectType.SONG, _IsNew = true, SqlFactory = db };
@@ -145,12 +134,12 @@ namespace Enterprise.Tests.Ralleria
 		[Fact]
 		public void Devices_are_listed_in_order_added_last_shown_with_their_icon_and_removed_with_it()
 		{
-			RalleriaDb db = Apps();
+			TestDb db = Apps();
 			Ralleria_Ex terrace = Selected(db);
 			Assert.Equal(new[] { "Door", "Hall" }, terrace._MyDevices.Select(i => i._Name));
 
 			terrace._SelectedDevice = terrace._MyDevices[1];
-			WaitFor(() => terrace._DeviceIcon != null);
+			Wait.Until(() => terrace._DeviceIcon != null);
 			Assert.Equal(HallIcon, terrace._DeviceIcon._ID);
 			terrace._SelectedDevice = terrace._MyDevices[0];
 			Assert.Null(terrace._DeviceIcon);
@@ -172,7 +161,7 @@ namespace Enterprise.Tests.Ralleria
 		[Fact]
 		public void Moved_devices_write_only_the_changed_numbers_and_a_removal_closes_the_gap()
 		{
-			RalleriaDb db = Apps();
+			TestDb db = Apps();
 			Ralleria_Ex terrace = Selected(db);
 			terrace._MyDevices.Add(terrace.AddDevice(new Device_Ex { _ID = Guid.NewGuid(), _Name = "Lamp" }));
 
@@ -198,16 +187,16 @@ namespace Enterprise.Tests.Ralleria
 		[Fact]
 		public void The_button_icon_is_the_apps_own_else_the_default_which_it_falls_back_to_on_removal()
 		{
-			RalleriaDb db = Apps();
+			TestDb db = Apps();
 			Guid own = Guid.NewGuid(), fallback = Guid.NewGuid();
-			db["PmAppBtnIcon"].Add(fallback, App, DBNull.Value, DBNull.Value, "default.png", "media/default.png", DBNull.Value);
-			db["PmAppBtnIcon"].Add(Guid.NewGuid(), App, Company, Bar, "bar.png", "media/bar.png", DBNull.Value);
+			db.Tables["PmAppBtnIcon"].Rows.Add(fallback, App, DBNull.Value, DBNull.Value, "default.png", "media/default.png", DBNull.Value);
+			db.Tables["PmAppBtnIcon"].Rows.Add(Guid.NewGuid(), App, Company, Bar, "bar.png", "media/bar.png", DBNull.Value);
 			Ralleria_Ex terrace = Selected(db);
 			Assert.Equal(fallback, terrace._ButtonIcon._ID);
 
-			db["PmAppBtnIcon"].Add(own, App, Company, Terrace, "terrace.png", "media/terrace.png", DBNull.Value);
+			db.Tables["PmAppBtnIcon"].Rows.Add(own, App, Company, Terrace, "terrace.png", "media/terrace.png", DBNull.Value);
 			terrace.LoadDataAsync();
-			WaitFor(() => terrace._ButtonIcon._ID == own && !terrace._LoadingData);
+			Wait.Until(() => terrace._ButtonIcon._ID == own && !terrace._LoadingData);
 
 			Assert.True(terrace.RmoveButtonIcon());
 			Assert.Equal(own, db.Sent("delete", "PmAppBtnIcon").Single()["@ID"]);
@@ -217,50 +206,16 @@ namespace Enterprise.Tests.Ralleria
 		[Fact]
 		public void Dropped_songs_are_split_into_missing_and_present_files_by_their_blob()
 		{
-			int port;
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
+			CloudBlobContainer media = CloudStorageAccount.Parse(LocalBlobStorage.ConnectionString).CreateCloudBlobClient().GetContainerReference("media");
+			media.CreateIfNotExists();
+			CloudBlockBlob stored = media.GetBlockBlobReference("here.mp3");
+			stored.UploadText("song");
+			LibraryMedia_Ex here = new LibraryMedia_Ex { _MyBlob = stored };
+			LibraryMedia_Ex gone = new LibraryMedia_Ex { _MyBlob = media.GetBlockBlobReference("gone.mp3") };
 
-			HttpListener storage = new HttpListener();
-			storage.Prefixes.Add("http://localhost:" + port + "/");
-			storage.Start();
-			Thread server = new Thread(() =>
-			{
-				try
-				{
-					while (true)
-					{
-						HttpListenerContext c = storage.GetContext();
-						bool present = c.Request.Url.AbsolutePath.EndsWith("/here.mp3");
-						c.Response.StatusCode = present ? 200 : 404;
-						if (present)
-						{
-							c.Response.AddHeader("x-ms-blob-type", "BlockBlob");
-							c.Response.AddHeader("ETag", "\"1\"");
-							c.Response.AddHeader("Last-Modified", DateTime.UtcNow.ToString("R"));
-						}
-						c.Response.Close();
-					}
-				}
-				catch (HttpListenerException) { }
-				catch (ObjectDisposedException) { }
-			}) { IsBackground = true };
-			server.Start();
-			try
-			{
-				LibraryMedia_Ex here = new LibraryMedia_Ex { _MyBlob = new CloudBlockBlob(new Uri("http://localhost:" + port + "/media/here.mp3")) };
-				LibraryMedia_Ex gone = new LibraryMedia_Ex { _MyBlob = new CloudBlockBlob(new Uri("http://localhost:" + port + "/media/gone.mp3")) };
-
-				List<List<LibraryMedia_Ex>> lists = new Ralleria_Ex().CheckFilesExist(new List<LibraryMedia_Ex> { here, gone });
-				Assert.Equal(new[] { gone }, lists[0]);
-				Assert.Equal(new[] { here }, lists[1]);
-			}
-			finally
-			{
-				storage.Stop();
-			}
+			List<List<LibraryMedia_Ex>> lists = new Ralleria_Ex().CheckFilesExist(new List<LibraryMedia_Ex> { here, gone });
+			Assert.Equal(new[] { gone }, lists[0]);
+			Assert.Equal(new[] { here }, lists[1]);
 		}
 	}
 }

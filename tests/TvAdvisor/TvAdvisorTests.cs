@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using BririLor;
@@ -17,20 +16,7 @@ namespace Enterprise.Tests.TvAdvisor
 		static readonly Guid News = Guid.NewGuid(), Sport = Guid.NewGuid(), ClipA = Guid.NewGuid(), ClipB = Guid.NewGuid(), NewsIcon = Guid.NewGuid();
 		static readonly Guid Hall = Guid.NewGuid(), Bar = Guid.NewGuid(), Door = Guid.NewGuid();
 
-		/// <summary>
-		/// Without a context the loaders' continuations run on the pool while the test waits.
-		/// </summary>
-		static void WaitFor(Func<bool> done)
-		{
-			Stopwatch w = Stopwatch.StartNew();
-			while (!done())
-			{
-				Assert.True(w.ElapsedMilliseconds < 10000, "timed out");
-				Thread.Sleep(10);
-			}
-		}
-
-		static TvAdvisorSpace Space(TvDb db)
+		static TvAdvisorSpace Space(TestDb db)
 		{
 			SynchronizationContext.SetSynchronizationContext(null);
 			Workspace ws = new Workspace();
@@ -43,46 +29,46 @@ namespace Enterprise.Tests.TvAdvisor
 		/// Two packets of the company and one of another; the packet "Entrance" has the categories
 		/// Sport and News (News first), News two clips (b before a) and an icon.
 		/// </summary>
-		static TvDb Packets()
+		static TestDb Packets()
 		{
-			TvDb db = new TvDb();
-			DataTable t = db.Table("TvAdvisor", "ID", "CompanyID", "Name:String", "AppID", "TemplateID");
+			TestDb db = new TestDb();
+			DataTable t = db.Tables["TvAdvisor"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID");
 			t.Rows.Add(Guid.NewGuid(), Company, "Shop window", App, DBNull.Value);
 			t.Rows.Add(Packet, Company, "Entrance", App, DBNull.Value);
 			t.Rows.Add(Guid.NewGuid(), Guid.NewGuid(), "Other company", App, DBNull.Value);
-			DataTable data = db.PmAppData();
+			DataTable data = db.Tables["PmAppData"] = TestDb.Table(TestDb.PmAppDataColumns);
 			data.Rows.Add(Sport, Packet, "VIDEO_CATEG", "Sport", Packet, false, "Sport", DBNull.Value, 1, false);
 			data.Rows.Add(News, Packet, "VIDEO_CATEG", "News", Packet, false, "News", DBNull.Value, 0, false);
 			data.Rows.Add(ClipA, Packet, "VIDEO", "media/a.mp4", News, true, "a.mp4", DBNull.Value, 1, true);
 			data.Rows.Add(ClipB, Packet, "VIDEO", "media/b.mp4", News, true, "b.mp4", DBNull.Value, 0, true);
 			data.Rows.Add(NewsIcon, Packet, "VIDEO_CATEG_ICON", "media/news.png", News, true, "news.png", "h", DBNull.Value, true);
-			db.Table("PmAppCnt", "ContentID", "AppContentID", "AppID", "No:Int32", "Name:String");
+			db.Tables["PmAppCnt"] = TestDb.Table("ContentID,AppContentID,AppID,No,Name");
 			return db;
 		}
 
 		static TvAdvisor_Ex Entrance(TvAdvisorSpace space)
 		{
 			space.LoadTvAdvisorsListAsync();
-			WaitFor(() => space._TvAdvisorsList != null);
+			Wait.Until(() => space._TvAdvisorsList != null);
 			TvAdvisor_Ex entrance = space._TvAdvisorsList.Single(i => i._ID == Packet);
 			space._SelectedTvAdvisor = entrance;
-			WaitFor(() => entrance._VideoCategs != null);
+			Wait.Until(() => entrance._VideoCategs != null);
 			return entrance;
 		}
 
-		static void Row(TvDb db, Guid device, string type, string value)
+		static void Row(TestDb db, Guid device, string type, string value)
 		{
-			db.Tables.Tables["PmAppData"].Rows.Add(Guid.NewGuid(), App, type, value, device, false, type, DBNull.Value, DBNull.Value, false);
+			db.Tables["PmAppData"].Rows.Add(Guid.NewGuid(), App, type, value, device, false, type, DBNull.Value, DBNull.Value, false);
 		}
 
 		/// <summary>
 		/// Hall has a size and a resolution, Bar only a size.
 		/// </summary>
-		static TvDb Tvs()
+		static TestDb Tvs()
 		{
-			TvDb db = new TvDb();
-			db.PmAppData();
-			db.Groups();
+			TestDb db = new TestDb();
+			db.Tables["PmAppData"] = TestDb.Table(TestDb.PmAppDataColumns);
+			db.Tables["TvAdvisorGroup"] = TestDb.Table("ID,CompanyID,ParentID,DeviceID,DataJson,DeviceName,DeviceCode");
 			Row(db, Hall, "TV_SIZE", "55");
 			Row(db, Hall, "TV_RES_WIDTH", "3840");
 			Row(db, Hall, "TV_RES_HEIGHT", "2160");
@@ -100,7 +86,7 @@ namespace Enterprise.Tests.TvAdvisor
 		/// for each missing value. (PmApp_Ex, which LoadDataAsync reads, holds a WPF image and
 		/// does not load under Mono.)
 		/// </summary>
-		static TvAdvisorDeviceData DeviceData(TvDb db, Guid device)
+		static TvAdvisorDeviceData DeviceData(TestDb db, Guid device)
 		{
 			List<PmAppData_Ex> rows = PmAppData_Ex.FindByAppPacketObjects(db, App, device, false);
 			Func<string, PmAppData_Ex> value = type => rows.Find(i => i._Type == type)
@@ -130,22 +116,22 @@ namespace Enterprise.Tests.TvAdvisor
 		[Fact]
 		public void Packets_are_listed_by_name_and_one_shown_in_a_content_counts_as_used()
 		{
-			TvDb db = Packets();
+			TestDb db = Packets();
 			TvAdvisorSpace space = Space(db);
 			space.LoadTvAdvisorsListAsync();
-			WaitFor(() => space._TvAdvisorsList != null);
+			Wait.Until(() => space._TvAdvisorsList != null);
 			Assert.Equal(new[] { "Entrance", "Shop window" }, space._TvAdvisorsList.Select(i => i._Name));
 
 			TvAdvisor_Ex entrance = space._TvAdvisorsList[0];
 			Assert.Equal("ok", entrance.CheckUsedInContent());
-			db.Tables.Tables["PmAppCnt"].Rows.Add(Guid.NewGuid(), Packet, App, 0, "Entrance");
+			db.Tables["PmAppCnt"].Rows.Add(Guid.NewGuid(), Packet, App, 0, "Entrance");
 			Assert.Equal("used", entrance.CheckUsedInContent());
 		}
 
 		[Fact]
 		public void Selecting_a_packet_loads_its_categories_in_order_and_a_move_writes_only_the_moved()
 		{
-			TvDb db = Packets();
+			TestDb db = Packets();
 			TvAdvisor_Ex entrance = Entrance(Space(db));
 			Assert.Equal(new[] { "News", "Sport" }, entrance._VideoCategs.Select(i => i._Name));
 
@@ -165,10 +151,10 @@ namespace Enterprise.Tests.TvAdvisor
 		[Fact]
 		public void A_category_shows_its_clips_and_icon_and_saving_numbers_them_by_place()
 		{
-			TvDb db = Packets();
+			TestDb db = Packets();
 			TvAdvisor_Ex entrance = Entrance(Space(db));
 			entrance._SelectedVideoCateg = entrance._VideoCategs.Single(i => i._ID == News);
-			WaitFor(() => entrance._CategIcon != null);
+			Wait.Until(() => entrance._CategIcon != null);
 			Assert.Equal(new[] { "b.mp4", "a.mp4" }, entrance._CategVideos.Select(i => i._Name));
 			Assert.Equal(NewsIcon, entrance._CategIcon._ID);
 
@@ -183,18 +169,18 @@ namespace Enterprise.Tests.TvAdvisor
 			Assert.False(clip._IsNew);
 
 			// In place and stored: nothing to write.
-			int count = db.Commands.Count;
+			int count = db.Writes.Count;
 			Assert.Empty(entrance.SaveVideos());
-			Assert.Equal(count, db.Commands.Count);
+			Assert.Equal(count, db.Writes.Count);
 		}
 
 		[Fact]
 		public void Removing_clips_deletes_only_the_stored_ones()
 		{
-			TvDb db = Packets();
+			TestDb db = Packets();
 			TvAdvisor_Ex entrance = Entrance(Space(db));
 			entrance._SelectedVideoCateg = entrance._VideoCategs.Single(i => i._ID == News);
-			WaitFor(() => entrance._CategIcon != null);
+			Wait.Until(() => entrance._CategIcon != null);
 
 			PmAppData_Ex unsaved = new PmAppData_Ex { _ID = Guid.NewGuid(), _Type = "VIDEO", _IsNew = true, SqlFactory = db };
 			PmAppData_Ex a = entrance._CategVideos.Single(i => i._ID == ClipA);
@@ -205,26 +191,27 @@ namespace Enterprise.Tests.TvAdvisor
 		[Fact]
 		public void Groups_and_their_child_tvs_are_listed_by_name_and_the_children_go_first_on_delete()
 		{
-			TvDb db = Tvs();
+			TestDb db = Tvs();
 			Guid group = Guid.NewGuid(), barChild = Guid.NewGuid(), doorChild = Guid.NewGuid();
-			DataTable groups = db.Tables.Tables["TvAdvisorGroup"];
+			DataTable groups = db.Tables["TvAdvisorGroup"];
 			groups.Rows.Add(group, Company, DBNull.Value, Hall, "{}", "Hall", "T1");
 			groups.Rows.Add(Guid.NewGuid(), Company, DBNull.Value, Bar, "{}", "Bar", "T2");
 			TvAdvisorSpace space = Space(db);
 			space.LoadTvGroupsAsync();
-			WaitFor(() => space._TvGroups != null);
+			Wait.Until(() => space._TvGroups != null);
 			Assert.Equal(new[] { "Bar", "Hall" }, space._TvGroups.Select(i => i._DeviceName));
 
 			groups.Rows.Add(doorChild, Company, group, Door, "{}", "Door", "T3");
 			groups.Rows.Add(barChild, Company, group, Bar, "{}", "Bar", "T2");
 			TvAdvisorGroup_Ex hall = space._TvGroups[1];
 			space._SelectedTvGroup = hall;
-			WaitFor(() => hall._Childrens != null);
+			Wait.Until(() => hall._Childrens != null);
 			Assert.Equal(new[] { "Bar", "Door" }, hall._Childrens.Select(i => i._DeviceName));
 
-			// The service call that follows the deletes needs the services' address (MyServicesUrl).
-			space.DeleteTvGroup(hall);
+			LocalServices.Reset();
+			Assert.True(space.DeleteTvGroup(hall));
 			Assert.Equal(new object[] { doorChild, barChild, group }, db.Sent("delete", "TvAdvisorGroup").Select(d => d["@ID"]));
+			Assert.Contains(Hall.ToString(), LocalServices.WaitFor("UpdatePositionsLastSyncTimestampFromTvAdvisor").Body);
 
 			// A device heads one group at most.
 			Assert.Equal("EXIST", space.CreateTvGroup(Device(Bar, "Bar", "T2")));
@@ -234,7 +221,7 @@ namespace Enterprise.Tests.TvAdvisor
 		[Fact]
 		public void Tv_data_is_saved_with_its_group_copy_and_saved_values_are_not_written_again()
 		{
-			TvDb db = Tvs();
+			TestDb db = Tvs();
 			TvAdvisorDeviceData data = DeviceData(db, Bar);
 			Edit(data._TvSize, "43");
 			Edit(data._TvResWidth, "1920");
@@ -246,16 +233,16 @@ namespace Enterprise.Tests.TvAdvisor
 			Assert.Equal(Bar, copy["@DeviceID"]);
 			Assert.Equal(new[] { "43", "1920", "1080" }, Json(copy));
 
-			int count = db.Commands.Count;
+			int count = db.Writes.Count;
 			Assert.Equal("OK", data.SaveData());
-			Assert.Equal(count, db.Commands.Count);
+			Assert.Equal(count, db.Writes.Count);
 		}
 
 		[Fact]
 		public void A_value_is_removed_only_while_the_tv_is_in_no_group()
 		{
-			TvDb db = Tvs();
-			DataTable groups = db.Tables.Tables["TvAdvisorGroup"];
+			TestDb db = Tvs();
+			DataTable groups = db.Tables["TvAdvisorGroup"];
 			groups.Rows.Add(Guid.NewGuid(), Company, Guid.NewGuid(), Hall, "{}", "Hall", "T1");
 			TvAdvisorDeviceData data = DeviceData(db, Hall);
 
@@ -263,7 +250,7 @@ namespace Enterprise.Tests.TvAdvisor
 			Edit(data._TvSize, null);
 			Edit(data._TvResWidth, "1920");
 			Assert.Equal("EXIST", data.SaveData());
-			Assert.Empty(db.Commands.Where(c => !c.Key.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase)));
+			Assert.Empty(db.Writes);
 
 			groups.Clear();
 			data.SaveData();
