@@ -164,7 +164,8 @@ namespace Enterprise.Tests.BriveTec
                 new object[] { door, Guid.NewGuid(), "Door", "40001076", true, true, 3600, null });
             f.Tables["SensorData"] = TestDb.Table("SensorID,Timestamp,Direction,Count", new object[] { door, ten, (short)2, 9 });
             string xml = TestFiles.New(".xml");
-            File.WriteAllText(xml, "<Data>\n" + Entry("40001076", "06/05/2024 11:00:00", 7, 5) + "\n" + Entry("99", "06/05/2024 11:00:00", 1, 1) + "\n</Data>");
+            // The records stand one after another, as an export without line breaks writes them.
+            File.WriteAllText(xml, "<Data>" + Entry("40001076", "06/05/2024 11:00:00", 7, 5) + Entry("99", "06/05/2024 11:00:00", 1, 1) + "</Data>");
             ImportSensorData import = new ImportSensorData(Space(f));
             try
             {

@@ -98,18 +98,20 @@ namespace BriveTec.Helpers
 			{
 				reader = XmlReader.Create(pathname, settings);
 				XmlDocument doc = new XmlDocument();
-				while (reader.Read())
+				while (!reader.EOF)
 				{
-					if (reader.LocalName == "StorageEnter")
+					if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "StorageEnter")
 					{
 						ImportRecordCurrent++;
 						if (progress != null)
 							progress.Report(ImportRecordCurrent);
-						// ReadNode advances the reader past the element, so the following Read
-						// continues after it.
+						// ReadNode leaves the reader on the node after the element, which may be the
+						// next record.
 						XmlNode n = doc.ReadNode(reader);
 						UpdateSensorData(n);
 					}
+					else
+						reader.Read();
 				}
 
 			}
