@@ -252,6 +252,7 @@ namespace BriveTec
                     }
                     // A single change notification is raised after the loop, not one per imported
                     // row.
+                    Space.SendPropertyChanged("_SearchedEmployeeList");
                     if (Space._SelectedTeachMe != null && Space._SelectedTeachMe._SelectedCateg != null)
                         Space._SelectedTeachMe._SelectedCateg.SendPropertyChanged("_SearchedEmployeeList");
                 }
@@ -287,7 +288,7 @@ namespace BriveTec
             HelpWindow window = new HelpWindow();
             window.Title = "Import Employees Help";
             window.HelpFileToOpen = "ImportEmployeesHelp.txt";
-            window.SampleFileName = "ImportDevicesSample.xls";
+            window.SampleFileName = "ImportEmployeesSample.xls";
             window.DataContext = Space;
             window.Show();
         }
