@@ -200,8 +200,8 @@ namespace BriveTec.ViewModels
 
         /// <summary>
         /// The filter is attached lazily to the "SensorsVS" view on host. It does nothing until
-        /// host is set and the resource exists, and it re-applies on every checkbox change because
-        /// Data is replaced on each load.
+        /// host is set and the resource exists, and it re-applies on every checkbox change and after
+        /// every load, because Data is replaced on each load.
         /// </summary>
         void UpdFilter()
         {
@@ -346,6 +346,7 @@ namespace BriveTec.ViewModels
                     SetCurrentValue(DataProperty, new ObservableCollection<SensorStatus>(lst));
                     InitData();
                     UpdateView();
+                    UpdFilter();
                 }
                 catch
                 {
