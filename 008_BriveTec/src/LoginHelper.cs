@@ -68,6 +68,30 @@ namespace BriveTec
             Space._Collectors = null;
             Space._CollectorsResolved = false;
             Space._SubStates = null;
+            Space._ButlerSpLogs = null;
+            Space._ButlerSpLogResolved = false;
+            Space._BoLogs = null;
+            Space._BoLogResolved = false;
+            Space._SelectedVideoWall = null;
+            Space._VideoWalls = null;
+            Space._VideoWallsResolved = false;
+            Space._StoreHours = null;
+            Space._StoreHoursResolved = false;
+            Space._SettingsResolved = false;
+            Space._Questionnaries = null;
+            Space._QuestsResolved = false;
+            Space._CountMeFilters = null;
+            Space._CountMeFiltersResolved = false;
+            Space._SelectedTeachMe = null;
+            Space._AllTeachMe = null;
+            Space._TeachMeResolved = false;
+            Space._AllTMCategories = null;
+            Space._TMCategResolved = false;
+            Space._SelectedPlayMe = null;
+            Space._AllPlayMe = null;
+            Space._PlayMeResolved = false;
+            Space._AllPlayMeCategs = null;
+            Space._PlayMeCategResolved = false;
         }
 
         public static void SaveUserXml(Workspace Space)

@@ -66,7 +66,7 @@ namespace Enterprise.Tests.BriveTec
     }
 
     /// <summary>
-    /// The dashboard jobs: proof of play, CountMe, customer count and the questionnaire reports. The
+    /// The dashboard jobs: proof of play, the Butler log, CountMe, customer count and the questionnaire reports. The
     /// proof-of-play export and the chart view-models of CountMe, customer count, questionnaires and the
     /// sensor monitor are WPF controls or dependency objects built with SetCurrentValue, which the
     /// runtime here lacks; their non-WPF code and the Workspace, record and report code are driven.
@@ -109,6 +109,33 @@ namespace Enterprise.Tests.BriveTec
             ProofOfPlay_Ex log = MyGlobal.ToList<ProofOfPlay_Ex>(logs).Single();
             Assert.Equal(new object[] { store, device, Day, "Spring promo", 12 }, new object[] { log._StoreID, log._DeviceID, log._Date, log._Name, log._Count });
             Assert.Null(log._CompanyID);
+        }
+
+        [Fact]
+        public void Butler_log_lists_the_countrys_changes_newest_first_and_deletes_a_chosen_row()
+        {
+            Guid country = Guid.NewGuid(), older = Guid.NewGuid(), newer = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["ButlerSpLog"] = TestDb.Table("ID,CountryID,UserName,Operation,StoreName,Spot,Position,DeviceName,DeviceCode,Timestamp",
+                new object[] { older, country, "anna", "Insert", "North", "Door", 1, "Tab 1", "T1", Day },
+                new object[] { newer, country, "bert", "Remove", "North", "Door", 1, "Tab 1", "T1", Day.AddHours(2) },
+                new object[] { Guid.NewGuid(), Guid.NewGuid(), "carl", "Insert", "Elsewhere", "Desk", 2, "Tab 9", "T9", Day });
+            Workspace space = new Workspace { _SqlFactory = f, _SelectedCountry = new Country_Ex { _ID = country } };
+
+            // The tab's first visit loads the list (DashboardLogsControl), which the screen shows searched.
+            space.LoadButlerSpLogAsync();
+            Wait.Until(() => space._ButlerSpLogResolved);
+            Assert.Equal(new[] { newer, older }, space._SearchedButlerSpLogs.Select(l => l._ID.Value));
+
+            // Delete selected (ButlerSpLogControl.DeleteLogsAsync): the row goes, then the log leaves the list.
+            ButlerSpLog_Ex chosen = space._SearchedButlerSpLogs.Last();
+            chosen.Delete();
+            space._ButlerSpLogs.Remove(chosen);
+            TestDb.Command delete = f.Writes.Single();
+            Assert.StartsWith("delete", delete.Query.Trim(), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("ButlerSpLog", delete.Query);
+            Assert.Equal(older, delete.Values["@ID"]);
+            Assert.Equal(new[] { newer }, space._SearchedButlerSpLogs.Select(l => l._ID.Value));
         }
 
         static string[] Slices(IEnumerable<StatusData> chart) { return chart.Select(i => i.Status + ":" + i.Number).ToArray(); }
