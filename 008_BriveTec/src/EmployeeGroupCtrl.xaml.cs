@@ -127,6 +127,8 @@ namespace BriveTec
                          System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
                 if (boxResult == System.Windows.MessageBoxResult.Yes)
                 {
+                    if (!Space.SetEmployeesInactive(activatedList, false))
+                        System.Windows.MessageBox.Show("Employees are not activated. Try again.", "Activate employees", System.Windows.MessageBoxButton.OK);
                 }
             }
             else
@@ -147,6 +149,8 @@ namespace BriveTec
                          System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
                 if (boxResult == System.Windows.MessageBoxResult.Yes)
                 {
+                    if (!Space.SetEmployeesInactive(activatedList, true))
+                        System.Windows.MessageBox.Show("Employees are not deactivated. Try again.", "Deactivate employees", System.Windows.MessageBoxButton.OK);
                 }
             }
             else

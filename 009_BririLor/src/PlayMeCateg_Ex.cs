@@ -172,8 +172,8 @@ namespace BririLor
 
             // Each category appears once per link row, so a category linked twice to the same
             // PlayMe comes back twice.
-            List<PlayMeCateg_Ex> the_list = item_finder.SelectList<PlayMeCateg_Ex>(SelectBy_PlayMeID, item_finder.BuildParams__PlayMeID, ReadReader_ALL);
-            // The positional reader never reads PlayMeID, so the requested ID is copied onto each
+            List<PlayMeCateg_Ex> the_list = item_finder.SelectList<PlayMeCateg_Ex>(SelectBy_PlayMeID, item_finder.BuildParams__PlayMeID, item_finder.ReadReader);
+            // The query does not select PlayMeID, so the requested ID is copied onto each
             // result to mark which PlayMe the list belongs to.
             foreach (PlayMeCateg_Ex item in the_list) item._PlayMeID = playmeid;
             return the_list;
@@ -286,8 +286,7 @@ namespace BririLor
         #region SelectBy_PlayMeID functions
 
         /// <summary>
-        /// The No value comes from the link table, but ReadReader_ALL reads only the first three
-        /// columns, so it is not picked up on this path.
+        /// The No value comes from the link table; FindByPlayMe reads it by name with ReadReader.
         /// </summary>
         private static string SelectBy_PlayMeID =
 @"SELECT PlayMeCateg.*, PlayMeCategPlayMe.No as No FROM PlayMeCateg

@@ -626,19 +626,17 @@ namespace BririLor
                 if (CurrentLogo != null)
                 {
 					CloudBlockBlob blob = container.GetBlockBlobReference(CurrentLogo._BlobName);
-					// The path is built from MyGlobal.WorkFolder with a leading slash, while
-					// LoadNewLogo uses _WorkFolder without one. Both must point to the same folder
-					// for the preview to use this file.
-					blob.DownloadToFile(MyGlobal.WorkFolder + "/DefaultContentTemplate/logo.png",
+					// The same file LoadNewLogo writes and the preview reads.
+					blob.DownloadToFile(_WorkFolder + "DefaultContentTemplate/logo.png",
 														FileMode.Create);
 					_MyLogo = CurrentLogo;
 					_LogoID = CurrentLogo._ID;	
 				}
                 else
                 {
-					if (File.Exists(MyGlobal.WorkFolder + "/DefaultContentTemplate/logo.png"))
+					if (File.Exists(_WorkFolder + "DefaultContentTemplate/logo.png"))
 					{
-						File.Delete(MyGlobal.WorkFolder + "/DefaultContentTemplate/logo.png");
+						File.Delete(_WorkFolder + "DefaultContentTemplate/logo.png");
 					}
 					_OldLogo = null;
 					_MyLogo = null;
@@ -700,9 +698,9 @@ namespace BririLor
 					Update();
 				}
 
-				if (File.Exists(MyGlobal.WorkFolder + "/DefaultContentTemplate/logo.png"))
+				if (File.Exists(_WorkFolder + "DefaultContentTemplate/logo.png"))
 				{
-					File.Delete(MyGlobal.WorkFolder + "/DefaultContentTemplate/logo.png");
+					File.Delete(_WorkFolder + "DefaultContentTemplate/logo.png");
 				}
 
 				return true;
@@ -979,14 +977,14 @@ namespace BririLor
 				if (CurrentFont != null)
 				{
 					CloudBlockBlob blob = container.GetBlockBlobReference(CurrentFont._BlobName);
-					blob.DownloadToFile(MyGlobal.WorkFolder + "/DefaultContentTemplate/font.otf",
+					blob.DownloadToFile(_WorkFolder + "DefaultContentTemplate/font.otf",
 														FileMode.Create);
 				}
 				else
 				{
-					if (File.Exists(MyGlobal.WorkFolder + "/DefaultContentTemplate/font.otf"))
+					if (File.Exists(_WorkFolder + "DefaultContentTemplate/font.otf"))
 					{
-						File.Delete(MyGlobal.WorkFolder + "/DefaultContentTemplate/font.otf");
+						File.Delete(_WorkFolder + "DefaultContentTemplate/font.otf");
 					}
 				}
 				return CurrentFont;
@@ -1198,16 +1196,16 @@ namespace BririLor
 				if (CurrentSvg != null)
 				{
 					CloudBlockBlob blob = container.GetBlockBlobReference(CurrentSvg._BlobName);
-					blob.DownloadToFile(MyGlobal.WorkFolder + "/DefaultContentTemplate/background.svg",
+					blob.DownloadToFile(_WorkFolder + "DefaultContentTemplate/background.svg",
 														FileMode.Create);
 					_MySvg = CurrentSvg;
 					_SvgUserID = CurrentSvg._ID;	
 				}
 				else
 				{
-					if (File.Exists(MyGlobal.WorkFolder + "/DefaultContentTemplate/background.svg"))
+					if (File.Exists(_WorkFolder + "DefaultContentTemplate/background.svg"))
 					{
-						File.Delete(MyGlobal.WorkFolder + "/DefaultContentTemplate/background.svg");
+						File.Delete(_WorkFolder + "DefaultContentTemplate/background.svg");
 					}
 					_OldSvg = null;
 					_MySvg = null;
@@ -1267,9 +1265,9 @@ namespace BririLor
 					Update();
 				}
 	
-				if (File.Exists(MyGlobal.WorkFolder + "/DefaultContentTemplate/background.svg"))
+				if (File.Exists(_WorkFolder + "DefaultContentTemplate/background.svg"))
 				{
-					File.Delete(MyGlobal.WorkFolder + "/DefaultContentTemplate/background.svg");
+					File.Delete(_WorkFolder + "DefaultContentTemplate/background.svg");
 				}
 				return true;
 			}

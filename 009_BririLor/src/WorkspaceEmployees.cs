@@ -268,5 +268,33 @@ namespace BririLor
 			newEmployee.SqlFactory = this._SqlFactory;
 			return newEmployee;
 		}
+		/// <summary>
+		/// Activates or deactivates the employees as the import does: each record is updated and
+		/// moved by its ID between _ActiveEmployees and _InactiveEmployees, and the services clear
+		/// the data of those deactivated. Returns false on a failure.
+		/// </summary>
+		public bool SetEmployeesInactive(List<Employee_Ex> employees, bool inactive)
+		{
+			try
+			{
+				var from = inactive ? this._ActiveEmployees : this._InactiveEmployees;
+				var to = inactive ? this._InactiveEmployees : this._ActiveEmployees;
+				foreach (Employee_Ex employee in employees)
+				{
+					employee._Inactive = inactive;
+					employee.Update( );
+					from.Remove( from.FirstOrDefault( i => i._ID == employee._ID ) );
+					if (to.FirstOrDefault( i => i._ID == employee._ID ) == null)
+						to.AddSorted<Employee_Ex>( employee );
+				}
+				if (inactive)
+					new MyServices.MyServices( ).CleanInactivatedEmployeeDataAsync( employees.Select( i => i._ID.ToString( ) ).ToArray( ), this._Environment );
+				return true;
+			}
+			catch
+			{
+				return false;
+			}
+		}
 	}
 }

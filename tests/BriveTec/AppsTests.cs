@@ -105,8 +105,9 @@ namespace Enterprise.Tests.BriveTec
             f.Tables["PlayMe"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID,CurrencyID,DefaultSoundVolume,IdleTime",
                 new object[] { partyID, CompanyID, "Party", Guid.NewGuid(), null, null, 70, 120 },
                 new object[] { Guid.NewGuid(), CompanyID, "Lounge", null, null, null, 70, 120 });
-            // A category read for a PlayMe carries its link row's PlayMeID; Jazz is in none yet.
-            f.Tables["PlayMeCateg"] = TestDb.Table("ID,CompanyID,Name,PlayMeID", new object[] { jazzID, CompanyID, "Jazz", null });
+            // A category read for a PlayMe carries its link row's PlayMeID and No; Jazz and Blues are in none yet.
+            f.Tables["PlayMeCateg"] = TestDb.Table("ID,CompanyID,Name,PlayMeID,No", new object[] { jazzID, CompanyID, "Jazz", null, null },
+                new object[] { Guid.NewGuid(), CompanyID, "Blues", null, null });
             Workspace space = Space(f);
 
             space.LoadPlayMeAsync();
@@ -117,7 +118,7 @@ namespace Enterprise.Tests.BriveTec
             space._SelectedPlayMe = selected;
             Wait.Until(() => !selected._LoadingData);
             Assert.Empty(selected._MyCategories);
-            PlayMeCateg_Ex jazz = selected._SearchedCategories.Single();
+            PlayMeCateg_Ex jazz = selected._SearchedCategories.Single(c => c._Name == "Jazz");
             Assert.Equal(jazzID, jazz._ID);
             PlayMeCategPlayMe_Ex link = selected.AddCategory(jazz);
             Assert.Equal(partyID, link._PlayMeID);
@@ -125,6 +126,9 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(jazzID, linked.Values["@PlayMeCategID"]);
             Assert.Equal(partyID, linked.Values["@PlayMeID"]);
             Assert.Contains(partyID.ToString(), LocalServices.WaitFor("UpdatePositionsLastSyncTimestampFromAppPacket").Body);
+            // Jazz is now read at No 0, so Blues goes after it.
+            f.Tables["PlayMeCateg"].Rows[0].ItemArray = new object[] { jazzID, CompanyID, "Jazz", partyID, 0 };
+            Assert.Equal(1, selected.AddCategory(selected._SearchedCategories.Single(c => c._Name == "Blues"))._No);
             f.Writes.Clear();
 
             space._NewPlayMeCategName = "Jazz ";
