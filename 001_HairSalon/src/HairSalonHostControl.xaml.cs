@@ -24,7 +24,7 @@ namespace HairSalon
 
         /// <summary>
         /// True once the salon and all of its data have loaded; the app is then kept and not
-        /// started again.
+        /// started again until logout.
         /// </summary>
         public bool AppResolved { get; private set; }
 
@@ -54,6 +54,8 @@ namespace HairSalon
                 return;
             }
 
+            space.PropertyChanged -= Space_PropertyChanged;
+            space.PropertyChanged += Space_PropertyChanged;
             hs._Environment = space._Environment;
             hs._Library = space._Library;
             // LoadDataAsync keeps its result to itself: the load has succeeded when the last list
@@ -68,6 +70,19 @@ namespace HairSalon
             };
             mainControl.DataContext = hs;
             hs.LoadDataAsync(appId);
+        }
+
+        /// <summary>
+        /// Logout (on the UI thread) drops the salon, so the next selection loads the salon of the
+        /// company then logged in.
+        /// </summary>
+        private void Space_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "_LogedIn" && !((Workspace)sender)._LogedIn)
+            {
+                AppResolved = false;
+                mainControl.DataContext = null;
+            }
         }
     }
 }

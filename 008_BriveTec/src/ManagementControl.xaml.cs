@@ -74,6 +74,18 @@ namespace BriveTec
                     ImportProgressTxt.Text = Space._ImportProgressTxt;
                 }));
             }
+            // The tabs left selected at logout load for the next login as they do when selected.
+            if (e.PropertyName == "_LogedIn")
+            {
+                this.Dispatcher.Invoke(new Action(() =>
+                {
+                    if (Space._LogedIn)
+                    {
+                        TabsControl_SelectionChanged(null, null);
+                        UsersTabsControl_SelectionChanged(null, null);
+                    }
+                }));
+            }
         }
 
         private void TabsControl_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)

@@ -51,7 +51,7 @@ namespace BriveTec
             }
 
             cts = new CancellationTokenSource();
-            // The first load happens only once per workspace, because _StoreServerStatusResolved
+            // The first load happens only once per login, because _StoreServerStatusResolved
             // is set after the first status response; later visits keep the loaded data until
             // Load, a sort or the timer asks for more.
             if (!Space._StoreServerStatusResolved)

@@ -149,7 +149,7 @@ namespace BriveTec
                 // A fresh token source is made on each load so later page changes have one to
                 // cancel and replace.
                 cts = new CancellationTokenSource();
-                // The first data load happens once per workspace; returning to the page reuses the
+                // The first data load happens once per login; returning to the page reuses the
                 // resolved data until a manual search or auto refresh.
                 if (!Space._StoreStatusResolved && Space._SelectedCountry != null)
                 {

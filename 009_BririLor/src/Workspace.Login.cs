@@ -77,6 +77,12 @@ namespace BririLor
             }
             catch
             {
+                // A list that fails to load leaves the workspace logged out, as Logout does.
+                _User = null;
+                _Company = null;
+                _LicenseDetails = null;
+                _WindowTitle = "Central App";
+                _LoginBtnGroupHeader = "Login";
                 _LoginMessage = "Login failed. Please check your connection and try again.";
                 return false;
             }
@@ -84,13 +90,18 @@ namespace BririLor
 
         /// <summary>
         /// The lists nearly every screen reads: the stores of the selected country, the groups, the store
-        /// categories, the company's unused active subscriptions and the active bundle operations of the user. The devices
-        /// and all the company's subscriptions are read again on their next read.
+        /// categories, the company's unused active subscriptions and the active bundle operations of the user. The devices,
+        /// all the company's subscriptions, its spots and detail columns and the dashboards' store and server status are
+        /// read again on their next read.
         /// </summary>
         public void LoadBaseLists()
         {
             _Devices = null;
             _AllSubscriptions = null;
+            _Spots = null;
+            _BdDetailsColumns = null;
+            _StoreStatusResolved = false;
+            _StoreServerStatusResolved = false;
             _ActiveDevices = null;
             _InactiveDevices = null;
             _Branches = new ObservableCollection<Branch_Ex>(Branch_Ex.FindByCountry(_SqlFactory, _SelectedCountry._ID.Value).OrderBy(i => i._Name));
@@ -98,6 +109,10 @@ namespace BririLor
             _Categories = new ObservableCollection<Category_Ex>(Category_Ex.FindByCompany(_SqlFactory, _Company._ID.Value).OrderBy(i => i._Name));
             _Subscriptions = new ObservableCollection<VSubscriptions_Ex>(VSubscriptions_Ex.FindByCompanyUnusedAndActive(_SqlFactory, _Company._ID.Value, DateTime.Today).OrderByDescending(i => i._Finish));
             _ActiveTasks = new ObservableCollection<BundleOperationsLog_Ex>(BundleOperationsLog_Ex.FindActiveByUser(_SqlFactory, _User._ID.Value, BririLor.Helpers.PmHelper.TaskState.Checked.ToString()).OrderByDescending(i => i._Timestamp));
+            // The contents' and campaigns' filter lists are read from the devices and stores.
+            SendPropertyChanged("_ContentMapDevices");
+            SendPropertyChanged("_ContentMapStores");
+            SendPropertyChanged("_ContentMapCampaignStores");
         }
 
         /// <summary>

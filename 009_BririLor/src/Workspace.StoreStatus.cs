@@ -806,14 +806,21 @@ namespace BririLor
         public string _DeviceDetailsPopupSpotNo { get { return _p_DeviceDetailsPopupSpotNo; } set { _p_DeviceDetailsPopupSpotNo = value; SendPropertyChanged("_DeviceDetailsPopupSpotNo"); } }
 
         /// <summary>
+        /// The store details popup (the store in _SelectedStoreForDetails) and the store comment popup.
+        /// </summary>
+        public bool _ShowStoreDetailsPopup { get { return _p_ShowStoreDetailsPopup; } set { _p_ShowStoreDetailsPopup = value; SendPropertyChanged("_ShowStoreDetailsPopup"); } }
+        public bool _ShowStoreCommentPopup { get { return _p_ShowStoreCommentPopup; } set { _p_ShowStoreCommentPopup = value; SendPropertyChanged("_ShowStoreCommentPopup"); } }
+        public Branch_Ex _SelectedStoreForComment { get { return _p_SelectedStoreForComment; } set { _p_SelectedStoreForComment = value; SendPropertyChanged("_SelectedStoreForComment"); } }
+
+        /// <summary>
         /// Opens the details popup of the store; any other popup closes.
         /// </summary>
         public void showStoreDetailsPopup(Branch_Ex store)
         {
             _ShowDeviceDetailsPopup = false;
-            _p_ShowStoreCommentPopup = false;
-            _p_SelectedStoreForDetails = store;
-            _p_ShowStoreDetailsPopup = true;
+            _ShowStoreCommentPopup = false;
+            _SelectedStoreForDetails = store;
+            _ShowStoreDetailsPopup = true;
         }
 
         /// <summary>
@@ -822,9 +829,9 @@ namespace BririLor
         public void showStoreCommentPopup(Branch_Ex store)
         {
             _ShowDeviceDetailsPopup = false;
-            _p_ShowStoreDetailsPopup = false;
-            _p_SelectedStoreForComment = store;
-            _p_ShowStoreCommentPopup = true;
+            _ShowStoreDetailsPopup = false;
+            _SelectedStoreForComment = store;
+            _ShowStoreCommentPopup = true;
         }
 
         /// <summary>
@@ -833,8 +840,8 @@ namespace BririLor
         /// </summary>
         public void showDeviceDetailsPopup(Device_Ex device, Branch_Ex store, Position_Ex position = null)
         {
-            _p_ShowStoreDetailsPopup = false;
-            _p_ShowStoreCommentPopup = false;
+            _ShowStoreDetailsPopup = false;
+            _ShowStoreCommentPopup = false;
             _SelectedStoreForDetails = store;
             _SelectedDeviceForDetails = device;
             _DeviceDetailsPopupSpotName = position != null ? position._SpotName : null;

@@ -180,6 +180,18 @@ namespace Enterprise.Tests.BriveTec
             space.LoadStatusChartsDetails(new StoreStatusChartsResponse { _Closed = 1, _Show = 3, _ModeCount = 4 }, "Mode");
             Assert.Equal(new[] { "Online 66%:2", "Offline 33%:1" }, Slices(space._StatusDataList));
             Assert.Equal(new[] { "Not running 25%:1", "Main menu 0%:0", "Show 75%:3", "Protection 0%:0", "Sleep 0%:0", "Alarm 0%:0" }, Slices(space._StatusModeDataList));
+            // A refresh with the same counts leaves the chart as it is.
+            ObservableCollection<StatusData> mode = space._StatusModeDataList;
+            space.LoadStatusChartsDetails(new StoreStatusChartsResponse { _Closed = 1, _Show = 3, _ModeCount = 4 }, "Mode");
+            Assert.Same(mode, space._StatusModeDataList);
+
+            // A double click on a row's store opens MainWindow's store popup (ListStoreTextBlock_MouseLeftButtonDown).
+            List<string> raised = new List<string>();
+            space.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            space.showStoreDetailsPopup(space._Branches.FirstOrDefault(i => i._ID == positions[0]._BranchID));
+            Assert.True(space._ShowStoreDetailsPopup);
+            Assert.Contains("_ShowStoreDetailsPopup", raised);
+            Assert.Same(north, space._SelectedStoreForDetails);
         }
 
         [Fact]
@@ -213,7 +225,13 @@ namespace Enterprise.Tests.BriveTec
             space.LoadDeviceStateReasonsAsync();
             Wait.Until(() => space.deviceStateReasonsResolved);
             space._SelectedDeviceStateReason = space._DeviceStateReasons.First();
-            Assert.Equal(255, space.getDeviceSteLogsRequest().reason);
+            // The days then chosen are asked for whole, for the chosen store.
+            space._DslFromDate = new DateTime(2024, 3, 5, 14, 30, 0);
+            space._DslToDate = new DateTime(2024, 3, 6);
+            space._DslSelectedStore = new Branch_Ex { _ID = Guid.NewGuid() };
+            Workspace.GetDeviceSteLogsRequest request = space.getDeviceSteLogsRequest();
+            Assert.Equal(255, request.reason);
+            Assert.Equal(new[] { "03/05/2024 00:00:00", "03/06/2024 23:59:59", space._DslSelectedStore._ID.ToString() }, new[] { request.fromDate, request.toDate, request.storeId });
             // A log's extras offer the reasons after the first one.
             Assert.Equal(new[] { "No reason", "Screen broken" }, space._DeviceStateReasons.Skip(1).Select(r => r._Description));
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using BririLor;
+using HairSalonLib;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
@@ -20,7 +21,7 @@ namespace Enterprise.Tests.BriveTec
             f.Tables["License"] = TestDb.Table("ID,UserID,StartTime,FinishTime,SubscriptionID",
                 new object[] { Guid.NewGuid(), User, DateTime.Now.AddYears(-1), licenceFinish, null });
             f.Tables["StorageKey"] = TestDb.Table("ID,AzureStorageKey,PmAppsStorageKey",
-                new object[] { Guid.NewGuid(), "UseDevelopmentStorage=true", "UseDevelopmentStorage=true" });
+                new object[] { Guid.NewGuid(), LocalBlobStorage.ConnectionString, LocalBlobStorage.ConnectionString });
             f.Tables["Company"] = TestDb.Table("ID,Title,CountryID,Vat,City,Address,State,PostalCode,Color",
                 new object[] { Company, "Shops Ltd", Country, null, null, null, null, null, null });
             f.Tables["Country"] = TestDb.Table("ID,Name,Code,CompanyID,Branches,LastChangeTimestamp",
@@ -67,6 +68,41 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal("You have no valid licence.", space._LoginMessage);
             Assert.False(space._LogedIn);
             Assert.Null(space._User);
+        }
+
+        [Fact]
+        public void The_next_login_reads_the_spots_detail_columns_and_salon_of_its_own_company_and_a_failed_one_stays_logged_out()
+        {
+            Guid other = Guid.NewGuid();
+            TestDb f = Tables(DateTime.Now.AddDays(30));
+            // Bert, of another company whose country is not listed, has none either at first: his login fails in the lists.
+            f.Tables["PmUser"].Rows.Add(Guid.NewGuid(), "bert@other.example", "pa55", null, other, null, null, null, null, null, null, null, null, null, null);
+            f.Tables["License"].Rows.Add(Guid.NewGuid(), f.Tables["PmUser"].Rows[1]["ID"], DateTime.Now.AddYears(-1), DateTime.Now.AddDays(30), null);
+            f.Tables["Company"].Rows.Add(other, "Other Ltd", Guid.NewGuid(), null, null, null, null, null, null);
+            f.Tables["Spot"] = TestDb.Table("ID,Name,CategoryID,CompanyID", new object[] { Guid.NewGuid(), "Door", null, Company }, new object[] { Guid.NewGuid(), "Desk", null, other });
+            f.Tables["CompanyBranchDeviceColumn"] = TestDb.Table("ID,CompanyID,Detail,DetailName,DetailDataType",
+                new object[] { Guid.NewGuid(), Company, "_Detail1", "Colour", "string" }, new object[] { Guid.NewGuid(), other, "_Detail1", "Size", "string" });
+            f.Tables["HsHairSalon"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID", new object[] { Guid.NewGuid(), Company, "Anna's", null, null }, new object[] { Guid.NewGuid(), other, "Bert's", null, null });
+            Workspace space = new Workspace { _SqlFactory = f, _Name = "anna@shop.example", _Passsword = "s3cret" };
+            Assert.True(space.Login(), space._LoginMessage);
+            Assert.Equal("Door", space._Spots.Single()._Name);
+            Assert.Equal("Colour", space._BdDetailsColumns.Single()._DetailName);
+            space._StoreStatusResolved = space._StoreServerStatusResolved = true;
+            Wait.Until(() => space._CampaignsResolved && space._AllContents != null);
+
+            // The other user's logins (after Logout, which is WPF here and does not run).
+            space._Name = "bert@other.example";
+            space._Passsword = "pa55";
+            Assert.False(space.Login());
+            Assert.Equal(new object[] { null, null, "Login", "Central App", null }, new object[] { space._User, space._Company, space._LoginBtnGroupHeader, space._WindowTitle, space._LicenseDetails });
+
+            f.Tables["PmUser"].Rows[1]["CountryID"] = Country;
+            Assert.True(space.Login(), space._LoginMessage);
+            Assert.False(space._StoreStatusResolved || space._StoreServerStatusResolved);
+            Assert.Equal("Desk", space._Spots.Single()._Name);
+            Assert.Equal("Size", space._BdDetailsColumns.Single()._DetailName);
+            // The salon the Apps tab's HairSalon host then starts (HairSalonHostControl.startApp).
+            Assert.Equal("Bert's", HsHairSalon_Ex.FindByCompany(f, space._Company._ID.Value)._Name);
         }
     }
 }
