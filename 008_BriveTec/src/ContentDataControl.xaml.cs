@@ -73,8 +73,22 @@ namespace BriveTec
         }
 
         /// <summary>
-        /// Library files dropped on a media list join it as new media, saved with Save; files whose blob is
-        /// gone and files the list holds already are left out.
+        /// The file extensions each media list takes.
+        /// </summary>
+        private static string[] Extensions(string type)
+        {
+            switch (type)
+            {
+                case "Video": return new[] { ".MP4" };
+                case "Html": return new[] { ".ZIP", ".HTML", ".HTM" };
+                case "Sound": return new[] { ".MP3" };
+                default: return new[] { ".PNG", ".JPG", ".JPEG" };
+            }
+        }
+
+        /// <summary>
+        /// Library files dropped on a media list join it as new media, saved with Save; files of another
+        /// kind, files whose blob is gone and files the list holds already are left out.
         /// </summary>
         private async void MediaList_Drop(object sender, DragEventArgs e)
         {
@@ -84,6 +98,9 @@ namespace BriveTec
                 return;
             files = files.FindAll(i => i != null && i._IsFile);
             string type = (string)((FrameworkElement)sender).Tag;
+            string[] extensions = Extensions(type);
+            if (files.RemoveAll(i => !extensions.Contains(System.IO.Path.GetExtension(i._Name).ToUpper())) > 0)
+                MessageBox.Show("You can add only " + string.Join(", ", extensions).ToLower() + " files here.", "Add media", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             List<List<LibraryMedia_Ex>> found = await Task.Factory.StartNew(() => campaign.CheckFilesExist(files));
             if (found[0].Count > 0)
                 MessageBox.Show("Below files missing data from Library. Please upload again.\n\n" + string.Join("\n", found[0].Select(i => i._Name)), "Warning", MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -122,6 +139,10 @@ namespace BriveTec
                 return;
             }
             List<CntMedia_Ex> items = ((ListBox)FindName(type + "List")).SelectedItems.Cast<CntMedia_Ex>().ToList();
+            // Media never saved are only taken off the list; the stored ones are removed from the content.
+            foreach (CntMedia_Ex item in items.FindAll(i => i._IsNew))
+                Media(campaign, type).Remove(item);
+            items.RemoveAll(i => i._IsNew);
             if (items.Count == 0)
                 return;
             CloudBlobContainer container = Space._Container;
@@ -215,6 +236,43 @@ namespace BriveTec
         private void SaveScheduleBtn_Click(object sender, RoutedEventArgs e)
         {
             SaveAsync(Campaign, "Save schedule", c => c.SaveSchedule(), (c, b) => c._SavingSchedule = b);
+        }
+
+        /// <summary>
+        /// A store ticked or unticked under the selected device is saved at once; a failed save puts the
+        /// tick back.
+        /// </summary>
+        private void WhereBranchCheck_Click(object sender, RoutedEventArgs e)
+        {
+            CheckBox check = (CheckBox)sender;
+            Branch_Ex branch = (Branch_Ex)check.DataContext;
+            Device_Ex device = Campaign._SelectedDevice;
+            bool ticked = check.IsChecked == true;
+            SaveAsync(Campaign, "Save where", c =>
+            {
+                if (c.SelectUnselectWhere(branch, device, ticked))
+                    return true;
+                branch._IsAttached = !ticked;
+                return false;
+            }, (c, b) => c._SavingWhere = b);
+        }
+
+        /// <summary>
+        /// Reloads the content's devices, stores and places as saved, and selects the device selected
+        /// before again.
+        /// </summary>
+        private void RevertWhereBtn_Click(object sender, RoutedEventArgs e)
+        {
+            SaveAsync(Campaign, "Revert", c =>
+            {
+                if (!c.CancelWhereChanges())
+                    return false;
+                if (c._OldSelectedDevice != null)
+                    c._SelectedDevice = c._AllDevices.FirstOrDefault(i => i._ID == c._OldSelectedDevice._ID);
+                c._OldSelectedDevice = null;
+                c.SendPropertyChanged("_Devices");
+                return true;
+            }, (c, b) => c._RevertingWhere = b);
         }
 
         private void SaveOverlayBtn_Click(object sender, RoutedEventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -330,6 +331,128 @@ namespace BriveTec
                 downloadWindow.DataContext = new Downloader(files, dlg.SelectedPath);
                 downloadWindow.ShowDialog();
             }
+        }
+
+        /// <summary>
+        /// Makes a folder, named in the dialog, in the right-clicked folder.
+        /// </summary>
+        private void TreeCntxNewFolder_Click(object sender, RoutedEventArgs e)
+        {
+            HtmlStartPageDialog dialog = new HtmlStartPageDialog { Owner = Window.GetWindow(this), type = "newfolder" };
+            if (_RightClickTreeViewItem == null || dialog.ShowDialog() != true)
+                return;
+            Space._NewFolderName = dialog.htmlStartPageTxt.Text;
+            LibraryMedia_Ex folder = Space.CreateFolder(_RightClickTreeViewItem);
+            if (folder != null)
+                _RightClickTreeViewItem._Folders.Add(folder);
+            else
+                MessageBox.Show("Creating the folder failed. Please try again.", "New folder", MessageBoxButton.OK, MessageBoxImage.Error);
+        }
+
+        /// <summary>
+        /// Uploads the files the user picks into the right-clicked folder; a file of the same name there
+        /// is replaced only when the user agrees.
+        /// </summary>
+        private async void TreeCntxUpload_Click(object sender, RoutedEventArgs e)
+        {
+            LibraryMedia_Ex folder = _RightClickTreeViewItem;
+            Workspace space = Space;
+            var dlg = new System.Windows.Forms.OpenFileDialog { Multiselect = true };
+            if (folder == null || dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                return;
+            List<LibraryMedia_Ex> files = dlg.FileNames.Select(f => new LibraryMedia_Ex { _Parent = folder, _Name = System.IO.Path.GetFileName(f), _IsFile = true, _Path = folder._Path + System.IO.Path.GetFileName(f), _LocalPath = f }).ToList();
+            List<LibraryMedia_Ex> replace = files.FindAll(f => folder._Files.Any(i => i._Name == f._Name));
+            files = files.Except(replace).ToList();
+            if (replace.Count > 0 && MessageBox.Show("Below files are in the folder already. Replace them?\n\n" + string.Join("\n", replace.Select(i => i._Name)), "Upload files", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+                replace.Clear();
+            List<List<LibraryMedia_Ex>> result = await Task.Factory.StartNew(() =>
+            {
+                files.Concat(replace).ToList().ForEach(f => f._Hash = space.GetHash(f._LocalPath));
+                return space.UploadFiles(folder, files, replace);
+            });
+            space.ReloadFolderAsync(folder);
+            ShowFailures("Upload files", result[0], result[1]);
+        }
+
+        /// <summary>
+        /// Deletes the right-clicked folder with all it holds; what could not be deleted stays.
+        /// </summary>
+        private async void TreeCntxDelete_Click(object sender, RoutedEventArgs e)
+        {
+            LibraryMedia_Ex folder = _RightClickTreeViewItem;
+            Workspace space = Space;
+            if (folder == null || folder._Parent == null || MessageBox.Show("Delete folder " + folder._Name + " and all it holds?", "Delete", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+                return;
+            List<List<LibraryMedia_Ex>> result = await Task.Factory.StartNew(() => space.DeleteFolder(folder));
+            if (folder._Deleted)
+                folder._Parent._Folders.Remove(folder);
+            space.ReloadFolderAsync(folder);
+            ShowFailures("Delete", result[0], result[1].Concat(result[2]));
+        }
+
+        private async void FilesCntxDelete_Click(object sender, RoutedEventArgs e)
+        {
+            List<LibraryMedia_Ex> files = FilesList.SelectedItems.Cast<LibraryMedia_Ex>().ToList();
+            Workspace space = Space;
+            if (files.Count == 0 || MessageBox.Show("Delete the selected files?", "Delete", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+                return;
+            List<List<LibraryMedia_Ex>> result = await Task.Factory.StartNew(() => space.DeleteFiles(files));
+            foreach (LibraryMedia_Ex file in result[0])
+                file._Parent._Files.Remove(file);
+            ShowFailures("Delete", result[1], result[2]);
+        }
+
+        /// <summary>
+        /// Files or a folder dragged from the library onto a tree folder are moved there, or copied when
+        /// Ctrl is held; files of the same name there are replaced only when the user agrees.
+        /// </summary>
+        private async void library_Drop(object sender, DragEventArgs e)
+        {
+            LibraryMedia_Ex target = ((FrameworkElement)e.OriginalSource).DataContext as LibraryMedia_Ex;
+            List<LibraryMedia_Ex> items = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
+            if (target == null || items == null || (items = items.FindAll(i => i != null && i._Parent != target)).Count == 0)
+                return;
+            // A folder is not dropped into itself or a folder below it.
+            for (LibraryMedia_Ex p = target; p != null; p = p._Parent)
+                if (items.Contains(p)) return;
+            Workspace space = Space;
+            bool copy = (e.KeyStates & DragDropKeyStates.ControlKey) != 0;
+            LibraryMedia_Ex source = items[0]._Parent;
+            if (!items[0]._IsFile)
+            {
+                LibraryMedia_Ex folder = items[0];
+                // The copy is listed by the reload below, not added to the tree from the worker thread.
+                target._MovingRootFolder = target._CopyingRootFolder = true;
+                bool done = await Task.Factory.StartNew(() => copy ? space.CopyFolderToFolder(folder, target) != null : space.MoveFolderToFolder(folder, target) != null && space.DeleteMovedFolders(folder));
+                target._MovingRootFolder = target._CopyingRootFolder = false;
+                if (folder._Moved)
+                    source._Folders.Remove(folder);
+                if (!done)
+                    MessageBox.Show((copy ? "Copying" : "Moving") + " folder " + folder._Name + " failed. Please try again.", copy ? "Copy" : "Move", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            else
+            {
+                List<LibraryMedia_Ex> exist = items.FindAll(i => target._Files.Any(f => f._Name == i._Name));
+                List<LibraryMedia_Ex> fresh = items.Except(exist).ToList();
+                bool replace = exist.Count > 0 && MessageBox.Show("Below files are in " + target._Name + " already. Replace them?\n\n" + string.Join("\n", exist.Select(i => i._Name)), copy ? "Copy" : "Move", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes;
+                List<List<LibraryMedia_Ex>> result = await Task.Factory.StartNew(() => copy ? space.CopyItems(exist, fresh, target, replace) : space.MoveItems(exist, fresh, target, replace));
+                if (!copy)
+                    foreach (LibraryMedia_Ex file in result[0])
+                        source._Files.Remove(file);
+                ShowFailures(copy ? "Copy" : "Move", result[1], result[2]);
+            }
+            space.ReloadFolderAsync(target);
+        }
+
+        /// <summary>
+        /// Names the files a library command could not handle: those that failed and those contents use.
+        /// </summary>
+        private static void ShowFailures(string title, IEnumerable<LibraryMedia_Ex> failed, IEnumerable<LibraryMedia_Ex> used)
+        {
+            string text = (failed.Any() ? "Below files failed. Please try again.\n\n" + string.Join("\n", failed.Select(i => i._Name)) + "\n\n" : "")
+                + (used.Any() ? "Below files are used in contents and were left as they are.\n\n" + string.Join("\n", used.Select(i => i._Name)) : "");
+            if (text != "")
+                MessageBox.Show(text.Trim(), title, MessageBoxButton.OK, MessageBoxImage.Warning);
         }
 
         bool rootExpanded = false;

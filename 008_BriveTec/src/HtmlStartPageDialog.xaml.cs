@@ -28,12 +28,15 @@ namespace BriveTec
             // layout without the example line.
             if (type == "html")
             {
+                description.Text = "Type the start page of this html item, the page it opens first.";
+                htmlexampleTxt.Text = "For example: index.html or index.html#offers";
                 htmlexampleTxt.Visibility = System.Windows.Visibility.Visible;
                 // The extra 20 pixels leave room for the example line.
                 Height = 170;
             }
             else
             {
+                description.Text = "Type a name for the new folder.";
                 htmlexampleTxt.Visibility = System.Windows.Visibility.Collapsed;
                 Height = 150;
             }

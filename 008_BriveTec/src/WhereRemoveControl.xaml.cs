@@ -165,8 +165,8 @@ namespace BriveTec
                 ClearSelections(2);
 
                 // The Device branch is tested first, so it wins if several mode flags are true at
-                // once. By-store has no radio button in this view and stays true from
-                // ClearSelections(1) unless a bound radio button changes it.
+                // once. By-store stays true from ClearSelections(1) unless another radio button is
+                // chosen.
                 if (Space._WhereRemoveByDevice || Space._WhereRemoveByStore || Space._WhereRemoveBySpot)
                 {
                     if (Space._WhereRemoveByDevice)

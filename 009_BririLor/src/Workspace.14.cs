@@ -140,7 +140,10 @@ namespace BririLor
             // results are applied after the await, which resumes on the captured UI context.
             Task<List<List<LibraryMedia_Ex>>> t = Task<List<List<LibraryMedia_Ex>>>.Factory.StartNew(() =>
             {
-                return LoadFolder(folder);
+                List<List<LibraryMedia_Ex>> listed = LoadFolder(folder);
+                // The folders below are listed whole, as at login, so they keep their files.
+                listed[1].ForEach(LoadFolderTree);
+                return listed;
             });
 
             //To make sure that it is known that the folder is being loaded
@@ -149,11 +152,8 @@ namespace BririLor
             {
                 List<List<LibraryMedia_Ex>> result = await t;
 
-                // The results go to the current _LibrarySelectedItem, not to the folder that was
-                // passed in. If the selection changes while loading is in progress, another folder
-                // receives these lists.
-                _LibrarySelectedItem._Files = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[0]);
-                _LibrarySelectedItem._Folders = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[1]);
+                folder._Files = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[0]);
+                folder._Folders = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[1]);
             }
             finally
             {

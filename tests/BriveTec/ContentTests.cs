@@ -173,7 +173,7 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void A_campaign_taken_off_the_main_positions_of_spots_is_logged_spots_first_and_sent_with_its_positions_type()
+        public void A_campaign_taken_off_spots_is_logged_spots_first_and_sent_with_its_positions_type()
         {
             Campaign_Ex winter = new Campaign_Ex { _ID = Guid.NewGuid(), _Name = "Winter", _IsContent = false };
             Spot_Ex door = new Spot_Ex { _ID = Guid.NewGuid(), _Name = "Door", _WhereRemoveSelected = true };
@@ -182,8 +182,12 @@ namespace Enterprise.Tests.BriveTec
             space._Branches = new ObservableCollection<Branch_Ex> { north };
             space._Spots = new ObservableCollection<Spot_Ex> { door };
             space._AllCampaigns = new ObservableCollection<Campaign_Ex> { winter };
+            // Step 2 as the screen leaves it (ClearSelections(1): by store, all positions), then its spot
+            // radio, which unchecks the store radio of its group.
+            space._WhereRemoveByStore = true;
+            space._WhereRemoveSpotAllPositions = true;
             space._WhereRemoveBySpot = true;
-            space._WhereRemoveSpotMainPositions = true;
+            space._WhereRemoveByStore = false;
             space._WhereRemoveSpots = new ObservableCollection<Spot_Ex> { door, new Spot_Ex { _ID = Guid.NewGuid(), _Name = "Desk" } };
             space._WhereRemoveStores = new ObservableCollection<Branch_Ex> { north };
             space._WhereRemoveSelectedCampaign = winter;
@@ -192,16 +196,16 @@ namespace Enterprise.Tests.BriveTec
 
             Assert.Equal("Where Remove", log._Type);
             BoLog steps = Log(log);
-            Assert.Equal(new[] { "Selected Campaign", "Selected Spot(s) Main Positions", "Selected Store(s)" }, steps._BoSteps.Select(s => s._Name));
+            Assert.Equal(new[] { "Selected Campaign", "Selected Spot(s) All Positions", "Selected Store(s)" }, steps._BoSteps.Select(s => s._Name));
             Assert.Equal(new[] { 1, 2, 3 }, steps._BoSteps.Select(s => s._No));
             Assert.Equal(new[] { "Winter", "Door", "North" }, steps._BoSteps.Select(s => s._BoObjects.Single()._Name));
             string sent = LocalServices.WaitFor("RemoveWhere").Body;
-            Assert.Contains("<positionsType>1</positionsType>", sent);
+            Assert.Contains("<positionsType>0</positionsType>", sent);
             Assert.Contains("<campaignID>" + winter._ID + "</campaignID>", sent);
         }
 
         [Fact]
-        public void A_listed_content_is_synced_and_a_library_file_dropped_on_its_labels_is_saved_counted_and_removed()
+        public void A_listed_content_is_synced_and_a_library_file_dropped_on_its_labels_is_saved_counted_and_removed_an_unsaved_one_uncounted()
         {
             Guid summerID = Guid.NewGuid();
             TestDb f = new TestDb();
@@ -212,6 +216,9 @@ namespace Enterprise.Tests.BriveTec
             CloudBlockBlob blob = space._Container.GetBlockBlobReference("Labels/sale.png");
             blob.Metadata["USED"] = "0";
             blob.UploadText("png");
+            CloudBlockBlob other = space._Container.GetBlockBlobReference("Labels/promo.png");
+            other.Metadata["USED"] = "1";
+            other.UploadText("png");
 
             space.LoadAsyncContents();
             Wait.Until(() => space._AllContents != null);
@@ -236,10 +243,72 @@ namespace Enterprise.Tests.BriveTec
             blob.FetchAttributes();
             Assert.Equal("1", blob.Metadata["USED"]);
 
-            Assert.Empty(summer.RemoveSelectedLabels(new List<CntMedia_Ex> { label }, space._Container));
+            // Removed with a file another content uses, dropped but not saved: the Remove button takes that
+            // one off the list and passes the stored one on.
+            CntMedia_Ex unsaved = new CntMedia_Ex { _ID = Guid.NewGuid(), _ContentID = summer._ID, _Path = space._Container.Name + "/Labels/promo.png", _Type = "Label", _IsNew = true, SqlFactory = summer.SqlFactory };
+            summer._LabelImages.Add(unsaved);
+            List<CntMedia_Ex> selected = new List<CntMedia_Ex> { label, unsaved };
+            foreach (CntMedia_Ex item in selected.FindAll(i => i._IsNew))
+                summer._LabelImages.Remove(item);
+            selected.RemoveAll(i => i._IsNew);
+            Assert.Empty(summer.RemoveSelectedLabels(selected, space._Container));
             Assert.Equal(label._ID, f.Sent("Delete", "CntMedia").Single()["@ID"]);
             blob.FetchAttributes();
+            other.FetchAttributes();
             Assert.Equal("0", blob.Metadata["USED"]);
+            Assert.Equal("1", other.Metadata["USED"]);
+        }
+
+        [Fact]
+        public void A_store_ticked_under_a_device_on_the_where_tab_is_saved_through_the_services_and_marks_the_device()
+        {
+            Guid summerID = Guid.NewGuid(), tab1 = Guid.NewGuid(), north = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["Campaign"] = TestDb.Table(CampaignColumns, Campaign(summerID, "Summer", true));
+            f.Tables["Country"] = TestDb.Table("ID,Name,CompanyID", new object[] { CountryID, "Netherlands", CompanyID });
+            f.Tables["Company"] = TestDb.Table("ID,Title,CountryID", new object[] { CompanyID, "Shops Ltd", CountryID });
+            f.Tables["Device"] = TestDb.Table("ID,Name,Active,CompanyID,Code",
+                new object[] { tab1, "Tab 1", true, CompanyID, "T1" }, new object[] { Guid.NewGuid(), "Tab 2", true, CompanyID, "T2" });
+            f.Tables["Branch"] = TestDb.Table("ID,Name,CountryID,CompanyID", new object[] { north, "North", CountryID, CompanyID });
+            f.Tables["DeviceCampaign"] = TestDb.Table("ID,BranchID,DeviceID,CampaignID");
+            Workspace space = Space(f);
+            space.LoadAsyncContents();
+            Wait.Until(() => space._AllContents != null);
+            Campaign_Ex summer = space._Contents.Single();
+
+            // The tab as a selection loads it: a device found by its code, its stores, one ticked.
+            summer.LoadWhereDataAsync();
+            Wait.Until(() => !summer._LoadingWhereData);
+            summer._DevicesSearchText = " t1";
+            summer._SelectedDevice = summer._Devices.Single();
+            Branch_Ex store = summer._SelectedDevice._MyBranches.Single();
+            Assert.False(store._IsAttached || summer._SelectedDevice._IsAttached);
+            store._IsAttached = true;
+            LocalServices.Answer("SaveWhere", "true");
+            // The row the services store.
+            f.Tables["DeviceCampaign"].Rows.Add(Guid.NewGuid(), north, tab1, summerID);
+            Assert.True(summer.SelectUnselectWhere(store, summer._SelectedDevice, true));
+
+            string sent = LocalServices.Calls("SaveWhere").Single().Body;
+            foreach (Guid id in new[] { summerID, north, tab1 })
+                Assert.Contains(id.ToString(), sent);
+            Assert.Contains("<selected>true</selected>", sent);
+            Assert.True(summer._SelectedDevice._IsAttached);
+            // Revert reads it all again as saved.
+            Assert.True(summer.CancelWhereChanges());
+            Assert.True(summer._AllDevices.Single(d => d._ID == tab1)._IsAttached);
+        }
+
+        [Fact]
+        public void A_login_refreshes_the_contents_and_campaigns_filter_lists_of_devices_and_stores()
+        {
+            Workspace space = new Workspace { _SqlFactory = WorkspaceLoginTests.Tables(DateTime.Now.AddDays(30)), _Name = "anna@shop.example", _Passsword = "s3cret" };
+            List<string> raised = new List<string>();
+            space.PropertyChanged += (sender, e) => { lock (raised) raised.Add(e.PropertyName); };
+
+            Assert.True(space.Login(), space._LoginMessage);
+            lock (raised)
+                Assert.Subset(new HashSet<string>(raised), new HashSet<string> { "_ContentMapDevices", "_ContentMapStores", "_ContentMapCampaignStores" });
         }
 
         [Fact]

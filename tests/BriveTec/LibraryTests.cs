@@ -52,5 +52,68 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal("start.html#top", space.UpdateHtmlStartPage(page, "start.html#top"));
             Assert.Equal("start.html#top", space.LoadFolder(space._LibrarySelectedItem)[0].Single()._HtmlPage);
         }
+
+        /// <summary>
+        /// ContentDataLibrary's menus and drops, in the order they call the Workspace: New folder, Upload files
+        /// (a file then replaced), a file moved and one copied (Ctrl) onto a folder, a folder moved, Delete.
+        /// </summary>
+        [Fact]
+        public void Folders_are_made_files_uploaded_moved_copied_and_deleted_as_the_library_menus_and_drops_call_them()
+        {
+            // A company of its own, so that its library holds only what this test puts in it.
+            TestDb db = Tables();
+            db.Tables["PmUser"].Rows[0]["CompanyID"] = db.Tables["Country"].Rows[0]["CompanyID"] = db.Tables["Company"].Rows[0]["ID"] = Guid.NewGuid();
+            Workspace space = new Workspace { _SqlFactory = db, _Name = "anna@shop.example", _Passsword = "s3cret" };
+            Assert.True(space.Login(), space._LoginMessage);
+            LibraryMedia_Ex root = space._LibraryRootItem;
+            Wait.Until(() => !root._Working);
+            space._Container.CreateIfNotExists();
+            Func<LibraryMedia_Ex, string[]> stored = f => space.LoadFolder(f)[0].Select(i => i._Name).OrderBy(n => n).ToArray();
+            Action<LibraryMedia_Ex> reload = f => { space.ReloadFolderAsync(f); Wait.Until(() => !f._Working); };
+
+            space._NewFolderName = "Summer";
+            LibraryMedia_Ex summer = space.CreateFolder(root);
+            space._NewFolderName = "Archive";
+            LibraryMedia_Ex archive = space.CreateFolder(root);
+            Assert.Equal(new[] { "Archive", "Summer" }, space.LoadFolder(root)[1].Select(i => i._Name).OrderBy(n => n));
+
+            // Upload files on Summer (right-clicked, so selected), the files as the menu makes them; then a.png
+            // again, which the user agrees to replace.
+            space._LibrarySelectedItem = summer;
+            string dir = Directory.CreateDirectory(TestFiles.New("/")).FullName;
+            Func<string, string, LibraryMedia_Ex> pick = (name, text) =>
+            {
+                File.WriteAllText(Path.Combine(dir, name), text);
+                return new LibraryMedia_Ex { _Parent = summer, _Name = name, _IsFile = true, _Path = summer._Path + name, _LocalPath = Path.Combine(dir, name), _Hash = space.GetHash(Path.Combine(dir, name)) };
+            };
+            Assert.Empty(space.UploadFiles(summer, new List<LibraryMedia_Ex> { pick("a.png", "a"), pick("b.png", "b") }, new List<LibraryMedia_Ex>())[0]);
+            reload(summer);
+            Assert.Empty(space.UploadFiles(summer, new List<LibraryMedia_Ex>(), new List<LibraryMedia_Ex> { pick("a.png", "a2") }).SelectMany(l => l));
+            Assert.Equal("a2", space._Container.GetBlockBlobReference("Summer/a.png").DownloadText());
+
+            // a.png dropped on Archive moves there (and leaves Summer's list), b.png dropped with Ctrl is copied.
+            LibraryMedia_Ex a = summer._Files.Single(i => i._Name == "a.png"), b = summer._Files.Single(i => i._Name == "b.png");
+            Assert.Equal(new[] { a }, space.MoveItems(new List<LibraryMedia_Ex>(), new List<LibraryMedia_Ex> { a }, archive, false)[0]);
+            summer._Files.Remove(a);
+            Assert.Single(space.CopyItems(new List<LibraryMedia_Ex>(), new List<LibraryMedia_Ex> { b }, archive, false)[0]);
+            Assert.Equal(new[] { "b.png" }, stored(summer));
+            Assert.Equal("a2", space._Container.GetBlockBlobReference("Archive/a.png").DownloadText());
+
+            // The Summer folder dragged onto Archive moves with its file; the drop reloads Archive, whole.
+            archive._MovingRootFolder = true;
+            Assert.True(space.MoveFolderToFolder(summer, archive) != null && space.DeleteMovedFolders(summer) && summer._Moved);
+            reload(archive);
+            Assert.Equal(new[] { "a.png", "b.png" }, archive._Files.Select(i => i._Name).OrderBy(n => n));
+            Assert.Equal("b.png", archive._Folders.Single()._Files.Single()._Name);
+
+            // Delete: a file in Archive (it leaves the list), then the Archive folder with all it holds.
+            LibraryMedia_Ex deleted = archive._Files.Single(i => i._Name == "a.png");
+            Assert.Equal(new[] { deleted }, space.DeleteFiles(new List<LibraryMedia_Ex> { deleted })[0]);
+            archive._Files.Remove(deleted);
+            Assert.Equal(new[] { "b.png" }, stored(archive));
+            Assert.Empty(space.DeleteFolder(archive).SelectMany(l => l));
+            Assert.True(archive._Deleted);
+            Assert.Empty(space.LoadFolder(root).SelectMany(l => l));
+        }
     }
 }
