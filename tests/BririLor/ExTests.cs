@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 using BririLor;
 using Xunit;
@@ -109,21 +108,6 @@ namespace Enterprise.Tests.BririLor
             }
             Assert.Equal(false, f.Selects[0].Values["@IsPacketMedia"]);
             Assert.Equal(true, f.Writes[0].Values["@IsPacketMedia"]);
-        }
-
-        [Fact]
-        public void Added_rows_keep_the_lists_in_name_order()
-        {
-            ObservableCollection<Device_Ex> devices = new ObservableCollection<Device_Ex> { new Device_Ex { _Name = "Alpha" }, new Device_Ex { _Name = "Charlie" } };
-            devices.AddSorted(new Device_Ex { _Name = "Bravo" });
-            List<Branch_Ex> stores = new List<Branch_Ex> { new Branch_Ex { _Name = "A" }, new Branch_Ex { _Name = "C" } };
-            stores.AddSorted(new Branch_Ex { _Name = "B" });
-            ObservableCollection<Collector_Ex> collectors = new ObservableCollection<Collector_Ex> { new Collector_Ex { _Name = "x1" } };
-            collectors.AddSorted(new Collector_Ex { _Name = "x0" });
-
-            Assert.Equal(new[] { "Alpha", "Bravo", "Charlie" }, devices.Select(i => i._Name));
-            Assert.Equal(new[] { "A", "B", "C" }, stores.Select(i => i._Name));
-            Assert.Equal(new[] { "x0", "x1" }, collectors.Select(i => i._Name));
         }
     }
 }

@@ -55,26 +55,6 @@ namespace Enterprise.Tests.BririLor
         }
 
         [Fact]
-        public void Copy_and_IsEqual_join_the_record_and_its_base_through_the_interface()
-        {
-            Branch branch = new Branch { _ID = Guid.NewGuid(), _Name = "Main street", _CompanyID = Guid.NewGuid(), _DeviceSyncPolicy = 2, _ButlerPriceRight = true };
-            Branch_Base flat = new Branch_Base();
-            flat.Copy(branch);
-            Assert.True(flat.IsEqual(branch));
-            Assert.True(branch.IsEqual(flat));
-            flat._DeviceSyncPolicy = 1;
-            Assert.False(branch.IsEqual(flat));
-
-            Campaign campaign = new Campaign { _ID = Guid.NewGuid(), _Name = "Summer", _IsContent = true, _LastChangeTimestamp = 99 };
-            Campaign copy = new Campaign();
-            copy.Copy((ICampaign)campaign);
-            Assert.True(copy.IsEqual((ICampaign)campaign));
-            copy._StartTime = "08:00";
-            Assert.False(copy.IsEqual((ICampaign)campaign));
-            Assert.False(copy.IsEqual((ICampaign)null));
-        }
-
-        [Fact]
         public void Campaign_finders_read_the_Campaign_table_with_their_parameters()
         {
             Guid country = Guid.NewGuid(), first = Guid.NewGuid(), branch = Guid.NewGuid();

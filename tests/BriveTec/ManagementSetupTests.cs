@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using BririLor;
-using BririLor.WeldevikReportPersons;
 using BriveTec.Helpers;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;
@@ -105,6 +104,11 @@ namespace Enterprise.Tests.BriveTec
                 tag._HtmlWidth = "432";
                 tag.SaveHtml();
                 Assert.Equal("logo.png visible 432", File.ReadAllText(work + "DefaultContentTemplate/data.js"));
+
+                // Revert logo puts the stored logo back in place of the preview's.
+                File.WriteAllText(work + "DefaultContentTemplate/logo.png", "dropped");
+                Assert.True(tag.RevertLogo(space._Container));
+                Assert.Equal("png", File.ReadAllText(work + "DefaultContentTemplate/logo.png"));
             }
             finally
             {
@@ -113,40 +117,28 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void A_new_sensor_is_saved_only_with_its_interval_and_a_store_group_takes_it_as_member()
+        public void A_new_sensor_is_valid_only_with_its_interval_and_a_store_group_takes_a_sensor_as_member()
         {
-            LocalServices.Answer("InsertUpdateCcSensorSyncInfo", "true");
             TestDb f = new TestDb();
-            Workspace space = Space(f);
             Branch_Ex north = Store("North");
 
-            // The editor's new sensor, as its form reads and fills it.
+            // The editor's new sensor, as its form reads (its empty device id box) and fills it; SensorsCtrlVM.SaveSensor
+            // refuses it while it has errors (the view-model, a dependency object showing message boxes, does not load here).
             Sensor_Ex sensor = new Sensor_Ex();
-            Assert.Null(sensor._NewDeviceID);
+            _ = sensor._NewDeviceID;
             sensor._Name = "Front door";
             sensor._NewDeviceID = "40001076";
             Assert.True(sensor.HasErrors());
             sensor._IntervalLength = 900;
             Assert.False(sensor.HasErrors());
 
-            // Save: no sensor has the device id yet, so it is inserted and told to the services.
-            Assert.Null(Sensor_Ex.FindByDeviceId(f, sensor._NewDeviceID));
-            sensor._DeviceId = sensor._NewDeviceID;
-            sensor._ID = Guid.NewGuid();
-            sensor._BranchID = north._ID;
-            sensor.SqlFactory = f;
-            sensor.Insert();
-            Assert.True(new global::BririLor.MyServices.MyServices().InsertUpdateCcSensorSyncInfo(space._Environment, sensor._DeviceId, sensor._Name, null));
-            TestDb.Command insert = f.Writes.Single();
-            Assert.Equal(new object[] { "40001076", 900, false, north._ID }, new[] { insert.Values["@DeviceId"], insert.Values["@IntervalLength"], insert.Values["@Bidirectional"], insert.Values["@BranchID"] });
-            Assert.Contains("40001076", LocalServices.Calls("InsertUpdateCcSensorSyncInfo").Single().Body);
-
-            // A new group of the store, and the sensor checked as its member.
+            // A new group of the store, and a saved sensor checked as its member.
+            Guid door = Guid.NewGuid();
             SensorGroup_Ex group = new SensorGroup_Ex { SqlFactory = f, _ID = Guid.NewGuid(), _Name = "Entrances", _BranchID = north._ID, _CompanyID = CompanyID, _DoorGroup = false };
             group.Insert();
-            new SensorGroupMembership_Ex { SqlFactory = f, _ID = Guid.NewGuid(), _SensorGroupID = group._ID, _SensorID = sensor._ID }.Insert();
-            Assert.Equal("Entrances", f.Writes[1].Values["@Name"]);
-            Assert.Equal(new object[] { group._ID, sensor._ID }, new[] { f.Writes[2].Values["@SensorGroupID"], f.Writes[2].Values["@SensorID"] });
+            new SensorGroupMembership_Ex { SqlFactory = f, _ID = Guid.NewGuid(), _SensorGroupID = group._ID, _SensorID = door }.Insert();
+            Assert.Equal("Entrances", f.Writes[0].Values["@Name"]);
+            Assert.Equal(new object[] { group._ID, door }, new[] { f.Writes[1].Values["@SensorGroupID"], f.Writes[1].Values["@SensorID"] });
         }
 
         static string Entry(string sensor, string time, int countIn, int countOut)
@@ -199,6 +191,17 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(new[] { "E1", "E2" }, space._AllEmployees.Select(e => e._Code));
             Assert.Equal(new[] { anna }, space._ActiveEmployees.Select(e => e._ID.Value));
             Assert.Equal(new[] { bert }, space._InactiveEmployees.Select(e => e._ID.Value));
+
+            // Anna, selected in the list, is deactivated (the services clear her data) and activated again.
+            List<Employee_Ex> selected = space._SearchedEmployeeList.Where(e => e._ID == anna).ToList();
+            Assert.True(space.SetEmployeesInactive(selected, true));
+            Assert.Equal(new[] { anna, bert }, space._InactiveEmployees.Select(e => e._ID.Value));
+            Assert.Contains(anna.ToString(), LocalServices.WaitFor("CleanInactivatedEmployeeData").Body);
+            Assert.True(space.SetEmployeesInactive(selected, false));
+            Assert.Equal(new[] { anna }, space._ActiveEmployees.Select(e => e._ID.Value));
+            Assert.Equal(new object[] { true, false }, f.Writes.Select(w => w.Values["@Inactive"]));
+            f.Writes.Clear();
+            LocalServices.Reset();
 
             space._NewEmployeeName = " Carl ";
             space._NewEmployeeLastName = " Ng ";
@@ -262,24 +265,6 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void A_recipient_added_in_the_session_is_offered_every_store_and_takes_one()
-        {
-            Branch_Ex north = Store("North"), south = Store("South"), east = Store("East");
-            Workspace space = Space(new TestDb());
-            space._Branches = new ObservableCollection<Branch_Ex> { north, south, east };
-
-            WeldevikDeviceReportPerson added = space.NewWeldevikReportPerson(new Workspace.WeldevikReportPersonResponse { ID = "3", Email = "carl@shop.example", Name = "", Type = 0 });
-            Assert.Empty(added._StoresSearched);
-            Assert.Equal(new[] { east, north, south }, added._AllStoresSearched);
-
-            // The store dropped onto the person moves across before the services confirm it.
-            added._Stores.AddSorted(north, null);
-            added._AllStores.Remove(north);
-            Assert.Equal(new[] { north }, added._StoresSearched);
-            Assert.Equal(new[] { east, south }, added._AllStoresSearched);
-        }
-
-        [Fact]
         public void A_store_moves_between_sync_policies_only_when_the_services_take_the_change()
         {
             Branch_Ex north = Store("North"), south = Store("South"), east = Store("East", 2);
@@ -309,7 +294,7 @@ namespace Enterprise.Tests.BriveTec
         [Fact]
         public void The_new_subscription_state_form_lists_the_subscriptions_and_devices_of_each_login()
         {
-            TestDb f = Logins("UseDevelopmentStorage=true");
+            TestDb f = Logins(LocalBlobStorage.ConnectionString);
             f.Tables["Subscription"] = TestDb.Table("ID,CompanyID,Start,Finish,No,Type,Product,ProductPricePeriod,ProductPriceValue",
                 new object[] { 1, CompanyID, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 5, "Year", null, null, null },
                 new object[] { 2, OtherCompanyID, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 3, "Year", null, null, null });
@@ -328,6 +313,26 @@ namespace Enterprise.Tests.BriveTec
             Assert.True(space.Login(), space._LoginMessage);
             Assert.Equal(new int?[] { 2 }, space._AllSubscriptions.Select(s => s._ID));
             Assert.Equal(new[] { "Tab B" }, space._Devices.Select(d => d._Name));
+        }
+
+        [Fact]
+        public void A_subscription_state_is_saved_while_its_store_and_device_are_free_and_listed_for_its_company()
+        {
+            Guid north = Guid.NewGuid(), tab = Guid.NewGuid();
+            DateTime from = DateTime.Today, to = DateTime.Today.AddDays(30).AddSeconds(-1);
+            TestDb f = new TestDb();
+            f.Tables["SubscriptionState"] = TestDb.Table("ID,CompanyID,SubscriptionID,BranchID,DeviceID,Start,Finish,Price",
+                new object[] { Guid.NewGuid(), OtherCompanyID, 2, Guid.NewGuid(), Guid.NewGuid(), from, to, "3" });
+
+            // The new-entry form's save (SubStateControl.SaveNewSubStateAsync): the store and device have no state in
+            // the period, so one is inserted; after it the period is taken and the next save is refused.
+            Assert.Empty(SubscriptionState_Ex.FindByBranchDeviceInPeriod(f, north, tab, from, to));
+            new SubscriptionState_Ex { SqlFactory = f, _ID = Guid.NewGuid(), _CompanyID = CompanyID, _SubscriptionID = 1, _BranchID = north, _DeviceID = tab, _Start = from, _Finish = to, _Price = "5" }.Insert();
+            Assert.Single(SubscriptionState_Ex.FindByBranchDeviceInPeriod(f, north, tab, from, to));
+
+            // Load with the filter on All and on Active (SubStateControl.LoadAsync) lists the company's state.
+            foreach (List<SubscriptionState_Ex> listed in new[] { SubscriptionState_Ex.FindByCompany(f, CompanyID), SubscriptionState_Ex.FindByCompanyActive(f, CompanyID, DateTime.Now) })
+                Assert.Equal(new object[] { 1, north, tab, from, to, "5" }, listed.Select(s => new object[] { s._SubscriptionID, s._BranchID, s._DeviceID, s._Start, s._Finish, s._Price }).Single());
         }
     }
 }

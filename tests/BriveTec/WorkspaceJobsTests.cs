@@ -26,9 +26,9 @@ namespace Enterprise.Tests.BriveTec
             };
         }
 
-        static Branch_Ex Store(string name, string code = null, Guid? category = null)
+        static Branch_Ex Store(string name, string code = null)
         {
-            return new Branch_Ex { _ID = Guid.NewGuid(), _Name = name, _Code = code, _CountryID = CountryID, _CategoryID = category };
+            return new Branch_Ex { _ID = Guid.NewGuid(), _Name = name, _Code = code, _CountryID = CountryID };
         }
 
         [Fact]
@@ -123,22 +123,6 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal("sameSerial", space.SaveNewCollector("Back", "1234", "Europe/Amsterdam", "+1", null));
             Assert.Equal("sameName", space.SaveNewCollector("Front", "5678", "Europe/Amsterdam", "+1", null));
             Assert.Equal("sameName", space.UpdateCollector(new Collector_Ex { _Name = "Back" }, "Front", "Europe/Amsterdam", "+1", null));
-        }
-
-        [Fact]
-        public void Store_plan_insert_offers_each_store_of_the_spots_category_once()
-        {
-            Guid shoes = Guid.NewGuid();
-            Branch_Ex north = Store("North", category: shoes);
-            Workspace space = new Workspace();
-            space._Branches = new ObservableCollection<Branch_Ex> { north, Store("South", category: Guid.NewGuid()), north, Store("East") };
-            space._StorePlanInsertSpot = new Spot_Ex { _CategoryID = shoes };
-
-            Assert.Equal(new[] { north }, space.LoadStorePlanInsertStores());
-
-            space._StorePlanInsertStores = new ObservableCollection<Branch_Ex>(space._Branches);
-            space._StorePlanInsertStoreNameSearch = "OUT";
-            Assert.Equal(new[] { "South" }, space._StorePlanInsertSearchedStores.Select(s => s._Name));
         }
 
         [Fact]

@@ -119,9 +119,8 @@ namespace Enterprise.Tests.PickUp
             Assert.Equal(new object[] { b._ID.Value, a._ID.Value }, f.Sent("update", "PmAppData").Select(w => w["@ID"]));
             Assert.False(a._HasChanged);
             // Devices show the pick-up under its ID or under its secondary ID: both hear of the change.
-            Wait.Until(() => LocalServices.Calls("UpdatePositionsLastSyncTimestampFromAppPacket").Count == 2);
-            Assert.Contains(LocalServices.Calls("UpdatePositionsLastSyncTimestampFromAppPacket"), c => c.Body.Contains(pickUp._ID.ToString()));
-            Assert.Contains(LocalServices.Calls("UpdatePositionsLastSyncTimestampFromAppPacket"), c => c.Body.Contains(pickUp._SecID.ToString()));
+            Func<Guid?, bool> told = id => LocalServices.Calls("UpdatePositionsLastSyncTimestampFromAppPacket").Any(c => c.Body.Contains(id.ToString()));
+            Wait.Until(() => told(pickUp._ID) && told(pickUp._SecID));
 
             // Removing b deletes its objects, its row and its product's link; a and c move up.
             Guid product = Guid.NewGuid();
