@@ -34,8 +34,19 @@ namespace BriveTec
             this.Loaded += StoreServerMonitor_Loaded;
         }
 
+        /// <summary>
+        /// A page left on screen at logout loads the status of the next login's company.
+        /// </summary>
+        private void Space_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "_LogedIn")
+                Dispatcher.Invoke(new Action(() => { if (Space._LogedIn && IsLoaded) StoreServerMonitor_Loaded(this, null); }));
+        }
+
         private void StoreServerMonitor_Loaded(object sender, RoutedEventArgs e)
         {
+            Space.PropertyChanged -= Space_PropertyChanged;
+            Space.PropertyChanged += Space_PropertyChanged;
             Preferences prefs = Preferences.GetPrefs();
             // The saved auto-refresh choice is copied to the workspace and the check box when the
             // control loads, so the timer and the check box agree from the start.

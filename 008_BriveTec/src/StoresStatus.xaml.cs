@@ -112,11 +112,22 @@ namespace BriveTec
             Space._StatusPageActive = false;
         }
 
+        /// <summary>
+        /// A page left on screen at logout loads the status of the next login's company.
+        /// </summary>
+        private void Space_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "_LogedIn")
+                Dispatcher.Invoke(new Action(() => { if (Space._LogedIn && IsLoaded) StoresStatus_Loaded(this, null); }));
+        }
+
         private void StoresStatus_Loaded(object sender, RoutedEventArgs e)
         {
             Preferences prefs = Preferences.GetPrefs();
             if (Space != null && prefs != null)
             {
+                Space.PropertyChanged -= Space_PropertyChanged;
+                Space.PropertyChanged += Space_PropertyChanged;
                 Space._StatusPageActive = true;
                 if (prefs.StoreStatusAutoRefresh)
                 {
