@@ -166,7 +166,7 @@ namespace MenuLib
             try
             {
                 List<PmAppCnt_Ex> list = PmAppCnt_Ex.FindByAppPacket(SqlFactory, this._ID.Value);
-                if (list == null || (list != null && list.Count > 0))
+                if (list == null || list.Count > 0)
                     return "used";
 
                 return "ok";

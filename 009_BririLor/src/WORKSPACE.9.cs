@@ -918,12 +918,6 @@ namespace BririLor
             }
         }
         /// <summary>
-        /// Timer callback that reloads the user's active tasks, passing the Checked state name to
-        /// the query, newest first. It then turns the busy animation on if any task is running. It
-        /// does nothing until a user and country are set. Timers elapse on a pool thread, so these
-        /// property changes are raised off the UI thread.
-        /// </summary>
-        /// <summary>
         /// Started by the application: every two minutes the user's active bundle operations are read again.
         /// </summary>
         public System.Timers.Timer checkTasksTimer;
@@ -933,6 +927,12 @@ namespace BririLor
         /// </summary>
         public System.Timers.Timer activeTasksTimer;
 
+        /// <summary>
+        /// Timer callback that reloads the user's active tasks, passing the Checked state name to
+        /// the query, newest first. It then turns the busy animation on if any task is running. It
+        /// does nothing until a user and country are set. Timers elapse on a pool thread, so these
+        /// property changes are raised off the UI thread.
+        /// </summary>
         public void checkTasksTimer_Elapsed(Object sender, ElapsedEventArgs e)
         {
             if (_User != null && _SelectedCountry != null)

@@ -662,9 +662,9 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Puts the content on (select) or takes it off the given stores at once, for one device or for one
-        /// video sync. Before a video sync gets the content in a store, the service is asked whether the
-        /// store's sync already plays another content; such stores are left as they are and their answers
+        /// Puts the content on (select) or takes it off the given stores at once, for one video sync (the
+        /// screen passes no device). Before the sync gets the content in a store, the service is asked whether
+        /// the store's sync already plays another content; such stores are left as they are and their answers
         /// returned, unless ovverrideExisting. Each store that was saved gets its attached mark. Returns the
         /// stores left out (empty when all were saved), or null when a save fails.
         /// </summary>
@@ -676,23 +676,16 @@ namespace BririLor
                 MyServices.MyServices services = new MyServices.MyServices();
                 foreach (Branch_Ex store in stores)
                 {
-                    bool saved;
-                    if (device != null)
-                        saved = services.SaveWhere(content._ID.ToString(), store._ID.ToString(), device._ID.ToString(), select, _Environment);
-                    else
+                    if (select && !ovverrideExisting)
                     {
-                        if (select && !ovverrideExisting)
+                        string answer = services.getGetStoreConflictOfVideoWallDevices(videoSync._ID.Value, store._ID.ToString(), _Environment);
+                        if (answer != "ok")
                         {
-                            string answer = services.getGetStoreConflictOfVideoWallDevices(videoSync._ID.Value, store._ID.ToString(), _Environment);
-                            if (answer != "ok")
-                            {
-                                conflicts.Add(store._Name + ": " + answer);
-                                continue;
-                            }
+                            conflicts.Add(store._Name + ": " + answer);
+                            continue;
                         }
-                        saved = services.SaveWallWhere(content._ID.ToString(), store._ID.ToString(), videoSync._ID.ToString(), select, _Environment);
                     }
-                    if (!saved)
+                    if (!services.SaveWallWhere(content._ID.ToString(), store._ID.ToString(), videoSync._ID.ToString(), select, _Environment))
                         return null;
                     store._IsWallContentAttached = select;
                 }

@@ -14,10 +14,8 @@ namespace BririLor
         public bool _CollectorsResolved { get { return _p_CollectorsResolved; } set { _p_CollectorsResolved = value; SendPropertyChanged("_CollectorsResolved"); } }
         private bool _p_CollectorsResolved;
 
-        public string _SearchCollectorsTxt { get { return _p_SearchCollectorsTxt; } set { _p_SearchCollectorsTxt = value; SendPropertyChanged("_SearchCollectorsTxt"); SendPropertyChanged("_SearchedCollectors"); } }
-
         /// <summary>
-        /// The collectors whose name or serial contains the search text, case-insensitive.
+        /// The collectors the list shows (the screen has no search box): all of them.
         /// </summary>
         public ObservableCollection<Collector_Ex> _SearchedCollectors
         {
@@ -25,8 +23,7 @@ namespace BririLor
             {
                 if (_Collectors == null)
                     return new ObservableCollection<Collector_Ex>();
-                string search = (_SearchCollectorsTxt ?? "").Trim().ToUpper();
-                return new ObservableCollection<Collector_Ex>(_Collectors.Where(c => (c._Name ?? "").ToUpper().Contains(search) || (c._Serial ?? "").ToUpper().Contains(search)));
+                return new ObservableCollection<Collector_Ex>(_Collectors);
             }
         }
 

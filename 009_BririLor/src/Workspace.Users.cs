@@ -147,10 +147,7 @@ namespace BririLor
                 _NewStoreUser = user;
 
                 if (_CreateButlerUser)
-                {
-                    ButlerUser_Ex butler = NewButlerUser(_NewBranchUser, email);
-                    _NewButlerUser = butler;
-                }
+                    _NewButlerUser = NewButlerUser(_NewBranchUser, email);
                 return "ok";
             }
             catch
@@ -279,17 +276,12 @@ namespace BririLor
             return _ButlerUsers.Count(i => i._BranchID == user._BranchID) <= 1;
         }
 
-        public bool DeleteStoreUser(PmUser_Ex user)
-        {
-            return DeletePmUser(user);
-        }
-
         public bool DeleteCountryUser(PmUser_Ex user)
         {
-            return DeletePmUser(user);
+            return DeleteStoreUser(user);
         }
 
-        private bool DeletePmUser(PmUser_Ex user)
+        public bool DeleteStoreUser(PmUser_Ex user)
         {
             try
             {

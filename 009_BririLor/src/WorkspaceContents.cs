@@ -282,13 +282,7 @@ namespace BririLor
 		{
 			Yes,
 			No,
-			Failed,
-			// The names the content and campaign screens test.
-			InUse = Yes,
-			Used = Yes,
-			UseNotFound = No,
-			NotUsed = No,
-			NotExist = Failed
+			Failed
 		}
 		/// <summary>
 		/// Video-wall contents are checked against video-wall placements, and other contents

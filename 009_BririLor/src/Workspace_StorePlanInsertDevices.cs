@@ -101,11 +101,6 @@ namespace BririLor
             }
         }
 
-        /// <summary>
-        /// Starts the insert on the back-end and returns its log entry at once, before the
-        /// operation finishes. Any exception, including one from a missing user, country, device or
-        /// spot, is swallowed and gives null.
-        /// </summary>
         public int _StorePlanInsertActiveStep { get { return _p_StorePlanInsertActiveStep; } set { _p_StorePlanInsertActiveStep = value; SendPropertyChanged("_StorePlanInsertActiveStep"); } }
         private int _p_StorePlanInsertActiveStep = 1;
 
@@ -175,6 +170,11 @@ namespace BririLor
             return _Branches.Where(i => i._CategoryID == categoryID).GroupBy(i => i._ID).Select(g => g.First()).ToList();
         }
 
+        /// <summary>
+        /// Starts the insert on the back-end and returns its log entry at once, before the
+        /// operation finishes. Any exception, including one from a missing user, country, device or
+        /// spot, is swallowed and gives null.
+        /// </summary>
         public BundleOperationsLog_Ex StorePlanInsertDevices()
         {
             try

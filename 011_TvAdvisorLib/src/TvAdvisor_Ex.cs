@@ -102,7 +102,7 @@ namespace TvAdvisorLib
             {
                 try
                 {
-                    return ReadVideoCategs(PmAppData_Ex.FindByAppPacket(SqlFactory, _ID.Value));
+                    return PmAppData_Ex.FindByAppPacket(SqlFactory, _ID.Value).Where(i => i._Type == DataObjectType.VIDEO_CATEG && i._AppObjectID == _ID).OrderBy(i => i._No).ToList();
                 }
                 catch
                 {
@@ -121,14 +121,6 @@ namespace TvAdvisorLib
             {
                 _LoadingData = false;
             }
-        }
-
-        /// <summary>
-        /// The VIDEO_CATEG rows of this packet, in _No order.
-        /// </summary>
-        public List<PmAppData_Ex> ReadVideoCategs(List<PmAppData_Ex> objects)
-        {
-            return objects.Where(i => i._Type == DataObjectType.VIDEO_CATEG && i._AppObjectID == _ID).OrderBy(i => i._No).ToList();
         }
 
         private bool _p_Deleting;

@@ -93,7 +93,7 @@ namespace QuameVio
                     if (buttonIcon == null)
                         buttonIcon = PmAppBtnIcon_Ex.FindByAppDefault(SqlFactory, _AppID.Value);
 
-                    return ReadDevices(PmAppData_Ex.FindByAppPacket(SqlFactory, _ID.Value));
+                    return PmAppData_Ex.FindByAppPacket(SqlFactory, _ID.Value).Where(i => i._Type == DataObjectType.DEVICE && i._AppObjectID == _ID).OrderBy(i => i._No).ToList();
                 }
                 catch
                 {
@@ -120,14 +120,6 @@ namespace QuameVio
             {
                 _LoadingData = false;
             }
-        }
-
-        /// <summary>
-        /// The DEVICE rows of this packet, in _No order.
-        /// </summary>
-        public List<PmAppData_Ex> ReadDevices(List<PmAppData_Ex> objects)
-        {
-            return objects.Where(i => i._Type == DataObjectType.DEVICE && i._AppObjectID == _ID).OrderBy(i => i._No).ToList();
         }
 
         private bool _p_Deleting;

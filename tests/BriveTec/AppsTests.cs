@@ -155,7 +155,7 @@ namespace Enterprise.Tests.BriveTec
             TestDb f = new TestDb();
             f.Tables["PlayMe"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID,CurrencyID,DefaultSoundVolume,IdleTime",
                 new object[] { playMe, CompanyID, "Party", null, null, null, 70, 120 });
-            f.Tables["PmAppData"] = TestDb.Table("ID,AppContentID,Type,Value,AppObjectID,IsFile,Name,Hash,No,IsPacketMedia",
+            f.Tables["PmAppData"] = TestDb.Table(TestDb.PmAppDataColumns,
                 new object[] { music[1], playMe, PlayMe_Ex.DataObjectType.MUSIC_FILES, "cont/b.mp3", categ, true, "b.mp3", "h2", 1, true },
                 new object[] { Guid.NewGuid(), playMe, PlayMe_Ex.DataObjectType.MUSIC_CATEG_ICON, "cont/i.png", categ, true, "i.png", "h3", 0, false },
                 new object[] { music[0], playMe, PlayMe_Ex.DataObjectType.MUSIC_FILES, "cont/a.mp3", categ, true, "a.mp3", "h1", 0, false });

@@ -13,21 +13,10 @@ namespace Enterprise.Tests.BriveTec
     /// </summary>
     public class LibraryTests
     {
-        /// <summary>
-        /// The user, licence and company of the login test, with the storage keys of this machine's blob storage.
-        /// </summary>
-        static TestDb Tables()
-        {
-            TestDb f = WorkspaceLoginTests.Tables(DateTime.Now.AddDays(30));
-            f.Tables["StorageKey"] = TestDb.Table("ID,AzureStorageKey,PmAppsStorageKey",
-                new object[] { Guid.NewGuid(), LocalBlobStorage.ConnectionString, LocalBlobStorage.ConnectionString });
-            return f;
-        }
-
         [Fact]
         public void The_library_is_listed_at_login_and_an_uploaded_html_page_takes_the_start_page_set_for_it()
         {
-            Workspace space = new Workspace { _SqlFactory = Tables(), _Name = "anna@shop.example", _Passsword = "s3cret" };
+            Workspace space = new Workspace { _SqlFactory = WorkspaceLoginTests.Tables(DateTime.Now.AddDays(30)), _Name = "anna@shop.example", _Passsword = "s3cret" };
             Assert.True(space.Login(), space._LoginMessage);
             Wait.Until(() => !space._LibraryRootItem._Working);
             space._Container.CreateIfNotExists();
@@ -61,7 +50,7 @@ namespace Enterprise.Tests.BriveTec
         public void Folders_are_made_files_uploaded_moved_copied_and_deleted_as_the_library_menus_and_drops_call_them()
         {
             // A company of its own, so that its library holds only what this test puts in it.
-            TestDb db = Tables();
+            TestDb db = WorkspaceLoginTests.Tables(DateTime.Now.AddDays(30));
             db.Tables["PmUser"].Rows[0]["CompanyID"] = db.Tables["Country"].Rows[0]["CompanyID"] = db.Tables["Company"].Rows[0]["ID"] = Guid.NewGuid();
             Workspace space = new Workspace { _SqlFactory = db, _Name = "anna@shop.example", _Passsword = "s3cret" };
             Assert.True(space.Login(), space._LoginMessage);

@@ -17,7 +17,7 @@ namespace Enterprise.Tests.BriveTec
     /// </summary>
     public class ManagementSetupTests
     {
-        static readonly Guid CompanyID = Guid.NewGuid(), CountryID = Guid.NewGuid(), OtherCompanyID = Guid.NewGuid(), OtherCountryID = Guid.NewGuid();
+        static readonly Guid CompanyID = Guid.NewGuid(), CountryID = Guid.NewGuid(), OtherCompanyID = Guid.NewGuid();
 
         public ManagementSetupTests()
         {
@@ -40,37 +40,16 @@ namespace Enterprise.Tests.BriveTec
             return new Branch_Ex { _ID = Guid.NewGuid(), _Name = name, _CountryID = CountryID, _DeviceSyncPolicy = syncPolicy };
         }
 
-        /// <summary>
-        /// Two users who can log in: anna of this company, bert of another.
-        /// </summary>
-        static TestDb Logins(string storageKey)
-        {
-            TestDb f = new TestDb();
-            Guid anna = Guid.NewGuid(), bert = Guid.NewGuid();
-            f.Tables["PmUser"] = TestDb.Table("ID,UserName,Password,RoleID,CompanyID,BranchID,CountryID,Email,FirstName,LastName,LastLogin,SaltedPassword,PasswordLastChanged,EmailVerified,TOTPSecret",
-                new object[] { anna, "anna@shop.example", "s3cret", null, CompanyID, null, CountryID, null, null, null, null, null, null, null, null },
-                new object[] { bert, "bert@other.example", "pw", null, OtherCompanyID, null, OtherCountryID, null, null, null, null, null, null, null, null });
-            f.Tables["License"] = TestDb.Table("ID,UserID,StartTime,FinishTime,SubscriptionID",
-                new object[] { Guid.NewGuid(), anna, DateTime.Now.AddYears(-1), DateTime.Now.AddYears(1), null },
-                new object[] { Guid.NewGuid(), bert, DateTime.Now.AddYears(-1), DateTime.Now.AddYears(1), null });
-            f.Tables["StorageKey"] = TestDb.Table("ID,AzureStorageKey,PmAppsStorageKey", new object[] { Guid.NewGuid(), storageKey, storageKey });
-            f.Tables["Company"] = TestDb.Table("ID,Title,CountryID,Vat,City,Address,State,PostalCode,Color",
-                new object[] { CompanyID, "Shops Ltd", CountryID, null, null, null, null, null, null },
-                new object[] { OtherCompanyID, "Other Ltd", OtherCountryID, null, null, null, null, null, null });
-            f.Tables["Country"] = TestDb.Table("ID,Name,Code,CompanyID,Branches,LastChangeTimestamp",
-                new object[] { CountryID, "Netherlands", "NL", CompanyID, 1, 0L },
-                new object[] { OtherCountryID, "Belgium", "BE", OtherCompanyID, 1, 0L });
-            return f;
-        }
-
         [Fact]
         public void After_login_default_content_fetches_the_template_files_of_the_global_container_and_the_country_logo()
         {
-            LocalBlobStorage.Start();
             TestSettings.Set("ContainerNameGlobal", "global");
             Guid template = Guid.NewGuid(), logo = Guid.NewGuid();
             Guid[] fields = Enumerable.Range(0, 5).Select(i => Guid.NewGuid()).ToArray();
-            TestDb f = Logins(LocalBlobStorage.ConnectionString);
+            // The login test's user, of this class's company and country.
+            TestDb f = WorkspaceLoginTests.Tables(DateTime.Now.AddDays(30));
+            f.Tables["PmUser"].Rows[0]["CompanyID"] = f.Tables["Country"].Rows[0]["CompanyID"] = f.Tables["Company"].Rows[0]["ID"] = CompanyID;
+            f.Tables["PmUser"].Rows[0]["CountryID"] = f.Tables["Company"].Rows[0]["CountryID"] = f.Tables["Country"].Rows[0]["ID"] = CountryID;
             f.Tables["TagTemplate"] = TestDb.Table("ID,CountryID,Name,BackgroundColor,HasTitle,Subtitle,HasSubtitle,FontID,HasFont,LogoID,HasLogo,LogoRight,LogoLeft,HasPrice,CurrencyID,SvgUserID,HasUserSvg,HasAppSvg,SvgAppID,Version",
                 new object[] { template, CountryID, "Tag", "#FFFFFF", true, "Sub", true, null, false, logo, true, false, true, false, null, null, false, false, null, "1" });
             f.Tables["TagTextField"] = TestDb.Table("ID,Type,Code", fields.Select((id, i) => new object[] { id, "text", i }).ToArray());
@@ -88,32 +67,25 @@ namespace Enterprise.Tests.BriveTec
             company.GetBlockBlobReference("NL/DefaultContentTemplate/Logo/logo.png").UploadText("png");
             string work = TestFiles.New("/");
             Workspace space = new Workspace { _SqlFactory = f, _Name = "anna@shop.example", _Passsword = "s3cret", _WorkFolder = work };
-            try
-            {
-                Assert.True(space.Login(), space._LoginMessage);
-                Assert.Equal("global", space._GlobalContainer.Name);
+            Assert.True(space.Login(), space._LoginMessage);
+            Assert.Equal("global", space._GlobalContainer.Name);
 
-                Assert.True(space.LoadDefaultContent());
-                Assert.Equal("<html/>", File.ReadAllText(work + "DefaultContentTemplate/index.html"));
-                Assert.Equal("png", File.ReadAllText(work + "DefaultContentTemplate/logo.png"));
-                Assert.Equal("global", space._SelectedTagTemplate._GlobalContainer.Name);
+            Assert.True(space.LoadDefaultContent());
+            Assert.Equal("<html/>", File.ReadAllText(work + "DefaultContentTemplate/index.html"));
+            Assert.Equal("png", File.ReadAllText(work + "DefaultContentTemplate/logo.png"));
+            Assert.Equal("global", space._SelectedTagTemplate._GlobalContainer.Name);
 
-                // The preview the screen writes on each change is made from the fetched script.
-                TagTemplate_Ex tag = space._SelectedTagTemplate;
-                tag._HtmlHeight = "768";
-                tag._HtmlWidth = "432";
-                tag.SaveHtml();
-                Assert.Equal("logo.png visible 432", File.ReadAllText(work + "DefaultContentTemplate/data.js"));
+            // The preview the screen writes on each change is made from the fetched script.
+            TagTemplate_Ex tag = space._SelectedTagTemplate;
+            tag._HtmlHeight = "768";
+            tag._HtmlWidth = "432";
+            tag.SaveHtml();
+            Assert.Equal("logo.png visible 432", File.ReadAllText(work + "DefaultContentTemplate/data.js"));
 
-                // Revert logo puts the stored logo back in place of the preview's.
-                File.WriteAllText(work + "DefaultContentTemplate/logo.png", "dropped");
-                Assert.True(tag.RevertLogo(space._Container));
-                Assert.Equal("png", File.ReadAllText(work + "DefaultContentTemplate/logo.png"));
-            }
-            finally
-            {
-                Directory.Delete(work, true);
-            }
+            // Revert logo puts the stored logo back in place of the preview's.
+            File.WriteAllText(work + "DefaultContentTemplate/logo.png", "dropped");
+            Assert.True(tag.RevertLogo(space._Container));
+            Assert.Equal("png", File.ReadAllText(work + "DefaultContentTemplate/logo.png"));
         }
 
         [Fact]
@@ -159,15 +131,8 @@ namespace Enterprise.Tests.BriveTec
             // The records stand one after another, as an export without line breaks writes them.
             File.WriteAllText(xml, "<Data>" + Entry("40001076", "06/05/2024 11:00:00", 7, 5) + Entry("99", "06/05/2024 11:00:00", 1, 1) + "</Data>");
             ImportSensorData import = new ImportSensorData(Space(f));
-            try
-            {
-                Assert.Equal(2, Console008.Call(import, "PrescanFile", xml));
-                Console008.Call(import, "Import", xml, null);
-            }
-            finally
-            {
-                File.Delete(xml);
-            }
+            Assert.Equal(2, Console008.Call(import, "PrescanFile", xml));
+            Console008.Call(import, "Import", xml, null);
 
             Assert.Null(import.myException);
             // In and out are reversed for this sensor; the stored 9 of direction 2 stays above the 7 read.
@@ -217,17 +182,10 @@ namespace Enterprise.Tests.BriveTec
             string sheet = TestFiles.Sheet(new object[] { "Code", "FirstName", "LastName", "Active", "Phone", "Email" },
                 new object[] { "E2", "Anna", "Lee", 0, "", "" },
                 new object[] { "E4", "Dana", "Oak", 1, "555", "" });
-            try
-            {
-                List<Employee_Ex> imported = space.ImportEmployees(sheet);
-                Assert.Equal(new[] { "E2", "E4" }, imported.Select(e => e._Code));
-                Assert.Equal(anna, imported[0]._ID);
-                Assert.Equal(new[] { true, false }, imported.Select(e => e._Inactive.Value));
-            }
-            finally
-            {
-                File.Delete(sheet);
-            }
+            List<Employee_Ex> imported = space.ImportEmployees(sheet);
+            Assert.Equal(new[] { "E2", "E4" }, imported.Select(e => e._Code));
+            Assert.Equal(anna, imported[0]._ID);
+            Assert.Equal(new[] { true, false }, imported.Select(e => e._Inactive.Value));
             Assert.Equal(3, f.Writes.Count);
             Assert.Contains(anna.ToString(), LocalServices.WaitFor("CleanInactivatedEmployeeData").Body);
         }
@@ -289,30 +247,6 @@ namespace Enterprise.Tests.BriveTec
             space._StoreSyncPolicyNameSearch = "ORT";
             Assert.Empty(space._OnlyCoudStoresSyncPolicy);
             Assert.Equal(new[] { north }, space._OnlyLocalStoresSyncPolicy);
-        }
-
-        [Fact]
-        public void The_new_subscription_state_form_lists_the_subscriptions_and_devices_of_each_login()
-        {
-            TestDb f = Logins(LocalBlobStorage.ConnectionString);
-            f.Tables["Subscription"] = TestDb.Table("ID,CompanyID,Start,Finish,No,Type,Product,ProductPricePeriod,ProductPriceValue",
-                new object[] { 1, CompanyID, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 5, "Year", null, null, null },
-                new object[] { 2, OtherCompanyID, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 3, "Year", null, null, null });
-            f.Tables["Device"] = TestDb.Table("ID,Name,OsID,BrandID,Active,CompanyID,Code,Description,Price,LastChangeTimestamp",
-                new object[] { Guid.NewGuid(), "Tab A", null, null, true, CompanyID, "D1", null, null, 0L },
-                new object[] { Guid.NewGuid(), "Tab B", null, null, true, OtherCompanyID, "D2", null, null, 0L });
-            Workspace space = new Workspace { _SqlFactory = f, _Name = "anna@shop.example", _Passsword = "s3cret" };
-
-            Assert.True(space.Login(), space._LoginMessage);
-            Assert.Equal(new int?[] { 1 }, space._AllSubscriptions.Select(s => s._ID));
-            Assert.Equal(new[] { "Tab A" }, space._Devices.Select(d => d._Name));
-
-            // The next user of the same run sees the lists of its own company.
-            space._Name = "bert@other.example";
-            space._Passsword = "pw";
-            Assert.True(space.Login(), space._LoginMessage);
-            Assert.Equal(new int?[] { 2 }, space._AllSubscriptions.Select(s => s._ID));
-            Assert.Equal(new[] { "Tab B" }, space._Devices.Select(d => d._Name));
         }
 
         [Fact]

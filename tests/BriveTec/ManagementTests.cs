@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using BririLor;
 using OfficeOpenXml;
 using Xunit;
@@ -161,7 +160,7 @@ namespace Enterprise.Tests.BriveTec
 
             space.LoadBoLogAsync();
 
-            Assert.True(SpinWait.SpinUntil(() => space._BoLogResolved && !space._BoLogResolving, 5000));
+            Wait.Until(() => space._BoLogResolved && !space._BoLogResolving);
             Assert.Equal(country, f.Selects[0].Values["@CountryID"]);
             Assert.Equal(new[] { "StorePlanRemove", "StorePlanInsert" }, space._BoLogs.Select(l => l._Type));
             BundleOperationsLog_Ex done = space._BoLogs[1];
@@ -176,7 +175,7 @@ namespace Enterprise.Tests.BriveTec
                     "{\"_BoSteps\":[{\"_No\":1,\"_Name\":\"Insert\",\"_Text\":\"Insert device\",\"_BoObjects\":[{\"_Type\":\"Store\",\"_ID\":\"1\",\"_Name\":\"North\",\"_Code\":\"N1\"}]}]}",
                     Day.AddHours(10), "Finished", (byte)1 });
             _ = done._MySummary;
-            Assert.True(SpinWait.SpinUntil(() => done._SummaryResolved, 5000));
+            Wait.Until(() => done._SummaryResolved);
             Assert.Equal("North", done._MySummary._BoSteps.Single()._BoObjects.Single()._Name);
         }
 

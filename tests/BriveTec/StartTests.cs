@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -15,30 +14,22 @@ namespace Enterprise.Tests.BriveTec
     /// </summary>
     public class StartTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static;
-
-        static object Call(Type type, string method, params object[] args)
-        {
-            try { return type.GetMethod(method, Private | BindingFlags.Public).Invoke(null, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
         [Fact]
         public void Remembered_user_is_stored_encrypted_and_read_back()
         {
             // The bytes SaveToXml writes to User.xml, and the reading LoadFromXml does of them.
-            var xs = (XmlSerializer)typeof(UserXML).GetField("xs", Private).GetValue(null);
+            var xs = (XmlSerializer)typeof(UserXML).GetField("xs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             byte[] xml;
             using (var ms = new MemoryStream())
             {
                 xs.Serialize(ms, new UserXML { Name = "anna@shop.example", Password = "s3cret", Remember = "on" });
                 xml = ms.ToArray();
             }
-            byte[] stored = (byte[])Call(typeof(UserXML), "Encrypt", xml);
+            byte[] stored = (byte[])Console008.Call(typeof(UserXML), "Encrypt", xml);
             Assert.DoesNotContain("s3cret", Encoding.UTF8.GetString(stored));
 
             UserXML read;
-            using (var ms = new MemoryStream((byte[])Call(typeof(UserXML), "Decrypt", stored)))
+            using (var ms = new MemoryStream((byte[])Console008.Call(typeof(UserXML), "Decrypt", stored)))
                 read = (UserXML)xs.Deserialize(ms);
             Assert.Equal("anna@shop.example", read.Name);
             Assert.Equal("s3cret", read.Password);

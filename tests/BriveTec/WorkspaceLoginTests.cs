@@ -71,7 +71,7 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void The_next_login_reads_the_spots_detail_columns_and_salon_of_its_own_company_and_a_failed_one_stays_logged_out()
+        public void The_next_login_reads_the_spots_detail_columns_subscriptions_devices_and_salon_of_its_own_company_and_a_failed_one_stays_logged_out()
         {
             Guid other = Guid.NewGuid();
             TestDb f = Tables(DateTime.Now.AddDays(30));
@@ -83,10 +83,19 @@ namespace Enterprise.Tests.BriveTec
             f.Tables["CompanyBranchDeviceColumn"] = TestDb.Table("ID,CompanyID,Detail,DetailName,DetailDataType",
                 new object[] { Guid.NewGuid(), Company, "_Detail1", "Colour", "string" }, new object[] { Guid.NewGuid(), other, "_Detail1", "Size", "string" });
             f.Tables["HsHairSalon"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID", new object[] { Guid.NewGuid(), Company, "Anna's", null, null }, new object[] { Guid.NewGuid(), other, "Bert's", null, null });
+            f.Tables["Subscription"] = TestDb.Table("ID,CompanyID,Start,Finish,No,Type,Product,ProductPricePeriod,ProductPriceValue",
+                new object[] { 1, Company, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 5, "Year", null, null, null },
+                new object[] { 2, other, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 3, "Year", null, null, null });
+            f.Tables["Device"] = TestDb.Table("ID,Name,OsID,BrandID,Active,CompanyID,Code,Description,Price,LastChangeTimestamp",
+                new object[] { Guid.NewGuid(), "Tab A", null, null, true, Company, "D1", null, null, 0L },
+                new object[] { Guid.NewGuid(), "Tab B", null, null, true, other, "D2", null, null, 0L });
             Workspace space = new Workspace { _SqlFactory = f, _Name = "anna@shop.example", _Passsword = "s3cret" };
             Assert.True(space.Login(), space._LoginMessage);
             Assert.Equal("Door", space._Spots.Single()._Name);
             Assert.Equal("Colour", space._BdDetailsColumns.Single()._DetailName);
+            // The lists the new subscription state form offers.
+            Assert.Equal(new int?[] { 1 }, space._AllSubscriptions.Select(s => s._ID));
+            Assert.Equal(new[] { "Tab A" }, space._Devices.Select(d => d._Name));
             space._StoreStatusResolved = space._StoreServerStatusResolved = true;
             Wait.Until(() => space._CampaignsResolved && space._AllContents != null);
 
@@ -101,6 +110,8 @@ namespace Enterprise.Tests.BriveTec
             Assert.False(space._StoreStatusResolved || space._StoreServerStatusResolved);
             Assert.Equal("Desk", space._Spots.Single()._Name);
             Assert.Equal("Size", space._BdDetailsColumns.Single()._DetailName);
+            Assert.Equal(new int?[] { 2 }, space._AllSubscriptions.Select(s => s._ID));
+            Assert.Equal(new[] { "Tab B" }, space._Devices.Select(d => d._Name));
             // The salon the Apps tab's HairSalon host then starts (HairSalonHostControl.startApp).
             Assert.Equal("Bert's", HsHairSalon_Ex.FindByCompany(f, space._Company._ID.Value)._Name);
         }

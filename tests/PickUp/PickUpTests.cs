@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Threading.Tasks;
 using BririLor;
 using PickUpLib;
 using Xunit;
@@ -39,13 +38,6 @@ namespace Enterprise.Tests.PickUp
             return p;
         }
 
-        static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-                await Task.Delay(10);
-            Assert.True(done());
-        }
-
         [Fact]
         public void Pick_ups_are_listed_per_company_a_taken_name_is_found_and_content_use_is_checked_under_both_ids()
         {
@@ -70,7 +62,7 @@ namespace Enterprise.Tests.PickUp
         }
 
         [Fact]
-        public async Task Loading_gives_the_positions_in_order_with_their_mode_and_a_new_position_goes_last()
+        public void Loading_gives_the_positions_in_order_with_their_mode_and_a_new_position_goes_last()
         {
             TestDb f = new TestDb();
             PickUp_Ex pickUp = NewPickUp(f);
@@ -82,7 +74,7 @@ namespace Enterprise.Tests.PickUp
                 PmAppDataRow(Guid.NewGuid(), pickUp._ID, "MODE", "BUTTON", first, "BUTTON", null));
 
             pickUp.LoadDataAsync();
-            await Until(() => pickUp._MyPositions != null && !pickUp._LoadingData);
+            Wait.Until(() => pickUp._MyPositions != null && !pickUp._LoadingData);
 
             Assert.Equal(new[] { first, second }, pickUp._MyPositions.Select(p => p._ID.Value));
             Assert.Equal("Button", pickUp._MyPositions[0]._MyMode);

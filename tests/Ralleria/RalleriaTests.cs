@@ -111,24 +111,7 @@ namespace Enterprise.Tests.Ralleria
 			Assert.Equal(JazzIcon, terrace._CategIcon._ID);
 
 			PmAppData_Ex song = new PmAppData_Ex { _ID = Guid.NewGuid(), _AppContentID = Terrace, _AppObjectID = Jazz, _Type = Ralleria_Ex.DataObjectType.SONG, _Value = "media/c.mp3", _Name = "c.mp3", _IsFile = true, _IsPacketMedia = true, _IsNew = true, _HasChanged = true, SqlFactory = db };
-			terrace._CategSongs.Insert(0, song);
-			Assert.Empty(terrace.SaveSongs());
-			Dictionary<string, object> insert = db.Sent("insert", "PmAppData").Single();
-			Assert.Equal(song._ID, insert["@ID"]);
-			Assert.Equal(0, insert["@No"]);
-			Assert.Equal(new object[] { SongB, SongA }, db.Sent("update", "PmAppData").Select(u => u["@ID"]));
-			Assert.Equal(new object[] { 1, 2 }, db.Sent("update", "PmAppData").Select(u => u["@No"]));
-			Assert.False(song._IsNew);
-
-			// In place and stored: nothing to write.
-			int count = db.Writes.Count;
-			Assert.Empty(terrace.SaveSongs());
-			Assert.Equal(count, db.Writes.Count);
-
-			// An unsaved song has no row to delete.
-			PmAppData_Ex unsaved = new PmAppData_Ex { _ID = Guid.NewGuid(), _Type = Ralleria_Ex.DataObjectType.SONG, _IsNew = true, SqlFactory = db };
-			Assert.Empty(terrace.RemoveSongs(new List<PmAppData_Ex> { unsaved, terrace._CategSongs.Single(i => i._ID == SongA) }));
-			Assert.Equal(SongA, db.Sent("delete", "PmAppData").Single()["@ID"]);
+			db.SavesInPlaceAndRemoves(terrace._CategSongs, song, terrace.SaveSongs, terrace.RemoveSongs, SongB, SongA);
 		}
 
 		[Fact]

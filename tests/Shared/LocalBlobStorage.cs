@@ -62,11 +62,6 @@ namespace Enterprise.Tests
 			TestSettings.Set("StorageConnectionStringPmDownload", ConnectionString);
 		}
 
-		/// <summary>
-		/// Starts the service, once, before the first test that needs it.
-		/// </summary>
-		public static void Start() { }
-
 		static bool Listening(int port)
 		{
 			try

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
+using BririLor;
 using PersistentLib;
+using Xunit;
 
 namespace Enterprise.Tests
 {
@@ -76,6 +78,34 @@ namespace Enterprise.Tests
 		{
 			return Selects.Concat(Writes).Where(c => Regex.IsMatch(c.Query, @"^\s*" + verb + @"\b.*\b" + table + @"\b", RegexOptions.IgnoreCase | RegexOptions.Singleline))
 				.Select(c => c.Values).ToList();
+		}
+
+		/// <summary>
+		/// A plug-in category's media list as its tab saves it (the songs or clips of a category, the
+		/// stored first and second in that order): a new file put first is inserted at 0 and the stored
+		/// ones renumbered after it, a second save writes nothing, and removing an unsaved file with the
+		/// second deletes only the second.
+		/// </summary>
+		public void SavesInPlaceAndRemoves(IList<PmAppData_Ex> list, PmAppData_Ex added, Func<List<PmAppData_Ex>> save, Func<List<PmAppData_Ex>, List<PmAppData_Ex>> remove, Guid first, Guid second)
+		{
+			list.Insert(0, added);
+			Assert.Empty(save());
+			Dictionary<string, object> insert = Sent("insert", "PmAppData").Single();
+			Assert.Equal(added._ID, insert["@ID"]);
+			Assert.Equal(0, insert["@No"]);
+			Assert.Equal(new object[] { first, second }, Sent("update", "PmAppData").Select(u => u["@ID"]));
+			Assert.Equal(new object[] { 1, 2 }, Sent("update", "PmAppData").Select(u => u["@No"]));
+			Assert.False(added._IsNew);
+
+			// In place and stored: nothing to write.
+			int count = Writes.Count;
+			Assert.Empty(save());
+			Assert.Equal(count, Writes.Count);
+
+			// An unsaved file has no row to delete.
+			PmAppData_Ex unsaved = new PmAppData_Ex { _ID = Guid.NewGuid(), _Type = added._Type, _IsNew = true, SqlFactory = this };
+			Assert.Empty(remove(new List<PmAppData_Ex> { unsaved, list.Single(i => i._ID == second) }));
+			Assert.Equal(second, Sent("delete", "PmAppData").Single()["@ID"]);
 		}
 
 		/// <summary>

@@ -76,11 +76,6 @@ namespace Enterprise.Tests.TvAdvisor
 			return db;
 		}
 
-		static Device_Ex Device(Guid id, string name, string code)
-		{
-			return new Device_Ex { _ID = id, _Name = name, _Code = code };
-		}
-
 		/// <summary>
 		/// The TV data of a device as LoadDataAsync leaves it: its stored rows, and a new blank row
 		/// for each missing value. (PmApp_Ex, which LoadDataAsync reads, holds a WPF image and
@@ -149,7 +144,7 @@ namespace Enterprise.Tests.TvAdvisor
 		}
 
 		[Fact]
-		public void A_category_shows_its_clips_and_icon_and_saving_numbers_them_by_place()
+		public void A_category_shows_its_clips_and_icon_saving_numbers_them_by_place_and_removing_deletes_only_the_stored()
 		{
 			TestDb db = Packets();
 			TvAdvisor_Ex entrance = Entrance(Space(db));
@@ -159,33 +154,7 @@ namespace Enterprise.Tests.TvAdvisor
 			Assert.Equal(NewsIcon, entrance._CategIcon._ID);
 
 			PmAppData_Ex clip = new PmAppData_Ex { _ID = Guid.NewGuid(), _AppContentID = Packet, _AppObjectID = News, _Type = "VIDEO", _Value = "media/c.mp4", _Name = "c.mp4", _IsFile = true, _IsPacketMedia = true, _IsNew = true, _HasChanged = true, SqlFactory = db };
-			entrance._CategVideos.Insert(0, clip);
-			Assert.Empty(entrance.SaveVideos());
-			Dictionary<string, object> insert = db.Sent("insert", "PmAppData").Single();
-			Assert.Equal(clip._ID, insert["@ID"]);
-			Assert.Equal(0, insert["@No"]);
-			Assert.Equal(new object[] { ClipB, ClipA }, db.Sent("update", "PmAppData").Select(u => u["@ID"]));
-			Assert.Equal(new object[] { 1, 2 }, db.Sent("update", "PmAppData").Select(u => u["@No"]));
-			Assert.False(clip._IsNew);
-
-			// In place and stored: nothing to write.
-			int count = db.Writes.Count;
-			Assert.Empty(entrance.SaveVideos());
-			Assert.Equal(count, db.Writes.Count);
-		}
-
-		[Fact]
-		public void Removing_clips_deletes_only_the_stored_ones()
-		{
-			TestDb db = Packets();
-			TvAdvisor_Ex entrance = Entrance(Space(db));
-			entrance._SelectedVideoCateg = entrance._VideoCategs.Single(i => i._ID == News);
-			Wait.Until(() => entrance._CategIcon != null);
-
-			PmAppData_Ex unsaved = new PmAppData_Ex { _ID = Guid.NewGuid(), _Type = "VIDEO", _IsNew = true, SqlFactory = db };
-			PmAppData_Ex a = entrance._CategVideos.Single(i => i._ID == ClipA);
-			Assert.Empty(entrance.RemoveVideos(new List<PmAppData_Ex> { unsaved, a }));
-			Assert.Equal(ClipA, db.Sent("delete", "PmAppData").Single()["@ID"]);
+			db.SavesInPlaceAndRemoves(entrance._CategVideos, clip, entrance.SaveVideos, entrance.RemoveVideos, ClipB, ClipA);
 		}
 
 		[Fact]
@@ -214,7 +183,7 @@ namespace Enterprise.Tests.TvAdvisor
 			Assert.Contains(Hall.ToString(), LocalServices.WaitFor("UpdatePositionsLastSyncTimestampFromTvAdvisor").Body);
 
 			// A device heads one group at most.
-			Assert.Equal("EXIST", space.CreateTvGroup(Device(Bar, "Bar", "T2")));
+			Assert.Equal("EXIST", space.CreateTvGroup(new Device_Ex { _ID = Bar, _Name = "Bar", _Code = "T2" }));
 			Assert.Empty(db.Sent("insert", "TvAdvisorGroup"));
 		}
 

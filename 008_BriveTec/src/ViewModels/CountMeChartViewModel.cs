@@ -57,14 +57,6 @@ namespace BriveTec.ViewModels
             set { SetValue(ResultsProperty, value); }
         }
 
-        public static readonly DependencyProperty HasDataProperty =
-            DependencyProperty.Register("HasData", typeof(bool), typeof(CountMeChartViewModel));
-        public bool HasData
-        {
-            get { return (bool)GetValue(HasDataProperty); }
-            set { SetValue(HasDataProperty, value); }
-        }
-
         private CountMeResultSet _loading;
         private CountMeResultSet _resultSet;
 
@@ -72,12 +64,6 @@ namespace BriveTec.ViewModels
         {
             SetCurrentValue(ResultsProperty, new ObservableCollection<CountMeSeries>());
             InitDates();
-        }
-
-        public CountMeChartViewModel(CountMeChartType type, CountMeCtrlVM parent) : this()
-        {
-            Type = type;
-            Parent = parent;
         }
 
         /// <summary>
@@ -153,7 +139,6 @@ namespace BriveTec.ViewModels
                 results.Add(series);
             }
             Results = results;
-            HasData = results.Count > 0;
         }
     }
 }
