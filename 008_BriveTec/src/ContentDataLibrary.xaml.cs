@@ -427,6 +427,9 @@ namespace BriveTec
                 target._MovingRootFolder = target._CopyingRootFolder = false;
                 if (folder._Moved)
                     source._Folders.Remove(folder);
+                // A folder that keeps files in use stays; the source is listed again without what moved.
+                if (!copy)
+                    space.ReloadFolderAsync(source);
                 if (!done)
                     MessageBox.Show((copy ? "Copying" : "Moving") + " folder " + folder._Name + " failed. Please try again.", copy ? "Copy" : "Move", MessageBoxButton.OK, MessageBoxImage.Error);
             }

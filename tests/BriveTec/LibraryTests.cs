@@ -44,7 +44,7 @@ namespace Enterprise.Tests.BriveTec
 
         /// <summary>
         /// ContentDataLibrary's menus and drops, in the order they call the Workspace: New folder, Upload files
-        /// (a file then replaced), a file moved and one copied (Ctrl) onto a folder, a folder moved, Delete.
+        /// (a file then replaced), a file moved and one copied (Ctrl) onto a folder, a folder moved in part, Delete.
         /// </summary>
         [Fact]
         public void Folders_are_made_files_uploaded_moved_copied_and_deleted_as_the_library_menus_and_drops_call_them()
@@ -75,7 +75,7 @@ namespace Enterprise.Tests.BriveTec
                 File.WriteAllText(Path.Combine(dir, name), text);
                 return new LibraryMedia_Ex { _Parent = summer, _Name = name, _IsFile = true, _Path = summer._Path + name, _LocalPath = Path.Combine(dir, name), _Hash = space.GetHash(Path.Combine(dir, name)) };
             };
-            Assert.Empty(space.UploadFiles(summer, new List<LibraryMedia_Ex> { pick("a.png", "a"), pick("b.png", "b") }, new List<LibraryMedia_Ex>())[0]);
+            Assert.Empty(space.UploadFiles(summer, new List<LibraryMedia_Ex> { pick("a.png", "a"), pick("b.png", "b"), pick("c.png", "c") }, new List<LibraryMedia_Ex>())[0]);
             reload(summer);
             Assert.Empty(space.UploadFiles(summer, new List<LibraryMedia_Ex>(), new List<LibraryMedia_Ex> { pick("a.png", "a2") }).SelectMany(l => l));
             Assert.Equal("a2", space._Container.GetBlockBlobReference("Summer/a.png").DownloadText());
@@ -85,15 +85,22 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(new[] { a }, space.MoveItems(new List<LibraryMedia_Ex>(), new List<LibraryMedia_Ex> { a }, archive, false)[0]);
             summer._Files.Remove(a);
             Assert.Single(space.CopyItems(new List<LibraryMedia_Ex>(), new List<LibraryMedia_Ex> { b }, archive, false)[0]);
-            Assert.Equal(new[] { "b.png" }, stored(summer));
+            Assert.Equal(new[] { "b.png", "c.png" }, stored(summer));
             Assert.Equal("a2", space._Container.GetBlockBlobReference("Archive/a.png").DownloadText());
 
-            // The Summer folder dragged onto Archive moves with its file; the drop reloads Archive, whole.
+            // c.png is used by a content, so the Summer folder dragged onto Archive moves b.png alone and stays; the drop
+            // reloads Summer's parent and Archive: b.png is listed in Archive/Summer only, c.png in Summer.
+            LibraryMedia_Ex c = summer._Files.Single(i => i._Name == "c.png");
+            c._MyBlob.FetchAttributes();
+            c._MyBlob.Metadata["USED"] = "1";
+            c._MyBlob.SetMetadata();
             archive._MovingRootFolder = true;
-            Assert.True(space.MoveFolderToFolder(summer, archive) != null && space.DeleteMovedFolders(summer) && summer._Moved);
+            Assert.True(space.MoveFolderToFolder(summer, archive) != null && space.DeleteMovedFolders(summer) && !summer._Moved);
+            reload(root);
             reload(archive);
-            Assert.Equal(new[] { "a.png", "b.png" }, archive._Files.Select(i => i._Name).OrderBy(n => n));
-            Assert.Equal("b.png", archive._Folders.Single()._Files.Single()._Name);
+            Func<LibraryMedia_Ex, IEnumerable<string>> tree = null;
+            tree = f => f._Files.Select(i => f._StoragePath + i._Name).Concat(f._Folders.SelectMany(tree));
+            Assert.Equal(new[] { "Archive/a.png", "Archive/b.png", "Archive/Summer/b.png", "Summer/c.png" }, tree(root).OrderBy(n => n));
 
             // Delete: a file in Archive (it leaves the list), then the Archive folder with all it holds.
             LibraryMedia_Ex deleted = archive._Files.Single(i => i._Name == "a.png");
@@ -102,7 +109,7 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(new[] { "b.png" }, stored(archive));
             Assert.Empty(space.DeleteFolder(archive).SelectMany(l => l));
             Assert.True(archive._Deleted);
-            Assert.Empty(space.LoadFolder(root).SelectMany(l => l));
+            Assert.Equal("Summer", space.LoadFolder(root).SelectMany(l => l).Single()._Name);
         }
     }
 }

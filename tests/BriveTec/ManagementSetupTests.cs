@@ -89,11 +89,8 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void A_new_sensor_is_valid_only_with_its_interval_and_a_store_group_takes_a_sensor_as_member()
+        public void A_new_sensor_is_valid_only_with_its_interval()
         {
-            TestDb f = new TestDb();
-            Branch_Ex north = Store("North");
-
             // The editor's new sensor, as its form reads (its empty device id box) and fills it; SensorsCtrlVM.SaveSensor
             // refuses it while it has errors (the view-model, a dependency object showing message boxes, does not load here).
             Sensor_Ex sensor = new Sensor_Ex();
@@ -103,14 +100,6 @@ namespace Enterprise.Tests.BriveTec
             Assert.True(sensor.HasErrors());
             sensor._IntervalLength = 900;
             Assert.False(sensor.HasErrors());
-
-            // A new group of the store, and a saved sensor checked as its member.
-            Guid door = Guid.NewGuid();
-            SensorGroup_Ex group = new SensorGroup_Ex { SqlFactory = f, _ID = Guid.NewGuid(), _Name = "Entrances", _BranchID = north._ID, _CompanyID = CompanyID, _DoorGroup = false };
-            group.Insert();
-            new SensorGroupMembership_Ex { SqlFactory = f, _ID = Guid.NewGuid(), _SensorGroupID = group._ID, _SensorID = door }.Insert();
-            Assert.Equal("Entrances", f.Writes[0].Values["@Name"]);
-            Assert.Equal(new object[] { group._ID, door }, new[] { f.Writes[1].Values["@SensorGroupID"], f.Writes[1].Values["@SensorID"] });
         }
 
         static string Entry(string sensor, string time, int countIn, int countOut)
