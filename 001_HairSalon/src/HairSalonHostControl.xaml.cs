@@ -18,9 +18,12 @@ namespace HairSalon
         }
 
         /// <summary>
-        /// True from startApp until the salon's data has loaded or failed to load.
+        /// True from startApp until the salon's data has loaded or failed to load, or until logout.
         /// </summary>
         public bool LoadingApp { get; private set; }
+
+        // Bumped by each startApp and by logout: a load whose number is no longer current drops its result.
+        private int load;
 
         /// <summary>
         /// True once the salon and all of its data have loaded; the app is then kept and not
@@ -34,7 +37,10 @@ namespace HairSalon
         /// </summary>
         public async void startApp(Workspace space, Guid appId)
         {
+            int myLoad = ++load;
             LoadingApp = true;
+            space.PropertyChanged -= Space_PropertyChanged;
+            space.PropertyChanged += Space_PropertyChanged;
             HsHairSalon_Ex hs;
             try
             {
@@ -42,11 +48,13 @@ namespace HairSalon
             }
             catch
             {
+                if (myLoad != load) return;
                 LoadingApp = false;
                 MessageBox.Show("Loading Hair Salon has failed. Please try again.", "Hair Salon", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
+            if (myLoad != load) return;
             if (hs == null)
             {
                 LoadingApp = false;
@@ -54,15 +62,13 @@ namespace HairSalon
                 return;
             }
 
-            space.PropertyChanged -= Space_PropertyChanged;
-            space.PropertyChanged += Space_PropertyChanged;
             hs._Environment = space._Environment;
             hs._Library = space._Library;
             // LoadDataAsync keeps its result to itself: the load has succeeded when the last list
             // it reads, the offers, is set once _LoadingData falls.
             hs.PropertyChanged += (s, e) =>
             {
-                if (e.PropertyName == "_LoadingData" && !hs._LoadingData)
+                if (e.PropertyName == "_LoadingData" && !hs._LoadingData && myLoad == load)
                 {
                     AppResolved = hs._AllOffers != null;
                     LoadingApp = false;
@@ -73,14 +79,16 @@ namespace HairSalon
         }
 
         /// <summary>
-        /// Logout (on the UI thread) drops the salon, so the next selection loads the salon of the
-        /// company then logged in.
+        /// Logout (on the UI thread) drops the salon and any load still running, so the next selection
+        /// loads the salon of the company then logged in.
         /// </summary>
         private void Space_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "_LogedIn" && !((Workspace)sender)._LogedIn)
             {
+                load++;
                 AppResolved = false;
+                LoadingApp = false;
                 mainControl.DataContext = null;
             }
         }

@@ -1,5 +1,6 @@
 using BririLor;
 using System.Windows;
+using System.Collections.ObjectModel;
 
 using System.IO;
 
@@ -70,6 +71,13 @@ namespace BriveTec
             Space._SubStates = null;
             Space._ButlerSpLogs = null;
             Space._ButlerSpLogResolved = false;
+            // empty, as Device state logs shows no rows, so its export and sorting still run
+            Space._DeviceStateLogs = new ObservableCollection<DeviceStateLog_Ex>();
+            Space._DslStatisticsList = new ObservableCollection<DslStatistic>();
+            Space._DslGeneralStats = null;
+            Space._DslSelectedStore = null;
+            Space._DslSelectedDevice = null;
+            Space._StatusSelectedSpot = null;
             Space._BoLogs = null;
             Space._BoLogResolved = false;
             Space._SelectedVideoWall = null;

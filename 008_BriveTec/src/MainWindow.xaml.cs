@@ -54,6 +54,8 @@ namespace BriveTec
                 {
                     if (Space._Remember)
                         LoginHelper.SaveUserXml(Space);
+                    else
+                        new UserXML().SaveToXml(); // Remember not "on": no remembered user at the next start
                     Space.LoadAppsAsync();
                 }
             }

@@ -21,7 +21,8 @@ namespace BririLor
         /// <summary>
         /// Fire-and-forget loader: the query runs on a pool thread, and only the awaited part
         /// touches bound properties. Any failure inside the query yields null, so the list and
-        /// _AppsResolved keep their previous values.
+        /// _AppsResolved keep their previous values. An app still selected from the last login is
+        /// selected again in the new list (by _SelectedAppUiID), so its screen loads for this company.
         /// </summary>
         public async void LoadAppsAsync()
         {
@@ -51,7 +52,10 @@ namespace BririLor
                 var result = await loadTask;
                 if (result != null)
                 {
+                    // _SelectedAppUiID is 0 for TeachMe and for no selection; the old selection tells them apart.
+                    var selected = _SelectedApp;
                     _AllAppsList = result.OrderBy(i => i._Name).ToList();
+                    _SelectedApp = selected == null ? null : _AllAppsList.Find(i => i._UiID == _SelectedAppUiID);
                     _AppsResolved = true;
                 }
             }

@@ -91,8 +91,8 @@ namespace BririLor
         /// <summary>
         /// The lists nearly every screen reads: the stores of the selected country, the groups, the store
         /// categories, the company's unused active subscriptions and the active bundle operations of the user. The devices,
-        /// all the company's subscriptions, its spots and detail columns and the dashboards' store and server status are
-        /// read again on their next read.
+        /// all the company's subscriptions, its spots and detail columns, the dashboards' store and server status and the
+        /// pickers built from the stores and groups are read again on their next read.
         /// </summary>
         public void LoadBaseLists()
         {
@@ -109,10 +109,16 @@ namespace BririLor
             _Categories = new ObservableCollection<Category_Ex>(Category_Ex.FindByCompany(_SqlFactory, _Company._ID.Value).OrderBy(i => i._Name));
             _Subscriptions = new ObservableCollection<VSubscriptions_Ex>(VSubscriptions_Ex.FindByCompanyUnusedAndActive(_SqlFactory, _Company._ID.Value, DateTime.Today).OrderByDescending(i => i._Finish));
             _ActiveTasks = new ObservableCollection<BundleOperationsLog_Ex>(BundleOperationsLog_Ex.FindActiveByUser(_SqlFactory, _User._ID.Value, BririLor.Helpers.PmHelper.TaskState.Checked.ToString()).OrderByDescending(i => i._Timestamp));
-            // The contents' and campaigns' filter lists are read from the devices and stores.
+            // The contents' and campaigns' filter lists and the dashboards' pickers are read from the devices, stores and groups.
             SendPropertyChanged("_ContentMapDevices");
             SendPropertyChanged("_ContentMapStores");
             SendPropertyChanged("_ContentMapCampaignStores");
+            SendPropertyChanged("_StatusStoreGroups");
+            SendPropertyChanged("_StatusDeviceGroups");
+            SendPropertyChanged("_ServerStatusStores");
+            SendPropertyChanged("_ServerStatusStoreGroups");
+            SendPropertyChanged("_DslStoreGroups");
+            SendPropertyChanged("_DslDeviceGroups");
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using BririLor;
-using HairSalonLib;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
@@ -71,18 +71,20 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void The_next_login_reads_the_spots_detail_columns_subscriptions_devices_and_salon_of_its_own_company_and_a_failed_one_stays_logged_out()
+        public void The_next_login_reads_the_spots_detail_columns_subscriptions_devices_stores_and_groups_of_its_own_company_and_a_failed_one_stays_logged_out()
         {
-            Guid other = Guid.NewGuid();
+            Guid other = Guid.NewGuid(), otherCountry = Guid.NewGuid();
             TestDb f = Tables(DateTime.Now.AddDays(30));
             // Bert, of another company whose country is not listed, has none either at first: his login fails in the lists.
             f.Tables["PmUser"].Rows.Add(Guid.NewGuid(), "bert@other.example", "pa55", null, other, null, null, null, null, null, null, null, null, null, null);
             f.Tables["License"].Rows.Add(Guid.NewGuid(), f.Tables["PmUser"].Rows[1]["ID"], DateTime.Now.AddYears(-1), DateTime.Now.AddDays(30), null);
-            f.Tables["Company"].Rows.Add(other, "Other Ltd", Guid.NewGuid(), null, null, null, null, null, null);
+            f.Tables["Company"].Rows.Add(other, "Other Ltd", otherCountry, null, null, null, null, null, null);
             f.Tables["Spot"] = TestDb.Table("ID,Name,CategoryID,CompanyID", new object[] { Guid.NewGuid(), "Door", null, Company }, new object[] { Guid.NewGuid(), "Desk", null, other });
             f.Tables["CompanyBranchDeviceColumn"] = TestDb.Table("ID,CompanyID,Detail,DetailName,DetailDataType",
                 new object[] { Guid.NewGuid(), Company, "_Detail1", "Colour", "string" }, new object[] { Guid.NewGuid(), other, "_Detail1", "Size", "string" });
-            f.Tables["HsHairSalon"] = TestDb.Table("ID,CompanyID,Name,AppID,TemplateID", new object[] { Guid.NewGuid(), Company, "Anna's", null, null }, new object[] { Guid.NewGuid(), other, "Bert's", null, null });
+            f.Tables["Branch"] = TestDb.Table("ID,Name,CountryID,CompanyID", new object[] { Guid.NewGuid(), "North", Country, Company }, new object[] { Guid.NewGuid(), "South", otherCountry, other });
+            f.Tables["PmGroup"] = TestDb.Table("ID,CountryID,Name,Type,ForCustomerCount", new object[] { Guid.NewGuid(), Country, "A shops", "Store", null },
+                new object[] { Guid.NewGuid(), Country, "A tabs", "Device", null }, new object[] { Guid.NewGuid(), otherCountry, "B shops", "Store", null }, new object[] { Guid.NewGuid(), otherCountry, "B tabs", "Device", null });
             f.Tables["Subscription"] = TestDb.Table("ID,CompanyID,Start,Finish,No,Type,Product,ProductPricePeriod,ProductPriceValue",
                 new object[] { 1, Company, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 5, "Year", null, null, null },
                 new object[] { 2, other, new DateTime(2024, 1, 1), new DateTime(2030, 1, 1), 3, "Year", null, null, null });
@@ -99,21 +101,26 @@ namespace Enterprise.Tests.BriveTec
             space._StoreStatusResolved = space._StoreServerStatusResolved = true;
             Wait.Until(() => space._CampaignsResolved && space._AllContents != null);
 
-            // The other user's logins (after Logout, which is WPF here and does not run).
+            // The other user's logins (after Logout, whose MainWindow parameter does not load without WPF, so it does not run).
             space._Name = "bert@other.example";
             space._Passsword = "pa55";
             Assert.False(space.Login());
             Assert.Equal(new object[] { null, null, "Login", "Central App", null }, new object[] { space._User, space._Company, space._LoginBtnGroupHeader, space._WindowTitle, space._LicenseDetails });
 
-            f.Tables["PmUser"].Rows[1]["CountryID"] = Country;
+            f.Tables["Country"].Rows.Add(otherCountry, "Belgium", "BE", other, 1, 0L);
+            ConcurrentQueue<string> raised = new ConcurrentQueue<string>();
+            space.PropertyChanged += (s, e) => raised.Enqueue(e.PropertyName);
             Assert.True(space.Login(), space._LoginMessage);
             Assert.False(space._StoreStatusResolved || space._StoreServerStatusResolved);
             Assert.Equal("Desk", space._Spots.Single()._Name);
             Assert.Equal("Size", space._BdDetailsColumns.Single()._DetailName);
             Assert.Equal(new int?[] { 2 }, space._AllSubscriptions.Select(s => s._ID));
             Assert.Equal(new[] { "Tab B" }, space._Devices.Select(d => d._Name));
-            // The salon the Apps tab's HairSalon host then starts (HairSalonHostControl.startApp).
-            Assert.Equal("Bert's", HsHairSalon_Ex.FindByCompany(f, space._Company._ID.Value)._Name);
+            // The dashboards' pickers are raised and list B's stores and groups (after their "All" row).
+            string[] pickers = { "_StatusStoreGroups", "_ServerStatusStoreGroups", "_DslStoreGroups", "_StatusDeviceGroups", "_DslDeviceGroups", "_ServerStatusStores" };
+            Assert.Empty(pickers.Except(raised));
+            Assert.Equal(new[] { "B shops", "B shops", "B shops", "B tabs", "B tabs", "South" }, new[] { space._StatusStoreGroups, space._ServerStatusStoreGroups, space._DslStoreGroups,
+                space._StatusDeviceGroups, space._DslDeviceGroups }.Select(g => g.Skip(1).Single()._Name).Concat(space._ServerStatusStores.Select(b => b._Name)));
         }
     }
 }
