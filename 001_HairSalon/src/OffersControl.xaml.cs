@@ -242,7 +242,7 @@ namespace HairSalon
             {
                 // Only the first dropped item is used, and the payload must be a
                 // List<LibraryMedia_Ex>.
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     LibraryMedia_Ex file = files.First();
@@ -288,30 +288,32 @@ namespace HairSalon
             });
             // The flag is cleared in each branch before any message box, so the busy state does
             // not stay up while the modal dialog is open.
-            hairSalon._SelectedDataStore._SelectedOffer._ResolvingImage = true;
+            HsOffer_Ex offer = hairSalon._SelectedDataStore._SelectedOffer;
+            offer._ResolvingImage = true;
             try
             {
                 var result = await t;
                 if (result == "ok")
                 {
-                    hairSalon._SelectedDataStore._SelectedOffer._ResolvingImage = false;
-                    AddImage(file);
+                    offer._ResolvingImage = false;
+                    if (offer == hairSalon._SelectedDataStore._SelectedOffer)
+                        AddImage(file);
                 }
                 else if (result == "dimensions")
                 {
-                    hairSalon._SelectedDataStore._SelectedOffer._ResolvingImage=false;
+                    offer._ResolvingImage=false;
                     MessageBox.Show("Image size must be width:560px, height:620px.", "Image", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
                 else
                 {
-                    hairSalon._SelectedDataStore._SelectedOffer._ResolvingImage=false;
+                    offer._ResolvingImage=false;
                     MessageBox.Show("Add Image failed. Please try again", "Image", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }
             catch
             {
                 // Also reached if AddImage throws, so the flag is cleared there too.
-                hairSalon._SelectedDataStore._SelectedOffer._ResolvingImage = false;
+                offer._ResolvingImage = false;
             }
         }
 
@@ -424,7 +426,7 @@ namespace HairSalon
             var t = Task.Factory.StartNew<Boolean>(() => { return offer.Save(); });
             // On success this flag is not cleared here. Only the failure and exception paths reset
             // it.
-            hairSalon._SelectedDataStore._SelectedOffer._LoadingData = true;
+            offer._LoadingData = true;
             try
             {
                 bool result = await t;
@@ -454,12 +456,12 @@ namespace HairSalon
                 else
                 {
                     MessageBox.Show("Save Offer failed. Please try again", "Save Offer", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    hairSalon._SelectedDataStore._SelectedOffer._LoadingData=false;
+                    offer._LoadingData=false;
                 }
             }
             catch
             {
-                hairSalon._SelectedDataStore._SelectedOffer._LoadingData = false;
+                offer._LoadingData = false;
             }
         }
 
