@@ -220,15 +220,15 @@ namespace HairSalon
         }
 
         /// <summary>
-        /// The FileDrop payload is cast to List&lt;LibraryMedia_Ex&gt;, meaning items dragged from
-        /// the media library. Only the first item is used. The extension check ignores case:
-        /// "a.png" gives ".PNG" and passes.
+        /// Only a FileDrop payload of List&lt;LibraryMedia_Ex&gt;, meaning items dragged from the
+        /// media library, is used; any other drop is ignored. Only the first item is used. The
+        /// extension check ignores case: "a.png" gives ".PNG" and passes.
         /// </summary>
         private void ImageBorder_Drop(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     LibraryMedia_Ex file = files.First();
@@ -243,8 +243,8 @@ namespace HairSalon
         /// <summary>
         /// Downloads the blob on a worker thread and reports "ok", "dimensions" or "failed". Any
         /// download or decode exception becomes "failed". _ResolvingImage is lowered on every
-        /// branch. After the await, the selected reward is read again, so it is whichever reward is
-        /// selected at that moment.
+        /// branch, on the reward selected when the download began. The image is added only if that
+        /// reward is still selected after the await.
         /// </summary>
         public async void CheckImageDimensionsAsync(LibraryMedia_Ex file)
         {
@@ -273,29 +273,31 @@ namespace HairSalon
                                 }
                           });
 
-            hairSalon._SelectedDataStore._SelectedReward._ResolvingImage = true;
+            HsReward_Ex reward = hairSalon._SelectedDataStore._SelectedReward;
+            reward._ResolvingImage = true;
             try
             {
                 string result = await t;
                 if (result == "ok")
                 {
-                    hairSalon._SelectedDataStore._SelectedReward._ResolvingImage = false;
-                    AddImage(file);
+                    reward._ResolvingImage = false;
+                    if (hairSalon != null && hairSalon._SelectedDataStore._SelectedReward == reward)
+                        AddImage(file);
                 }
                 else if (result == "dimensions")
                 {
-                    hairSalon._SelectedDataStore._SelectedReward._ResolvingImage = false;
+                    reward._ResolvingImage = false;
                     MessageBox.Show("Image size must be width:560px, height:620px.", "Image", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else
                 {
-                    hairSalon._SelectedDataStore._SelectedReward._ResolvingImage = false;
+                    reward._ResolvingImage = false;
                     MessageBox.Show("Add Image failed. Please try again", "Image", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
             catch
             {
-                hairSalon._SelectedDataStore._SelectedReward._ResolvingImage = false;
+                reward._ResolvingImage = false;
             }
         }
 
@@ -399,7 +401,7 @@ namespace HairSalon
                             return reward.Save();
                         });
 
-            hairSalon._SelectedDataStore._SelectedReward._LoadingData = true;
+            reward._LoadingData = true;
             try
             {
                 bool result = await t;
@@ -420,12 +422,12 @@ namespace HairSalon
                 else
                 {
                     MessageBox.Show("Save Reward failed. Please try again", "Save Reward", MessageBoxButton.OK, MessageBoxImage.Error);
-                    hairSalon._SelectedDataStore._SelectedReward._LoadingData = false;
+                    reward._LoadingData = false;
                 }
             }
             catch
             {
-                hairSalon._SelectedDataStore._SelectedReward._LoadingData = false;
+                reward._LoadingData = false;
             }
         }
 
