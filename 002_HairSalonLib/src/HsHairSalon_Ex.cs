@@ -513,11 +513,11 @@ namespace HairSalonLib
                 List<string> selStores = _SearchedDashCustStores.ToList().FindAll(i => i._CustomersFilterSel).Select(i => i._ID.ToString()).ToList();
 
                 // When every listed user is ticked, the list is sent empty instead of in full. The
-                // same rule applies to stores below. The comparison is against the filtered list,
-                // so "every" means every user that matches the current search text.
-                if (selUsers.Count == _SearchedDashCustUsers.Count)
+                // same rule applies to stores below. This is done only when no search text is set,
+                // so "every" means every user, not only those matching a search.
+                if (String.IsNullOrEmpty(_SearchDashCustUserText) && selUsers.Count == _SearchedDashCustUsers.Count)
                     selUsers.Clear();
-                if (selStores.Count == _SearchedDashCustStores.Count)
+                if (String.IsNullOrEmpty(_SearchDashCustStoreText) && selStores.Count == _SearchedDashCustStores.Count)
                     selStores.Clear();
 
 
@@ -743,12 +743,12 @@ namespace HairSalonLib
                 List<string> selStores = _SearchedDashOffersStores.ToList().FindAll(i => i._OffersFilterSel).Select(i => i._ID.ToString()).ToList();
                 List<string> selOffers = _SearchedDashOffers.ToList().FindAll(i => i._FilterSel).Select(i => i._ID.ToString()).ToList();
 
-                // A full selection in any of the three lists is sent as an empty list.
-                if (selUsers.Count == _SearchedDashOffersUsers.Count)
+                // A full selection in any of the three lists, with no search text set, is sent as an empty list.
+                if (String.IsNullOrEmpty(_SearchDashOfferUserText) && selUsers.Count == _SearchedDashOffersUsers.Count)
                     selUsers.Clear();
-                if (selStores.Count == _SearchedDashOffersStores.Count)
+                if (String.IsNullOrEmpty(_SearchDashOfferStoreText) && selStores.Count == _SearchedDashOffersStores.Count)
                     selStores.Clear();
-                if (selOffers.Count == _SearchedDashOffers.Count)
+                if (String.IsNullOrEmpty(_SearchDashOffersText) && selOffers.Count == _SearchedDashOffers.Count)
                     selOffers.Clear();
 
                 GetDashboardOffersRequest request = new GetDashboardOffersRequest();
@@ -951,12 +951,12 @@ namespace HairSalonLib
                 List<string> selStores = _SearchedDashRewardsStores.ToList().FindAll(i => i._RewardsFilterSel).Select(i => i._ID.ToString()).ToList();
                 List<string> selRewards = _SearchedDashRewards.ToList().FindAll(i => i._FilterSel).Select(i => i._ID.ToString()).ToList();
 
-                // A full selection in any of the three lists is sent as an empty list.
-                if (selUsers.Count == _SearchedDashRewardsUsers.Count)
+                // A full selection in any of the three lists, with no search text set, is sent as an empty list.
+                if (String.IsNullOrEmpty(_SearchDashRewardsUserText) && selUsers.Count == _SearchedDashRewardsUsers.Count)
                     selUsers.Clear();
-                if (selStores.Count == _SearchedDashRewardsStores.Count)
+                if (String.IsNullOrEmpty(_SearchDashRewardsStoreText) && selStores.Count == _SearchedDashRewardsStores.Count)
                     selStores.Clear();
-                if (selRewards.Count == _SearchedDashRewards.Count)
+                if (String.IsNullOrEmpty(_SearchDashRewardsText) && selRewards.Count == _SearchedDashRewards.Count)
                     selRewards.Clear();
 
                 GetDashboardRedemptionsRequest request = new GetDashboardRedemptionsRequest();
