@@ -208,10 +208,17 @@ public class HsOffer_Ex : HsOffer, IComparable<HsOffer_Ex>
         ((PersistentObject)item).SqlFactory = sf;
         item._BranchID = branchid;
 
-        // ReadReader_ALL reads fields by position, while this query returns only three columns.
+        // This query returns only the ID, the name and the summed product points.
         return item.SelectList<HsOffer_Ex>(SelectBy_BranchID2,
             new ParamsBuilder(item.BuildParams__BranchID),
-            new ReaderHandler(ReadReader_ALL));
+            new ReaderHandler(ReadReader_INCLUDE_MyProductsPoints));
+    }
+
+    private static void ReadReader_INCLUDE_MyProductsPoints(PersistentObject item, ReaderWrapper reader)
+    {
+        ((HsOffer_Ex)item)._ID = (Guid?)reader.GetField(0);
+        ((HsOffer_Ex)item)._Name = (String)reader.GetField(1);
+        ((HsOffer_Ex)item)._MyProductsPoints = (Int32?)reader.GetField(2);
     }
 
     public virtual void UpdateParams__BranchID(SqlParamDictionary paramlist)
@@ -250,7 +257,13 @@ public class HsOffer_Ex : HsOffer, IComparable<HsOffer_Ex>
 
         return item.SelectList<HsOffer_Ex>(SelectBy_CompanyID2,
             new ParamsBuilder(item.BuildParams__CompanyID),
-            new ReaderHandler(ReadReader_ALL));
+            new ReaderHandler(ReadReader_INCLUDE_StoreName));
+    }
+
+    private static void ReadReader_INCLUDE_StoreName(PersistentObject item, ReaderWrapper reader)
+    {
+        ReadReader_ALL(item, reader);
+        ((HsOffer_Ex)item)._StoreName = (String)reader.GetField("STORENAME");
     }
 
     public virtual void UpdateParams__CompanyID(SqlParamDictionary paramlist)
@@ -896,8 +909,8 @@ public class HsOffer_Ex : HsOffer, IComparable<HsOffer_Ex>
     }
 
     /// <summary>
-    /// Copies the edited values onto the stored fields, syncs the product links, then inserts or
-    /// updates the offer. Any exception is swallowed and reported only as false, and fields already
+    /// Copies the edited values onto the stored fields, inserts or updates the offer, then syncs
+    /// the product links. Any exception is swallowed and reported only as false, and fields already
     /// copied stay changed on the object even when the database write fails.
     /// </summary>
     public bool Save()
@@ -924,6 +937,19 @@ public class HsOffer_Ex : HsOffer, IComparable<HsOffer_Ex>
             else
                 _ImagePath = null;
 
+            // Recomputed from the final list so FindByOffer in LoadDataAsync is only attempted for
+            // offers that actually have links.
+            _HasProducts = _MyProducts != null && _MyProducts.Count > 0;
+
+            // _IsNew decides between Insert and Update; Created is stamped only on the first save.
+            if (_IsNew)
+            {
+                _Created = DateTime.Now;
+                Insert();
+            }
+            else
+                Update();
+
             // Products present now but absent from the loaded snapshot get a new link row;
             // products in both lists are left untouched, so unchanged links are never rewritten.
             foreach (var product in _MyProducts)
@@ -949,18 +975,6 @@ public class HsOffer_Ex : HsOffer, IComparable<HsOffer_Ex>
                 }
             }
 
-            // Recomputed from the final list so FindByOffer in LoadDataAsync is only attempted for
-            // offers that actually have links.
-            _HasProducts = _MyProducts != null && _MyProducts.Count > 0;
-
-            // _IsNew decides between Insert and Update; Created is stamped only on the first save.
-            if (_IsNew)
-            {
-                _Created = DateTime.Now;
-                Insert();
-            }
-            else
-                Update();
             return true;
         }
         catch
