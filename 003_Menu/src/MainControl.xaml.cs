@@ -231,8 +231,9 @@ namespace Menu
 
         private void MenuCntxRefresh_Click(object sender, RoutedEventArgs e)
         {
-            // Assumes a menu is selected; right-clicking an item does not select it by itself.
-            Space._SelectedMenuApp.LoadDataAsync();
+            // Does nothing unless a menu is selected; right-clicking an item does not select it by itself.
+            if (Space._SelectedMenuApp != null)
+                Space._SelectedMenuApp.LoadDataAsync();
         }
 
         private void MenuAppList_SelectionChanged(object sender, SelectionChangedEventArgs e)
