@@ -51,7 +51,7 @@ namespace Menu
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     LibraryMedia_Ex file = files.First();
@@ -144,6 +144,7 @@ namespace Menu
                     if (logo._IsNew)
                     {
                         logo.Insert();
+                        logo._IsNew = false;
                     }
                     else
                     {
@@ -168,30 +169,30 @@ namespace Menu
             {
                 if (!await task)
                 {
-                    menuApp._Logo._ResolvingBlob = false;
+                    logo._ResolvingBlob = false;
                     MessageBox.Show("Save Logo Icon failed. Please try again", "Save", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
-                // The flags are cleared only on success. After a failure the record stays
-                // _IsNew/_HasChanged, so a later drop retries with the same operation.
-                menuApp._Logo._IsNew = false;
-                menuApp._Logo._HasChanged = false;                
-                menuApp.SendPropertyChanged("_Logo");
-                if (menuApp._Logo != null)
+                // _HasChanged is cleared only on success. _IsNew is cleared once the insert has
+                // gone through, so a later drop after a failed timestamp update updates the row.
+                logo._IsNew = false;
+                logo._HasChanged = false;                
+                _menuApp.SendPropertyChanged("_Logo");
+                if (_menuApp._Logo != null)
                 {
                     // Clearing _BlobeResolved and raising "_Blob" makes bindings fetch the image
                     // again for the new file.
-                    menuApp._Logo._BlobeResolved = false;
-                    menuApp._Logo.SendPropertyChanged("_Blob");                    
+                    _menuApp._Logo._BlobeResolved = false;
+                    _menuApp._Logo.SendPropertyChanged("_Blob");                    
                 }
                 else
                 {
-                    menuApp._Logo._ResolvingBlob = false;
+                    logo._ResolvingBlob = false;
                 }
             }
             catch
             {
-                menuApp._Logo._BlobeResolved = false;
+                logo._BlobeResolved = false;
             }
         }
 
@@ -255,7 +256,7 @@ namespace Menu
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     LibraryMedia_Ex file = files.First();
@@ -390,6 +391,7 @@ namespace Menu
                     if (btnIcon._IsNew)
                     {
                         btnIcon.Insert();
+                        btnIcon._IsNew = false;
                     }
                     else
                     {
@@ -414,8 +416,8 @@ namespace Menu
                     MessageBox.Show("Save Button Icon failed. Please try again", "Save", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
-                // The flags are cleared only on success, so a failed save keeps its insert or
-                // update state for the next attempt.
+                // _HasChanged is cleared only on success; _IsNew is cleared once the insert has
+                // gone through, so a retry after a failed timestamp update updates the row.
                 menuApp._ButtonIcon._IsNew = false;
                 menuApp._ButtonIcon._HasChanged = false;
                 menuApp.SendPropertyChanged("_ButtonIcon");
@@ -497,13 +499,14 @@ namespace Menu
         {
             Task<bool> task = Task<bool>.Factory.StartNew(() =>
             {
+                var previousIdleTime = _menuApp._IdleTime;
                 try
                 {
                     if (_menuApp._MyIdleTime != _menuApp._IdleTime)
                     {
                         // The saved value is copied before Update() so that the row is written
-                        // with the new time. If Update throws, _IdleTime keeps the new value even
-                        // though the save failed.
+                        // with the new time. If the save fails, _IdleTime is set back to its
+                        // previous value.
                         _menuApp._IdleTime = _menuApp._MyIdleTime;
                         _menuApp.Update();
                         _menuApp.UpdateLastChangeTimestamp();
@@ -512,6 +515,7 @@ namespace Menu
                 }
                 catch
                 {
+                    _menuApp._IdleTime = previousIdleTime;
                     return false;
                 }
             });
