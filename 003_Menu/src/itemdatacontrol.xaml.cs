@@ -89,8 +89,8 @@ namespace Menu
         }
 
         /// <summary>
-        /// The FileDrop payload is cast to a list of library media objects rather than to the
-        /// string[] that a drop from the shell would carry. Only the first dropped entry is used,
+        /// Only a list of library media objects under FileDrop is taken; the string[] that a drop
+        /// from the shell would carry is ignored. Only the first dropped entry is used,
         /// and anything whose name does not end in .png (in any letter case) is refused before the
         /// item is touched.
         /// </summary>
@@ -98,7 +98,7 @@ namespace Menu
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> droppedFiles = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> droppedFiles = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (droppedFiles != null && droppedFiles.Count > 0)
                 {
                     LibraryMedia_Ex file = droppedFiles.First();
@@ -221,9 +221,9 @@ namespace Menu
             });
 
             // The busy flag is raised after the task starts, and the finally block lowers it
-            // whether the delete returns false or throws. It is set on the current DataContext,
-            // which may differ from _appItem if the selection changed meanwhile.
-            this.appItem._DeletingImageFile = true;
+            // whether the delete returns false or throws. It is set on _appItem, which may differ
+            // from the current DataContext if the selection changed meanwhile.
+            _appItem._DeletingImageFile = true;
             try
             {
                 if (await task1)
@@ -252,7 +252,7 @@ namespace Menu
             }
             finally
             {
-                this.appItem._DeletingImageFile = false;
+                _appItem._DeletingImageFile = false;
             }
         }
 
@@ -282,7 +282,7 @@ namespace Menu
 
         /// <summary>
         /// Same pattern as the image delete. The flag and the cleared selection both go to the
-        /// current DataContext, not to the _appItem passed in.
+        /// _appItem passed in.
         /// </summary>
         public async void DeleteRelItemAsync(MenuAppItem_Ex _appItem)
         {
@@ -291,16 +291,16 @@ namespace Menu
                 return _appItem.DeleteRelItem();
             });
 
-            this.appItem._DeletingRelItem = true;
+            _appItem._DeletingRelItem = true;
             try
             {
                 if (await task1)
                 {
-                    this.appItem._SelectedRelItem = null;
-                    this.appItem.SendPropertyChanged("_SelectedRelItem");
+                    _appItem._SelectedRelItem = null;
+                    _appItem.SendPropertyChanged("_SelectedRelItem");
 
-                    this.appItem._RelItemField._HasChanged = false;
-                    this.appItem._RelItemField.SendPropertyChanged("_HasChanged");
+                    _appItem._RelItemField._HasChanged = false;
+                    _appItem._RelItemField.SendPropertyChanged("_HasChanged");
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace Menu
             }
             finally
             {
-                this.appItem._DeletingRelItem = false;
+                _appItem._DeletingRelItem = false;
             }
         }
 
@@ -341,7 +341,7 @@ namespace Menu
                 return _appItem.SaveData();
             });
 
-            this.appItem._SavingData = true;
+            _appItem._SavingData = true;
             try
             {
                 if (!await task1)
@@ -351,7 +351,7 @@ namespace Menu
             }
             finally
             {
-                this.appItem._SavingData = false;
+                _appItem._SavingData = false;
             }
         }
         
@@ -403,7 +403,7 @@ namespace Menu
                 return true;
             });
 
-            this.appItem._AddingPrice = true;
+            _appItem._AddingPrice = true;
             try
             {
                 if (await task1)
@@ -411,9 +411,9 @@ namespace Menu
                     // The price starts with an empty list of language data before the
                     // selected-language fields are built from it.
                     price.priceData = new List<PmAppData_Ex>();
-                    this.appItem._MyPrices.Add(price);
+                    _appItem._MyPrices.Add(price);
 
-                    this.appItem.SetSelectedLanguagePriceFields(price);
+                    _appItem.SetSelectedLanguagePriceFields(price);
                 }
                 else
                 {
@@ -422,7 +422,7 @@ namespace Menu
             }
             finally
             {
-                this.appItem._AddingPrice = false;
+                _appItem._AddingPrice = false;
             }
         }
 
@@ -457,7 +457,7 @@ namespace Menu
             {
                 if (await task1)
                 {
-                    this.appItem._MyPrices.Remove(price);
+                    _appItem._MyPrices.Remove(price);
                 }
                 else
                 {
@@ -599,15 +599,15 @@ namespace Menu
                 return true;
             });
 
-            this.appItem._AddingExtraDetail = true;
+            _appItem._AddingExtraDetail = true;
             try
             {
                 if (await task1)
                 {
                     extraDetail.extraDetailData = new List<PmAppData_Ex>();
-                    this.appItem._MyExtraDetails.Add(extraDetail);
+                    _appItem._MyExtraDetails.Add(extraDetail);
 
-                    this.appItem.SetSelectedLanguageExtraDetailFields(extraDetail);
+                    _appItem.SetSelectedLanguageExtraDetailFields(extraDetail);
                 }
                 else
                 {
@@ -616,7 +616,7 @@ namespace Menu
             }
             finally
             {
-                this.appItem._AddingExtraDetail = false;
+                _appItem._AddingExtraDetail = false;
             }
         }
 
@@ -689,7 +689,7 @@ namespace Menu
             {
                 if (await task1)
                 {
-                    this.appItem._MyExtraDetails.Remove(extraDetail);
+                    _appItem._MyExtraDetails.Remove(extraDetail);
                 }
                 else
                 {
@@ -729,7 +729,7 @@ namespace Menu
 
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> droppedFiles = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> droppedFiles = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (droppedFiles != null && droppedFiles.Count > 0)
                 {
                     LibraryMedia_Ex file = droppedFiles.First();
