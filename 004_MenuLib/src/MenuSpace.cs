@@ -70,6 +70,11 @@ namespace MenuLib
                     _MenuAppList = new List<MenuApp_Ex>();
                 }
             }
+            catch
+            {
+                // A failed query shows an empty list, as an empty result does.
+                _MenuAppList = new List<MenuApp_Ex>();
+            }
             finally
             {
                 // Clears the busy flag even when the query throws.
