@@ -191,16 +191,18 @@ namespace PersistentLib
         {
             lock (this)
             {
+                if (!disposing)
+                    return;
                 try
                 {
                     // This needs a SqlFactory reachable at the root; without one, these calls
-                    // throw. The finalizer runs the same unlinking.
+                    // throw. The finalizer skips this unlinking.
                     SqlFactory.LastCacheContext = Parent;
                     if (Parent == null)
                     {
                         SqlFactory.FirstCacheContext = null;
                     }
-                    else
+                    else if (Parent.Inner == this)
                     {
                         // This clears the Parent's link, so its next Context call builds a fresh
                         // child.
