@@ -62,9 +62,9 @@ namespace PersistentLib
 
         public object GetField(string name)
         {
-            if (FieldList.ContainsKey(name))
+            if (FieldList.ContainsKey(name.ToUpper(CultureInfo.InvariantCulture)))
             {
-                int position = FieldList[name];
+                int position = FieldList[name.ToUpper(CultureInfo.InvariantCulture)];
                 if (Reader[position] != DBNull.Value)
                 {
                     return Reader[position];
