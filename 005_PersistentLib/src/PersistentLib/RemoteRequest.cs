@@ -3,6 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.IO.Compression;
@@ -188,6 +189,7 @@ namespace PersistentLib
             else if (InstanceBytes != null && InstanceBytes.Length > 0)
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new InstanceBinder(rootType, helperAssemblies);
                 InstanceObject = bf.Deserialize(new MemoryStream(InstanceBytes));
              }
 
@@ -224,11 +226,54 @@ namespace PersistentLib
             if (InstanceBytes != null && InstanceBytes.Length > 0)
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new InstanceBinder(null, helperAssemblies);
 
                 InstanceObject = bf.Deserialize(new MemoryStream(InstanceBytes));
             }
 
             return InstanceObject;
+        }
+
+        private sealed class InstanceBinder : SerializationBinder
+        {
+            private readonly List<Assembly> _allowed = new List<Assembly>();
+
+            public InstanceBinder(Type rootType, Assembly[] helperAssemblies)
+            {
+                _allowed.Add(typeof(RemoteRequest).Assembly);
+                if (rootType != null)
+                    _allowed.Add(rootType.Assembly);
+                if (helperAssemblies != null)
+                    foreach (Assembly a in helperAssemblies)
+                        if (a != null)
+                            _allowed.Add(a);
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName);
+                if (t == null || !IsAllowed(t))
+                    throw new SerializationException("Type not permitted: " + typeName);
+                return t;
+            }
+
+            private bool IsAllowed(Type t)
+            {
+                if (t.IsArray)
+                    return IsAllowed(t.GetElementType());
+                if (t.IsGenericType && !t.IsGenericTypeDefinition)
+                {
+                    foreach (Type arg in t.GetGenericArguments())
+                        if (!IsAllowed(arg))
+                            return false;
+                    t = t.GetGenericTypeDefinition();
+                }
+                if (_allowed.Contains(t.Assembly))
+                    return true;
+                if (t.Assembly != typeof(object).Assembly)
+                    return false;
+                return t == typeof(string) || (t.IsValueType && t.Namespace == "System") || t.Namespace == "System.Collections.Generic";
+            }
         }
 
         public static int GZipBufferSize = 1024;
