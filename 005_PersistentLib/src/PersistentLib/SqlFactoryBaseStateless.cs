@@ -230,8 +230,8 @@ namespace PersistentLib
 					(
 						request.GetInstanceType(rootType,helperAssemblies),
 						request.Method,
-						request.GetParameterTypes(rootType, helperAssemblies),
-						request.GetParameterValues(this, rootType, helperAssemblies),
+						TypeList,
+						ValueList,
 						request.GetInstance(this, rootType, helperAssemblies) == null,
 						MethodBindingList != null && MethodBindingList.Count > 0
 					);
