@@ -39,7 +39,7 @@ namespace PickUp
             if (e.Data.GetDataPresent(DataFormats.FileDrop, true))
             {
                 // Note that you can have more than one file.
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
 
                 if(files != null && files.Count > 0)
                 {
@@ -169,7 +169,7 @@ namespace PickUp
             if (e.Data.GetDataPresent(DataFormats.FileDrop, true))
             {
                 // Note that you can have more than one file.
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
 
                 if (files != null && files.Count > 0)
                 {
@@ -272,7 +272,10 @@ namespace PickUp
 
         private void RevertDeviceDataBtn_Click(object sender, RoutedEventArgs e)
         {
-            // Revert runs without the null check that the other handlers use.
+            // Revert uses the same null check as the other handlers.
+            if (device == null)
+                return;
+
             device.LoadDataAsync();
         }
 
