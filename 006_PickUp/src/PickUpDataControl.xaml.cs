@@ -278,8 +278,8 @@ namespace PickUp
             {
                 int index = PickUp._MyPositions.IndexOf(PickUp._SelectedPosition);
                 // Moving down from the last index does nothing. If the selection is not in the
-                // list, IndexOf returns -1, and -1 to 0 is a valid move.
-                if (index < PickUp._MyPositions.Count - 1)
+                // list, IndexOf returns -1 and nothing is moved.
+                if (index >= 0 && index < PickUp._MyPositions.Count - 1)
                 {
                     PickUp._MyPositions.Move(index, index + 1);
                 }
