@@ -73,7 +73,7 @@ namespace PickUp
             {
                 // Only the first dropped item is used, and the rest are ignored. The payload is
                 // cast to a list of LibraryMedia_Ex, not to file paths.
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if ((files != null) && (files.Count > 0))
                 {
                     LibraryMedia_Ex file = files.First();
@@ -199,7 +199,7 @@ namespace PickUp
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 // Only the first dropped item is used, and videos have no extension check.
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if ((files != null) && (files.Count > 0))
                 {
                     LibraryMedia_Ex file = files.First();
@@ -453,7 +453,7 @@ namespace PickUp
                 return _position.UpdateProduct(device);
             });
 
-            position._LoadingData = true;
+            _position._LoadingData = true;
 
             try
             {
@@ -465,13 +465,13 @@ namespace PickUp
                 }
                 // The local code and name change only after the background update succeeds, so a
                 // failure leaves the old product displayed.
-                position._DeviceCode = device._Code;
-                position._DeviceName = device._Name;
-                position.SendPropertyChanged("_ProductDescription");
+                _position._DeviceCode = device._Code;
+                _position._DeviceName = device._Name;
+                _position.SendPropertyChanged("_ProductDescription");
             }
             finally
             {
-                position._LoadingData = false;
+                _position._LoadingData = false;
             }
         }
 
@@ -490,7 +490,7 @@ namespace PickUp
                 return _position.UpdateProduct(null);
             });
 
-            position._DeletingProduct = true;
+            _position._DeletingProduct = true;
 
             try
             {
@@ -501,13 +501,13 @@ namespace PickUp
                     return;
                 }
                 // The product fields are cleared only after the removal succeeds.
-                position._DeviceCode = null;
-                position._DeviceName = null;
-                position.SendPropertyChanged("_ProductDescription");
+                _position._DeviceCode = null;
+                _position._DeviceName = null;
+                _position.SendPropertyChanged("_ProductDescription");
             }
             finally
             {
-                position._DeletingProduct = false;
+                _position._DeletingProduct = false;
             }
         }
 
@@ -528,7 +528,7 @@ namespace PickUp
                 return _position.UpdateButton(device);
             });
 
-            position._LoadingData = true;
+            _position._LoadingData = true;
 
             try
             {
@@ -545,11 +545,11 @@ namespace PickUp
                     MessageBox.Show("Button is not registered. Please contact support", "Add", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;
                 }
-                position.SendPropertyChanged("_ButtonDescription");
+                _position.SendPropertyChanged("_ButtonDescription");
             }
             finally
             {
-                position._LoadingData = false;
+                _position._LoadingData = false;
             }
         }
 
@@ -568,7 +568,7 @@ namespace PickUp
                 return _position.UpdateButton(null);
             });
 
-            position._DeletingButton = true;
+            _position._DeletingButton = true;
 
             try
             {
@@ -579,11 +579,11 @@ namespace PickUp
                     MessageBox.Show("Remove Button failed. Please try again", "Remove", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
-                position.SendPropertyChanged("_ButtonDescription");
+                _position.SendPropertyChanged("_ButtonDescription");
             }
             finally
             {
-                position._DeletingButton = false;
+                _position._DeletingButton = false;
             }
         }
 
@@ -604,14 +604,14 @@ namespace PickUp
                 return _position.UpdateMode();
             });
 
-            position._LoadingData = true;
+            _position._LoadingData = true;
 
             try
             {
                 var result = await t;
                 // _MyMode is raised whatever the result, so the radio buttons show the mode the
                 // position actually holds after a failed update.
-                position.SendPropertyChanged("_MyMode");
+                _position.SendPropertyChanged("_MyMode");
                 if (result == false)
                 {
                     MessageBox.Show("Mode selection failed. Please try again", "Mode", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -619,7 +619,7 @@ namespace PickUp
             }
             finally
             {
-                position._LoadingData = false;
+                _position._LoadingData = false;
             }
         }
         #endregion
