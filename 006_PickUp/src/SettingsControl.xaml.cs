@@ -36,9 +36,9 @@ namespace PickUp
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                // The drag source must put a List<LibraryMedia_Ex> under the FileDrop format; this
-                // cast throws for any other payload type.
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                // The drag source must put a List<LibraryMedia_Ex> under the FileDrop format; any
+                // other payload type is ignored.
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     // Only the first dragged file is used; any others are ignored.
@@ -248,7 +248,7 @@ namespace PickUp
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     LibraryMedia_Ex file = files.First();

@@ -139,10 +139,11 @@ namespace Ralleria {
         public async void AddButtonIconAsync(Ralleria_Ex ralleria, PmAppBtnIcon_Ex btnIcon) {
             Task<bool> t = Task<bool>.Factory.StartNew(() => {
                 try {
-                    // _IsNew decides between insert and update; it is cleared only after a
-                    // successful save, so a failed insert will be retried as an insert.
+                    // _IsNew decides between insert and update; it is cleared once the insert has
+                    // gone through, so a retry after a failed timestamp update updates the row.
                     if (btnIcon._IsNew) {
                         btnIcon.Insert();
+                        btnIcon._IsNew = false;
                     }
                     else {
                         btnIcon.Update();
@@ -158,29 +159,29 @@ namespace Ralleria {
             this.Ralleria._ButtonIcon._ResolvingBlob = true;
             try {
                 if (await t == false) {
-                    this.Ralleria._ButtonIcon._ResolvingBlob = false;
+                    btnIcon._ResolvingBlob = false;
                     MessageBox.Show("Save Button Icon failed. Please try again", "Save", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
-                this.Ralleria._ButtonIcon._IsNew = false;
-                this.Ralleria._ButtonIcon._HasChanged = false;
+                btnIcon._IsNew = false;
+                btnIcon._HasChanged = false;
 
                 // Raising _ButtonIcon and then _Blob with _BlobeResolved reset makes the bound
                 // Image ask for the blob again and show the new icon.
-                this.Ralleria.SendPropertyChanged("_ButtonIcon");
-                if (this.Ralleria._ButtonIcon != null) {
-                    this.Ralleria._ButtonIcon._BlobeResolved = false;
-                    this.Ralleria._ButtonIcon.SendPropertyChanged("_Blob");
-                    this.Ralleria._ButtonIcon.SendPropertyChanged("_CompanyID");
+                ralleria.SendPropertyChanged("_ButtonIcon");
+                if (ralleria._ButtonIcon != null) {
+                    ralleria._ButtonIcon._BlobeResolved = false;
+                    ralleria._ButtonIcon.SendPropertyChanged("_Blob");
+                    ralleria._ButtonIcon.SendPropertyChanged("_CompanyID");
                 }
                 else {
-                    this.Ralleria._ButtonIcon._ResolvingBlob = false;
+                    btnIcon._ResolvingBlob = false;
                 }
 
             }
             catch {
-                this.Ralleria._ButtonIcon._BlobeResolved = false;
+                btnIcon._BlobeResolved = false;
             }
         }
 
