@@ -130,8 +130,8 @@ namespace PickUpLib
                     }
                     catch
                     {
-                        // If this empty list is returned, ldata[0] below throws, and the finally
-                        // block still clears the loading flag.
+                        // If this empty list is returned, the load below stops without reading
+                        // it, and the finally block still clears the loading flag.
                         return new List<List<BririLor.PmAppData_Ex>>();
                     }
                 });            
@@ -143,6 +143,9 @@ namespace PickUpLib
             try
             {
                 List<List<BririLor.PmAppData_Ex>> ldata = await task;
+
+                if (ldata.Count < 2)
+                    return;
 
                 List<BririLor.PmAppData_Ex> l_pud = ldata[0];
                 List<BririLor.PmAppData_Ex> l_dd = ldata[1];
