@@ -156,6 +156,10 @@ namespace PickUpLib
                 // place, so one change notification covers the whole reload.
                 this._PickUpsList = new ObservableCollection<PickUp_Ex>(result.OrderBy(i => i._Name));
             }
+            catch
+            {
+                // A failed query leaves the current list as it is.
+            }
             finally { this._LoadingPickUpsList = false; }
         }
         private PickUp_Ex _p_SelectedPickUp;
