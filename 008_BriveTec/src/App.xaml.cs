@@ -240,7 +240,7 @@ namespace BriveTec
                 // delete older than 30 days
                 if (Directory.GetFiles(WorkFolder).Count() > 30)
                 {
-                    List<string> delFiles = Directory.GetFiles(WorkFolder).ToList();
+                    List<string> delFiles = Directory.GetFiles(WorkFolder, "err_*").ToList();
                     foreach (string filename in delFiles)
                     {
                         FileInfo fi = new FileInfo(filename);
