@@ -152,8 +152,9 @@ namespace BriveTec
             EditNameTxt.Text = collector._Name;
             EditTimezoneTxt.Text = collector._Timezone;
             EditTzoneTxt.Text = collector._Tzone;
-            // A collector whose store id matches no branch leaves the combo box with its earlier
-            // selection; Cancel and a successful update reset that selection to -1.
+            // The earlier selection is cleared first, so a collector whose store id matches no
+            // branch leaves the combo box empty.
+            EditStoreComboBox.SelectedIndex = -1;
             if (!string.IsNullOrEmpty(collector._StoreId))
             {
                 var store = Space._Branches.FirstOrDefault(i => i._ID.ToString().ToLower() == collector._StoreId);
