@@ -90,7 +90,7 @@ namespace BriveTec
 
             // Both axes must pass the system threshold, so a purely horizontal or vertical move
             // never starts a drag.
-            if (e.LeftButton == MouseButtonState.Pressed &&
+            if (e.LeftButton == MouseButtonState.Pressed && _selItems.Count > 0 &&
                 Math.Abs(diff.X) > SystemParameters.MinimumHorizontalDragDistance &&
                 Math.Abs(diff.Y) > SystemParameters.MinimumVerticalDragDistance)
             {
@@ -290,7 +290,7 @@ namespace BriveTec
 
                         // Drag starts only after a move past the threshold; a null selection ends
                         // here.
-                        if (library.SelectedItem == null) return;
+                        if (_librarySelectedItem == null) return;
                         List<LibraryMedia_Ex> items2 = new List<LibraryMedia_Ex>();
 
                         items2.Add(_librarySelectedItem );
