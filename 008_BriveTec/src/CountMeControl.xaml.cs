@@ -83,6 +83,10 @@ namespace BriveTec
                     MessageBox.Show("Delete filter failed. Try again", "Warning", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
             }
+            catch (Exception)
+            {
+                MessageBox.Show("Delete filter failed. Try again", "Warning", MessageBoxButton.OK, MessageBoxImage.Warning);
+            }
             finally
             {
                 // Set DeletingCountMeFilter to false now, in case an exception occurred
