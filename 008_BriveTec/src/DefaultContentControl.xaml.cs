@@ -275,7 +275,9 @@ namespace BriveTec
         return space.LoadDefaultContent();
       });
 
-      tagTemplate._ReloadingData = true;
+      var reloadingTemplate = tagTemplate;
+      if (reloadingTemplate != null)
+        reloadingTemplate._ReloadingData = true;
       try
       {
         var result = await task;
@@ -296,7 +298,8 @@ namespace BriveTec
       }
       finally
       {
-        tagTemplate._ReloadingData = false;
+        if (reloadingTemplate != null)
+          reloadingTemplate._ReloadingData = false;
       }
     }
     #region Logo image
