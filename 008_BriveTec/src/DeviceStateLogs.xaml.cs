@@ -474,10 +474,10 @@ namespace BriveTec
 
             if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // loadDataRes.request is read here, and loadDataRes is null when no load has
-                // completed. The exported rows are the collections currently bound, not
+                // While loadDataRes is null (no load completed, or one is running) a null request
+                // is passed. The exported rows are the collections currently bound, not
                 // loadDataRes.
-                ExportAsync(Space, saveFileDialog.FileName, loadDataRes.request);
+                ExportAsync(Space, saveFileDialog.FileName, loadDataRes != null ? loadDataRes.request : null);
             }
         }
 
