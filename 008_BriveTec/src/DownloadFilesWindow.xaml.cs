@@ -55,6 +55,11 @@ namespace BriveTec
                 // Closes whether or not anything failed; a null or empty result shows no message.
                 this.Close();
             }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Downloading files failed.\n\n" + ex.Message, "Download files", MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
+            }
             finally { }
 
         }
