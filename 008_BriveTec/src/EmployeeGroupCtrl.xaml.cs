@@ -273,9 +273,10 @@ namespace BriveTec
             }
             catch (Exception exc)
             {
-                // Exceptions from the import or the merge go only to the console; no message box
-                // is shown.
+                // Exceptions from the import or the merge go to the console and are shown to the
+                // user.
                 Console.WriteLine(exc.Message);
+                System.Windows.MessageBox.Show("Import failed: " + exc.Message, "Import", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
             finally
             {
