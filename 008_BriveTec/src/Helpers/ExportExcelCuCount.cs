@@ -210,6 +210,8 @@ namespace BriveTec.Helpers
             // leave their remaining rows blank.
             var longestTimespan = dist.First(x => x.timespan.Count() == maxTimespans);
             bool isYears = longestTimespan.type == CustCountRepType.Year;
+            if (isYears)
+                worksheet.InsertColumn(col1 + 1, 1);
             foreach (var ts in longestTimespan.timespan)
             {
                 var cr = worksheet.Cells[row1 + r, col1];
@@ -259,7 +261,7 @@ namespace BriveTec.Helpers
 
             i = isYears ? 2 : 1;
             FormatAsColHeaders(worksheet, 0, row1, i, col1, 4, dist.Count());
-            worksheet.Cells[row1 + 1, col1 + 1, row1 + 1, col1 + dist.Count()].Style.Numberformat.Format = "yyyy/MM/dd";
+            worksheet.Cells[row1 + 1, col1 + i, row1 + 1, col1 + i + dist.Count() - 1].Style.Numberformat.Format = "yyyy/MM/dd";
             FormatAsRowHeaders(worksheet, 4, row1, 0, col1, maxTimespans, i);
 
             worksheet.Cells[worksheet.Dimension.Address].AutoFitColumns();
@@ -372,7 +374,7 @@ namespace BriveTec.Helpers
             {
                 var pf = pivotTable.PageFields.Add(pivotTable.Fields["Direction"]);
                 string dirs = p.FilterDirection == 1 ? "Out" : "In";
-                // The pivot XML is patched directly to mark the chosen direction as a hidden item.
+                // The pivot XML is patched directly to mark dirs, the direction not chosen, as a hidden item.
                 FilterField(pivotTable, "Direction", new List<string>() { dirs });
             }
         }
@@ -611,13 +613,15 @@ namespace BriveTec.Helpers
                 var periods = new bool[] { false, false, false, true, p.GroupByMonth, false, false };
                 COMExec(() => dfr.Group(true, true, 1, periods));
 
-                // This field exists only when month grouping was applied. If it is missing, the
-                // resulting exception is swallowed before Save, and the workbook keeps its unsaved
-                // grouping.
-                var pfm = COMExec(() => piv.PivotFields("Months") as Microsoft.Office.Interop.Excel.PivotField);
-                foreach (Microsoft.Office.Interop.Excel.PivotItem pi in COMExec(() => pfm.PivotItems()))
+                // This field exists only when month grouping was applied, so it is looked up only
+                // in that case.
+                if (p.GroupByMonth)
                 {
-                    COMExec(() => pi.ShowDetail = false);
+                    var pfm = COMExec(() => piv.PivotFields("Months") as Microsoft.Office.Interop.Excel.PivotField);
+                    foreach (Microsoft.Office.Interop.Excel.PivotItem pi in COMExec(() => pfm.PivotItems()))
+                    {
+                        COMExec(() => pi.ShowDetail = false);
+                    }
                 }
                 wb.Save();
             }
