@@ -16,10 +16,10 @@ namespace BriveTec.Helpers
 
 		private void RecalcTopLeft()
 		{
-			// With 1 top header starting at row 3, this gives 3; GetTopHeaders subtracts one again
+			// With 1 top header starting at row 3, this gives 4; GetTopHeaders subtracts one
 			// to reach the header row.
-			_DataRow1 = _TableRow1 + _TopHeaders - 1;
-			_DataCol1 = _TableCol1 + _LeftHeaders - 1;
+			_DataRow1 = _TableRow1 + _TopHeaders;
+			_DataCol1 = _TableCol1 + _LeftHeaders;
 		}
 		public int FirstRow
 		{
