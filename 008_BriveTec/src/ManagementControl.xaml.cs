@@ -1130,7 +1130,8 @@ namespace BriveTec
 
                         if (Space._SelectedPlayMe != null && Space._SelectedPlayMe._AllDevices != null)
 						{
-							Space._SelectedPlayMe._AllDevices.AddSorted<Device_Ex>(Space._CreatedDevice);
+							Device_Ex playMeDevice = Space._SelectedPlayMe._AllDevices.FirstOrDefault(i => i._ID == d._ID);
+							if (playMeDevice == null && d._Active.Value) Space._SelectedPlayMe._AllDevices.AddSorted<Device_Ex>(d);
 							Space._SelectedPlayMe.SendPropertyChanged("_SearchedDevices");
                             Space.SendPropertyChanged("_SearchedPlayMeDevices");
 						}
