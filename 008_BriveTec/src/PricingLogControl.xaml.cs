@@ -65,6 +65,10 @@ namespace BriveTec
                 }
 
             }
+            catch (Exception)
+            {
+                MessageBox.Show("Load logs have failed. Please try again.", "Load", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
             finally
             {
                 _space._PricingLogResolving = false;
