@@ -167,8 +167,7 @@ namespace BriveTec
                             // and the whole export is reported as failed.
                             pof._Date = pof._Date.Value.ToUniversalTime();
                         }
-                        exportData(filePath, logsList);
-                        return true;
+                        return exportData(filePath, logsList);
                     }
                     return false;
                 }
