@@ -250,22 +250,28 @@ namespace BriveTec
                 {
                     Space._StoreServerStatusHasPaging = false;
                 }
-                if (result != null)
+                if (result != null && !ct.IsCancellationRequested)
                 {
                     list.ItemsSource = result;
                 }
+            }
+            catch (OperationCanceledException)
+            {
             }
             finally
             {
                 // This block re-enables the controls as soon as the list arrives, even if charts
                 // are still loading.
-                Space._LoadingServerStatusDataList = false;
-                LoadStatusData.IsEnabled = true;
-                LoadStatusData.Opacity = 1;
-                FiltersControl.IsEnabled = true;
-                FiltersControl.Opacity = 1;
-                ClearFiltersBtn.IsEnabled = true;
-                ClearFiltersBtn.Opacity = 1;
+                if (!ct.IsCancellationRequested)
+                {
+                    Space._LoadingServerStatusDataList = false;
+                    LoadStatusData.IsEnabled = true;
+                    LoadStatusData.Opacity = 1;
+                    FiltersControl.IsEnabled = true;
+                    FiltersControl.Opacity = 1;
+                    ClearFiltersBtn.IsEnabled = true;
+                    ClearFiltersBtn.Opacity = 1;
+                }
             }
         }
 
