@@ -327,20 +327,27 @@ namespace BriveTec
                 }
 
                 // A null result leaves the previous rows on screen.
-                if (positions != null)
+                if (positions != null && !ct.IsCancellationRequested)
                 {
                     list.ItemsSource = positions;
                 }
             }
+            catch (OperationCanceledException)
+            {
+            }
             finally
             {
-                Space._LoadingStatusDataList = false;
-                LoadStatusData.IsEnabled = true;
-                LoadStatusData.Opacity = 1;
-                FiltersControl.IsEnabled = true;
-                FiltersControl.Opacity = 1;
-                ClearFiltersBtn.IsEnabled = true;
-                ClearFiltersBtn.Opacity = 1;
+                // A cancelled fetch leaves the controls to the fetch that replaced it.
+                if (!ct.IsCancellationRequested)
+                {
+                    Space._LoadingStatusDataList = false;
+                    LoadStatusData.IsEnabled = true;
+                    LoadStatusData.Opacity = 1;
+                    FiltersControl.IsEnabled = true;
+                    FiltersControl.Opacity = 1;
+                    ClearFiltersBtn.IsEnabled = true;
+                    ClearFiltersBtn.Opacity = 1;
+                }
             }
         }
 
