@@ -399,7 +399,7 @@ namespace BriveTec
                         // The row being edited is left out of its own overlap check, so saving it
                         // with its current or a narrower period is allowed. Only another row for
                         // the same store and device blocks the update.
-                        if (states != null && states.Count > 0 && states.FirstOrDefault(i => i._ID == oSub._ID) == null)
+                        if (states != null && states.FirstOrDefault(i => i._ID != oSub._ID) != null)
                             return new SubscriptionState_Ex();
 
                         oSub._Start = fromDate;
@@ -437,13 +437,16 @@ namespace BriveTec
                 {
                     if (result._ID.HasValue)
                     {
-                        var sx = Space._SubStates.FirstOrDefault(i => i._ID == result._ID);
+                        var sx = Space._SubStates == null ? null : Space._SubStates.FirstOrDefault(i => i._ID == result._ID);
 
-                        sx._Start = fromDate;
+                        if (sx != null)
+                        {
+                            sx._Start = fromDate;
 
-                        sx._Finish = toDate;
+                            sx._Finish = toDate;
 
-                        sx._Price = price;
+                            sx._Price = price;
+                        }
 
                         EditSubStartDate.SelectedDate = null;
 
