@@ -170,7 +170,7 @@ namespace BriveTec
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 // Note that you can have more than one file.
-                List<LibraryMedia_Ex> objs = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> objs = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
 
                 if (objs != null && objs.Count > 0)
                 {
@@ -198,7 +198,7 @@ namespace BriveTec
         public async void CheckFilesExistAsync( TMCateg_Ex tmCateg, List<LibraryMedia_Ex> files)
         {
             var t = Task<List<List<LibraryMedia_Ex>>>.Factory.StartNew(() => tmCateg.CheckFilesExist(files));
-            teachMe._SelectedCateg._AddingMedia = true;
+            tmCateg._AddingMedia = true;
 
             try
             {
@@ -218,7 +218,7 @@ namespace BriveTec
                     MessageBox.Show("Below files missing data from Library. Please upload again.\n\n" + msg, "Warning", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
 
-                if (exist != null && exist.Count > 0)
+                if (exist != null && exist.Count > 0 && tmCateg == teachMe._SelectedCateg)
                 {
                     AddMedia(exist);
                 }
@@ -226,7 +226,7 @@ namespace BriveTec
 
             finally
             {
-                teachMe._SelectedCateg._AddingMedia = false;
+                tmCateg._AddingMedia = false;
             }
         }
 
@@ -459,9 +459,9 @@ namespace BriveTec
             if (teachMe._SelectedCateg._MyMedia != null)
             {
                 int index = teachMe._SelectedCateg._MyMedia.IndexOf(teachMe._SelectedCateg._SelectedMedia);
-                // With nothing selected the index is -1, which passes this test, so Move(-1, 0) is
-                // called.
-                if (index < teachMe._SelectedCateg._MyMedia.Count - 1)
+                // With nothing selected the index is -1, which fails this test, so the move is
+                // skipped.
+                if (index >= 0 && index < teachMe._SelectedCateg._MyMedia.Count - 1)
                 {
                     teachMe._SelectedCateg._MyMedia.Move(index, index + 1);
                 }
