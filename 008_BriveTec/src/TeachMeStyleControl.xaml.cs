@@ -49,7 +49,7 @@ namespace BriveTec
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 // Only the first dropped media item is used; any further items are ignored.
-                List<LibraryMedia_Ex> list = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> list = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (list != null && list.Count > 0)
                 {
                     LibraryMedia_Ex file = list.First();
@@ -116,7 +116,7 @@ namespace BriveTec
             // A set _CompanyID marks an icon record that already exists, so it is updated in
             // place. Otherwise a new record with a fresh ID and _IsNew set is created, and the
             // save inserts it.
-            if (teachMe._ButtonIcon._CompanyID.HasValue)
+            if (teachMe._ButtonIcon != null && teachMe._ButtonIcon._CompanyID.HasValue)
             {
                 // This strips leading slashes, so "/icons/a.png" becomes "icons/a.png".
                 teachMe._ButtonIcon._Path = file._Path.TrimStart('/');
@@ -164,41 +164,41 @@ namespace BriveTec
                     return false;
                 }
             });
-            teachMe._ButtonIcon._ResolvingBlob = true;
+            btnIcon._ResolvingBlob = true;
             try
             {
                 bool result = await t;
                 if (!result)
                 {
-                    teachMe._ButtonIcon._ResolvingBlob = false;
+                    btnIcon._ResolvingBlob = false;
                     MessageBox.Show("Save Button Icon failed. Please try again", "Save", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
                 else
                 {
                     // These flags are cleared only after a successful save. After a failure _IsNew
                     // stays set, so a retry inserts again.
-                    teachMe._ButtonIcon._IsNew = false;
-                    teachMe._ButtonIcon._HasChanged = false;
+                    btnIcon._IsNew = false;
+                    btnIcon._HasChanged = false;
                     // The owner's _ButtonIcon notification is raised first, then the icon's own
                     // _Blob and _CompanyID.
-                    teachMe.SendPropertyChanged("_ButtonIcon");
-                    if (teachMe._ButtonIcon != null)
+                    _teachMe.SendPropertyChanged("_ButtonIcon");
+                    if (_teachMe._ButtonIcon != null)
                     {
                         // On success _ResolvingBlob is left set here. Only _BlobeResolved is reset
                         // before _Blob is announced.
-                        teachMe._ButtonIcon._BlobeResolved = false;
-                        teachMe._ButtonIcon.SendPropertyChanged("_Blob");
-                        teachMe._ButtonIcon.SendPropertyChanged("_CompanyID");
+                        btnIcon._BlobeResolved = false;
+                        btnIcon.SendPropertyChanged("_Blob");
+                        btnIcon.SendPropertyChanged("_CompanyID");
                     }
                     else
                     {
-                        teachMe._ButtonIcon._ResolvingBlob = false;
+                        btnIcon._ResolvingBlob = false;
                     }
                 }
             }
             catch
             {
-                teachMe._ButtonIcon._BlobeResolved = false;
+                btnIcon._BlobeResolved = false;
             }
         }
 
