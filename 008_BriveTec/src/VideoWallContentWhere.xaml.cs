@@ -91,28 +91,28 @@ namespace BriveTec
 
         /// <summary>
         /// Starts the server-side check for attaching this store, unless an unchecking flow is
-        /// already running.
+        /// already running for this store.
         /// </summary>
         private void BranchCheck_Checked(object sender, RoutedEventArgs e)
         {
-            if (!uncheck)
+            Branch_Ex branch = (sender as CheckBox).DataContext as Branch_Ex;
+            if (!uncheck || !branch._SelectingWhere)
             {
                 check = true;
-                Branch_Ex branch = (sender as CheckBox).DataContext as Branch_Ex;
                 CheckWhereChangesAsync(WhereAction.SelectStore, content, branch, Space);
             }
         }
 
         /// <summary>
         /// Starts the server-side check for detaching this store, unless a checking flow is already
-        /// running.
+        /// running for this store.
         /// </summary>
         private void BranchCheck_Unchecked(object sender, RoutedEventArgs e)
         {
-            if (!check)
+            Branch_Ex branch = (sender as CheckBox).DataContext as Branch_Ex;
+            if (!check || !branch._SelectingWhere)
             {
                 uncheck = true;
-                Branch_Ex branch = (sender as CheckBox).DataContext as Branch_Ex;
                 CheckWhereChangesAsync(WhereAction.UnselectStore, content, branch, Space);
             }
         }
@@ -190,19 +190,24 @@ namespace BriveTec
             {
                 CheckWhereResult result = await t;
 
+                // Another store's check may have reset the flags already; set them again so the
+                // reverts below do not start a new check.
+                check = true;
+                uncheck = true;
+
                 switch (result)
                 {
                     case CheckWhereResult.TaskRunning:
-                        // Every non-Ok result puts the checkbox back to unticked. The check and
-                        // uncheck flags keep the Unchecked event this raises from starting an
-                        // unselect.
-                        _Branch._IsWallContentAttached = false;
+                        // Every non-Ok result puts the checkbox back to its previous state. The
+                        // check and uncheck flags keep the event this raises from starting a new
+                        // check.
+                        _Branch._IsWallContentAttached = wAction == WhereAction.UnselectStore;
                         _Branch._SelectingWhere = false;
                         _Content._SelectingWhere = false;
                         System.Windows.MessageBox.Show("There is a running where task for this store. Wait to finish and try again.", "Where", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                         break;
                     case CheckWhereResult.DifferentTimestamp:
-                        _Branch._IsWallContentAttached = false;
+                        _Branch._IsWallContentAttached = wAction == WhereAction.UnselectStore;
                         _Branch._SelectingWhere = false;
                         _Content._SelectingWhere = false;
                         // Reloads the where data so the screen shows the other user's changes
@@ -211,7 +216,7 @@ namespace BriveTec
                         System.Windows.MessageBox.Show("Another user has made a change to where of this content-campaign. Changes will be reloaded.", "Where", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                         break;
                     case CheckWhereResult.Error:
-                        _Branch._IsWallContentAttached = false;
+                        _Branch._IsWallContentAttached = wAction == WhereAction.UnselectStore;
                         _Branch._SelectingWhere = false;
                         _Content._SelectingWhere = false;
                         System.Windows.MessageBox.Show("Change where has failed. Please try again.", "Where", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
@@ -272,7 +277,10 @@ namespace BriveTec
                 }
                 else
                 {
+                    bool wasCheck = check;
+                    check = true;
                     b._IsWallContentAttached = false;
+                    check = wasCheck;
 
                     System.Windows.MessageBox.Show(result, "Warning", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
 
@@ -376,7 +384,7 @@ namespace BriveTec
                         {
                             if (day._AllDay.Value)
                             {
-                                if (c._Days.FirstOrDefault(i => i._Day == day._Day && (bool)i._Active)._AllDay.Value && day._Active.Value)
+                                if (c._Days.Any(i => i._Day == day._Day && (bool)i._Active && i._AllDay.Value) && day._Active.Value)
                                 {
                                     message = c._SelectedVideoWall._Name + " have Campaign '" + oldCampaign._MyContent._Name + "' for Store " + b._Name + " with Conflicting times";
                                     return message;
@@ -447,9 +455,12 @@ namespace BriveTec
 
                 if (result != null)
                 {
-                    // Re-ticking raises Checked; the uncheck flag set by the caller stops that
-                    // event from starting a new select.
+                    // Re-ticking raises Checked; the uncheck flag set here stops that event from
+                    // starting a new select.
+                    bool wasUncheck = uncheck;
+                    uncheck = true;
                     b._IsWallContentAttached = true;
+                    uncheck = wasUncheck;
 
                     if (c._SelectedVideoWall != null)
                     {
