@@ -542,7 +542,7 @@ namespace BriveTec.ViewModels
 
             try
             {
-                var c = values as BririLor.Device_Ex[];
+                var c = values.Cast<BririLor.Device_Ex>().ToArray();
                 return c.Any(x => x._IsCountMe)
                     ? (c.All(x => x._IsCountMe)
                        ? true
