@@ -73,9 +73,13 @@ namespace BriveTec.ViewModels
                 ObservableCollection<CountMeDataPointTime> oc = e.NewValue as ObservableCollection<CountMeDataPointTime>;
                 if (oc.Count > 0)
                 {
-                    // Total is recomputed here only when the new list already has readings. An
-                    // empty list leaves Total as it was until its first change.
+                    // Total is recomputed here when the new list already has readings. An
+                    // empty list sets Total to zero.
                     cms.SetCurrentValue(CountMeSeries.TotalProperty, oc.Sum(x => x.Count)); 
+                }
+                else
+                {
+                    cms.SetCurrentValue(CountMeSeries.TotalProperty, 0);
                 }
             }
 
