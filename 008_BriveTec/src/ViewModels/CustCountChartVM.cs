@@ -247,7 +247,7 @@ namespace BriveTec.ViewModels
           {
             Description = kits.Key.Description,
             FromDate = kits.Key.FromDate,
-            ToDate = kits.Key.ToDate.Subtract(kits.Key.FromDate).TotalHours <= 24 ? kits.Key.ToDate : kits.Key.ToDate.AddDays(1),
+            ToDate = kits.Key.ToDate.AddDays(1),
             Data = dt.ToList()
           };
           // Makes the end inclusive of the last hourly slot: day end 00:00 becomes 23:00.
@@ -614,8 +614,13 @@ namespace BriveTec.ViewModels
       try
       {
         SetCurrentValue(LoadingDataProperty,true);
+        if(SelectedPeriods.Count == 0)
+        {
+          SetCurrentValue(HasDataProperty,false);
+          return;
+        }
         // Interval type comes from the first selected period only. Day counts are inclusive, so a
-        // single date gives 1 and is charted hourly. Throws when no period is selected.
+        // single date gives 1 and is charted hourly.
         int dayspan = SelectedPeriods[0].ToDate.Subtract(SelectedPeriods[0].FromDate).Days + 1;
         DateTimeIntervalType inttype;
         if(dayspan > 31)
