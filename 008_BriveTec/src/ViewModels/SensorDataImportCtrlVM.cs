@@ -98,8 +98,8 @@ namespace BriveTec.ViewModels
 
         #region Data I/O machinery
         /// <summary>
-        /// async void: nothing awaits this method, so an exception from the import task surfaces
-        /// here with no caller to catch it; the finally block still resets the running flag.
+        /// async void: nothing awaits this method, so an exception from the import task is caught
+        /// and reported here; the finally block still resets the running flag.
         /// </summary>
         private async void ImportAsync(Workspace space, String pathname)
         {
@@ -119,6 +119,8 @@ namespace BriveTec.ViewModels
                 // Awaiting returns to the UI thread, so the finally block can touch dependency
                 // properties.
                 var success = await task; }
+            catch (Exception ex) {
+                MessageBox.Show(ex.Message, "Import failed", MessageBoxButton.OK, MessageBoxImage.Error); }
             finally {
                 SetCurrentValue(IsImportRunningProperty, false); }
         }
