@@ -307,7 +307,7 @@ namespace BriveTec.ViewModels
                                 SensType = SensorStatus.SensorType.Collector,
                                 Name = lu.CollectorName,
                                 Id = g.Key,
-                                LastUpdatedUtc = lu.Updated,
+                                LastUpdatedUtc = updated,
                                 Store = store._Name,
                                 TzCode = lu.TzCode,
                                 secsbetweenupdates = lu.UpdateIntSecs
@@ -330,7 +330,7 @@ namespace BriveTec.ViewModels
                                              SensType = SensorStatus.SensorType.CCSensor,
                                              Name = sensr._Name,
                                              Id = i.SensorId,
-                                             LastUpdatedUtc = i.Updated,
+                                             LastUpdatedUtc = updated,
                                              Store = store._Name,
                                              TzCode = i.TzCode,
 
