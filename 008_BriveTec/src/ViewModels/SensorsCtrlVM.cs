@@ -212,7 +212,15 @@ namespace BriveTec.ViewModels
                     si._ID = Guid.NewGuid();
                     si._BranchID = SelectedBranch._ID;
                     si.SqlFactory = this.Space._SqlFactory;
-                    si.Insert();
+                    try
+                    {
+                        si.Insert();
+                    }
+                    catch
+                    {
+                        si._ID = null;
+                        throw;
+                    }
                     MyServices services = new MyServices();
                     // The last argument is null for an insert because there is no previous device
                     // id to replace.
@@ -315,6 +323,7 @@ namespace BriveTec.ViewModels
         {
             // The delete is refused when the sensor reports blocking reasons, and those reasons
             // are listed one per line with a leading dash.
+            if (SelectedSensor == null) return;
             if (SelectedSensor.CanDelete())
             {
                 if (MessageBox.Show("Are you sure you want to delete the selected Sensor?", "Confirmation",
