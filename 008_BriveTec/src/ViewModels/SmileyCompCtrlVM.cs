@@ -64,6 +64,7 @@ namespace BriveTec.ViewModels
         private List<Qresult_Ex> _rawdata = null;
         private List<Branch_Ex> _branches = null;
         private List<Device_Ex> _devices = null;
+        private bool _refreshPending = false;
 
         public SmileyCompCtrlVM()
         {
@@ -387,7 +388,10 @@ namespace BriveTec.ViewModels
         private async void GetResultsAsync(DateTime fromDate, DateTime toDate, List<Guid> devs, List<Guid> branches)
         {
             if (ResolvingResults)
+            {
+                _refreshPending = true;
                 return;
+            }
 
             var Q = GetValue(QuestionnaireProperty) as Questionnarie_Ex;
             if (Q == null)
@@ -407,17 +411,24 @@ namespace BriveTec.ViewModels
             try
             {
                 // This is set before the first await, so while a load is pending, a second call on
-                // the UI thread stops at the guard above.
+                // the UI thread is recorded at the guard above and run once this load ends.
                 ResolvingResults = true;
                 var results = await task;
-                _rawdata = results;
-                // The await resumes on the captured context, so the questionnaire's properties can
-                // be read again here. Devices and branches are stored with the rows for the export
-                // joins.
-                _devices = Devices();
-                _branches = Branches();
+                if (!_refreshPending)
+                {
+                    _rawdata = results;
+                    // The await resumes on the captured context, so the questionnaire's properties can
+                    // be read again here. Devices and branches are stored with the rows for the export
+                    // joins.
+                    _devices = Devices();
+                    _branches = Branches();
 
-                UpdateFromRawData();
+                    UpdateFromRawData();
+                }
+            }
+            catch (Exception)
+            {
+                _rawdata = null;
             }
             finally
             {
@@ -425,6 +436,12 @@ namespace BriveTec.ViewModels
             }
 
             RecalcFlags();
+
+            if (_refreshPending)
+            {
+                _refreshPending = false;
+                RefreshData();
+            }
         }
 
         private void UpdateFromRawData()
