@@ -157,7 +157,7 @@ namespace BriveTec
             Point mousePos = e.GetPosition(null);
             Vector diff = this.startPointStore - mousePos;
             //
-            if (e.LeftButton == MouseButtonState.Pressed
+            if (e.LeftButton == MouseButtonState.Pressed && this._selItemsStores.Count > 0
               && (Math.Abs(diff.X) > SystemParameters.MinimumHorizontalDragDistance || Math.Abs(diff.Y) > SystemParameters.MinimumVerticalDragDistance))
             {
                 try
@@ -197,8 +197,8 @@ namespace BriveTec
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 // The drag source stores the list of stores under the FileDrop key, so the payload
-                // is cast back to List<Branch_Ex> here rather than read as file paths.
-                var stores = (List<Branch_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                // is read back as List<Branch_Ex> here; file paths from the file system are ignored.
+                var stores = e.Data.GetData(DataFormats.FileDrop) as List<Branch_Ex>;
                 if (stores != null && stores.Count > 0)
                 {
                     // A person with _Type 0 may receive a drop only when it holds exactly one
