@@ -1177,9 +1177,9 @@ namespace BriveTec
 
         private void SelectAllVideoWallSyncLastStepCheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            // This header acts on all of _VideoWalls, not only on the loaded last-step list, and
-            // shares _TasksWhereAddSelected with the step-3 VideoSync list.
-            foreach (VideoWall_Ex videoSync in Space._VideoWalls)
+            // This header acts on the loaded last-step list, and shares _TasksWhereAddSelected
+            // with the step-3 VideoSync list.
+            foreach (VideoWall_Ex videoSync in Space._ContentWhereVideoWallSync)
             {
                 videoSync._TasksWhereAddSelected = true;
             }
@@ -1192,7 +1192,7 @@ namespace BriveTec
         {
             if (!unCheckOneVIdeoSyncLastStep)
             {
-                foreach (VideoWall_Ex videoSync in Space._VideoWalls)
+                foreach (VideoWall_Ex videoSync in Space._ContentWhereVideoWallSync)
                 {
                     videoSync._TasksWhereAddSelected = false;
                 }
@@ -1207,7 +1207,7 @@ namespace BriveTec
 
         private void VideoWallSyncLastStepCheck_Checked(object sender, RoutedEventArgs e)
         {
-            if (Space._VideoWalls.ToList().Find(i => i._TasksWhereAddSelected == false) == null)
+            if (Space._ContentWhereVideoWallSync.ToList().Find(i => i._TasksWhereAddSelected == false) == null)
             {
                 SelectAllVideoWallSyncLastStepCheckBox.IsChecked = true;
             }
