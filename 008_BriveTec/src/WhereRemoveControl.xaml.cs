@@ -497,7 +497,7 @@ namespace BriveTec
                     SelectAllStoresLastStepCheckBox.IsChecked = false;
                 }
 
-                if (Space._WhereRemoveByStore)
+                if (Space._WhereRemoveByStore && !Space._WhereRemoveByDevice && !Space._WhereRemoveBySpot)
                 {
                     if (Space._WhereRemoveDevices != null)
                     {
