@@ -203,6 +203,10 @@ namespace BriveTec
                         {
                             CancelChangesAsync(branch, true, spot);
                         }
+                        else
+                        {
+                            e.Handled = true;
+                        }
                     }
                 }
             }
@@ -512,6 +516,7 @@ namespace BriveTec
 
                     // check if there is already a device drop event running
                     CheckStorePlanChangeAsync(StorePlanAction.AddDevice, Space, branch, position, dev, null, null, MoveDirection.None);
+                    changingDevice = false;
                 }
                 else
                 {
@@ -1076,8 +1081,8 @@ namespace BriveTec
         public void MovePositions(Branch_Ex Branch, List<Position_Ex> pos2Move, MoveDirection direction, DateTime timestamp)
         {
             // Indices are collected before any move so each move uses the original position of its
-            // item. Moving up walks forward and moving down walks backward so a selected item
-            // never jumps over another selected item already moved.
+            // item. Moving up walks forward and moving down walks backward; an item at the edge, or
+            // next to one that stays, stays too, so two selected items never swap.
             if (direction == MoveDirection.Up)
             {
                 List<int> positions = new List<int>();
@@ -1085,8 +1090,13 @@ namespace BriveTec
                 {
                     positions.Add(PositionsList.Items.IndexOf(pos));
                 }
+                positions.Sort();
+                int top = 0;
                 foreach (int pos in positions)
-                    Branch._Positions.Move(pos, Extensions.MoveDirection.Up);
+                    if (pos == top)
+                        top++;
+                    else
+                        Branch._Positions.Move(pos, Extensions.MoveDirection.Up);
             }
             else if (direction == MoveDirection.Down)
             {
@@ -1095,8 +1105,13 @@ namespace BriveTec
                 {
                     positions.Add(PositionsList.Items.IndexOf(pos));
                 }
+                positions.Sort();
+                int bottom = Branch._Positions.Count - 1;
                 for (int i = positions.Count - 1; i >= 0; i--)
-                    Branch._Positions.Move(positions[i], Extensions.MoveDirection.Down);
+                    if (positions[i] == bottom)
+                        bottom--;
+                    else
+                        Branch._Positions.Move(positions[i], Extensions.MoveDirection.Down);
             }
 
             // The list is reordered in the UI first; the background task then only stamps the
@@ -1371,6 +1386,7 @@ namespace BriveTec
 
                     // check if there is already a device drop event running
                     CheckStorePlanChangeAsync(StorePlanAction.AddPair, Space, branch, actualPosition, dev, null, null, MoveDirection.None);
+                    changingDevice = false;
                 }
                 else
                 {
