@@ -135,6 +135,10 @@ namespace BriveTec
                             // Space_PropertyChanged refresh the device filter.
                             Space.SendPropertyChanged("_SelectedBranch");
                         }
+                        else
+                        {
+                            e.Handled = true;
+                        }
                     }
                 }
             }
