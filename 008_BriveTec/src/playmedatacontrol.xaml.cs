@@ -251,7 +251,7 @@ namespace BriveTec
             {
                 // The FileDrop payload here is read as a list of library items, not as file path
                 // strings.
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     List<string> wrongFiles = new List<string>();
@@ -295,7 +295,7 @@ namespace BriveTec
                 return categ.CheckFilesExist(files);
             });
 
-            playMe._SelectedCateg._AddingMedia = true;
+            categ._AddingMedia = true;
             try
             {
                 List<List<LibraryMedia_Ex>> result = await task;
@@ -314,12 +314,12 @@ namespace BriveTec
                     MessageBox.Show("Below files missing data from Library. Please upload again.\n\n" + msg, "Warning", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
-                if (exist != null && exist.Count > 0)
+                if (exist != null && exist.Count > 0 && categ == playMe._SelectedCateg)
                     AddMedia(exist);
             }
             finally
             {
-                playMe._SelectedCateg._AddingMedia = false;
+                categ._AddingMedia = false;
             }
         }
 
@@ -813,7 +813,7 @@ namespace BriveTec
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     // Only the first dropped file is used, and any others are ignored.
@@ -886,7 +886,7 @@ namespace BriveTec
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     LibraryMedia_Ex file = files.First();
@@ -1052,7 +1052,7 @@ namespace BriveTec
                 return device.SaveData();
             });
 
-            playMe._SelectedDevice._SavingData = true;
+            device._SavingData = true;
             try
             {
                 bool result = await task;
@@ -1061,7 +1061,7 @@ namespace BriveTec
             }
             finally
             {
-                playMe._SelectedDevice._SavingData = false;
+                device._SavingData = false;
             }
         }
 
@@ -1099,19 +1099,19 @@ namespace BriveTec
                 return device.DeleteButtonIcon();
             });
 
-            // The busy flag and the final null assignment go to the selected device.
-            playMe._SelectedDevice._DeletingButtonIcon = true;
+            // The busy flag and the final null assignment go to the device passed in.
+            device._DeletingButtonIcon = true;
             try
             {
                 bool result = await task;
                 if (!result)
                     MessageBox.Show("Delete Button Icon failed. Please try again", "Delete", MessageBoxButton.OK, MessageBoxImage.Error);
                 else
-                    playMe._SelectedDevice._ButtonIcon = null;
+                    device._ButtonIcon = null;
             }
             finally
             {
-                playMe._SelectedDevice._DeletingButtonIcon = false;
+                device._DeletingButtonIcon = false;
             }
         }
 
@@ -1142,18 +1142,18 @@ namespace BriveTec
                 return device.DeleteMediaFile();
             });
 
-            playMe._SelectedDevice._DeletingMediaFile = true;
+            device._DeletingMediaFile = true;
             try
             {
                 bool result = await task;
                 if (!result)
                     MessageBox.Show("Delete Media File failed. Please try again", "Delete", MessageBoxButton.OK, MessageBoxImage.Error);
                 else
-                    playMe._SelectedDevice._MediaFile = null;
+                    device._MediaFile = null;
             }
             finally
             {
-                playMe._SelectedDevice._DeletingMediaFile = false;
+                device._DeletingMediaFile = false;
             }
         }
 
@@ -1190,7 +1190,7 @@ namespace BriveTec
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     // Only the first file is used. It must be .png with a name of at most 50
@@ -1316,37 +1316,37 @@ namespace BriveTec
                 { return false; }
             });
 
-            playMe._SelectedCateg._ButtonIcon._ResolvingBlob = true;
+            icon._ResolvingBlob = true;
             try
             {
                 bool result = await task;
                 if (!result)
                 {
-                    playMe._SelectedCateg._ButtonIcon._ResolvingBlob = false;
+                    icon._ResolvingBlob = false;
                     MessageBox.Show("Save Icon failed. Please try again", "Save", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
                 else
                 {
                     // After a successful write the icon counts as saved, so a later replacement
                     // updates rather than inserts.
-                    playMe._SelectedCateg._ButtonIcon._IsNew = false;
-                    playMe._SelectedCateg._ButtonIcon._HasChanged = false;
-                    playMe._SelectedCateg.SendPropertyChanged("_ButtonIcon");
+                    icon._IsNew = false;
+                    icon._HasChanged = false;
+                    _categ.SendPropertyChanged("_ButtonIcon");
 
-                    if (playMe._SelectedCateg._ButtonIcon != null)
+                    if (_categ._ButtonIcon != null)
                     {
                         // Clearing _BlobeResolved and raising _Blob makes the image be fetched
                         // again for the new file. _ResolvingBlob is not cleared on this path.
-                        playMe._SelectedCateg._ButtonIcon._BlobeResolved = false;
-                        playMe._SelectedCateg._ButtonIcon.SendPropertyChanged("_Blob");
+                        icon._BlobeResolved = false;
+                        icon.SendPropertyChanged("_Blob");
                     }
                     else
-                        playMe._SelectedCateg._ButtonIcon._ResolvingBlob = false;
+                        icon._ResolvingBlob = false;
                 }
             }
             catch
             {
-                playMe._SelectedCateg._ButtonIcon._BlobeResolved = false;
+                icon._BlobeResolved = false;
             }
         }
 
@@ -1373,7 +1373,7 @@ namespace BriveTec
                 { return false; }
             });
 
-            playMe._SelectedCateg._RemovingButtonIcon = true;
+            _categ._RemovingButtonIcon = true;
             try
             {
                 bool result = await task;
@@ -1381,13 +1381,13 @@ namespace BriveTec
                     MessageBox.Show("Remove Category Icon failed. Please try again", "Delete", MessageBoxButton.OK, MessageBoxImage.Error);
                 else
                 {
-                    playMe._SelectedCateg._ButtonIcon = null;
-                    playMe._SelectedCateg.SendPropertyChanged("_ButtonIcon");
+                    _categ._ButtonIcon = null;
+                    _categ.SendPropertyChanged("_ButtonIcon");
                 }
             }
             finally
             {
-                playMe._SelectedCateg._RemovingButtonIcon = false;
+                _categ._RemovingButtonIcon = false;
             }
         }
 
@@ -1399,7 +1399,7 @@ namespace BriveTec
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> files = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> files = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (files != null && files.Count > 0)
                 {
                     List<string> wrongFiles = new List<string>();
