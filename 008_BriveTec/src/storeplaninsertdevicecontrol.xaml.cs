@@ -94,9 +94,10 @@ namespace BriveTec {
             } else {
                 if (Space._CreatePositionNumber) {
                     if (Space._PositionNumberToCreate != null) {
-                        // int.Parse throws on text that is not a whole number; only values of 1
+                        // Text that is not a whole number is rejected; only values of 1
                         // and above reach the insert.
-                        if (int.Parse(Space._PositionNumberToCreate) > 0)
+                        int positionNo;
+                        if (int.TryParse(Space._PositionNumberToCreate, out positionNo) && positionNo > 0)
                             StorePlanInsertAsync(Space);
                         else
                             MessageBox.Show("Position no must be greater than 0.", "Storeplan insert", MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -104,7 +105,8 @@ namespace BriveTec {
                         MessageBox.Show("To continue fill the number of position to create.", "Storeplan insert", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 } else if (Space._ReplaceSpecificPosition) {
                     if (Space._PositionNumberToReplace != null) {
-                        if (int.Parse(Space._PositionNumberToReplace) > 0)
+                        int positionNo;
+                        if (int.TryParse(Space._PositionNumberToReplace, out positionNo) && positionNo > 0)
                             StorePlanInsertAsync(Space);
                         else
                             MessageBox.Show("Position no must be greater than 0.", "Storeplan insert", MessageBoxButton.OK, MessageBoxImage.Asterisk);
