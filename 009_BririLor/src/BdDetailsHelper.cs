@@ -110,7 +110,8 @@ namespace BririLor
             if (mastergrps != null && mastergrps.Tables != null && mastergrps.Tables.Count > 0)
             {
                 foreach (System.Data.DataRow d in mastergrps.Tables[0].Rows)
-                    resultset_master_devices.Add(d[0].ToString());
+                    if (!resultset_master_devices.Contains(d[0].ToString()))
+                        resultset_master_devices.Add(d[0].ToString());
             }
             // Skipped when there are no rows, since an empty IN () list is not valid SQL.
             if (resultset_master_devices != null && resultset_master_devices.Count > 0)
