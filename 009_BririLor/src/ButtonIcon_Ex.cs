@@ -60,8 +60,8 @@ namespace BririLor
         }
 
         /// <summary>
-        /// async void: callers cannot await it and an exception from the task is not caught here,
-        /// so it escapes onto the calling context.
+        /// async void: callers cannot await it; an exception from the task is caught here and the
+        /// image stays unresolved.
         /// </summary>
         public async void DownloadImageAsync()
         {
@@ -105,6 +105,10 @@ namespace BririLor
                 // Assigned after the await, so the setter and its notification run back on the
                 // caller's context.
                 _Blob = data;
+            }
+            catch (Exception)
+            {
+                // The image stays unresolved, so a later read tries again.
             }
             finally
             {
