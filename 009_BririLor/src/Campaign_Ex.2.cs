@@ -68,7 +68,7 @@ namespace BririLor
                 // Marks the saved first-touch app in the app list and shows the app picker. The
                 // lookup matches by _AppContentID, so an ID that is no longer among _MyApps leaves
                 // the picker hidden.
-                if (_MySettings._FirstTouchAppPacketID != null && _MyApps.FirstOrDefault(i => i._AppContentID == _MySettings._FirstTouchAppPacketID) != null)
+                if (_MySettings._FirstTouchAppPacketID != null && _MyApps != null && _MyApps.FirstOrDefault(i => i._AppContentID == _MySettings._FirstTouchAppPacketID) != null)
                 {
                     _MyApps.FirstOrDefault(i => i._AppContentID == _MySettings._FirstTouchAppPacketID)._IsSelectedAsFirstTouch = true;
                     _MustShowAppsFirstTouch = true;
@@ -115,7 +115,7 @@ namespace BririLor
                 if (_Pages.FirstOrDefault(i => i._IsSelected)._NameToShow == "App")
                 {
                     _MustShowAppsFirstPage = true;
-                    if (_MyApps.FirstOrDefault(i => i._AppContentID == _MyFirstPage._PageID) != null)
+                    if (_MyApps != null && _MyApps.FirstOrDefault(i => i._AppContentID == _MyFirstPage._PageID) != null)
                         _MyApps.FirstOrDefault(i => i._AppContentID == _MyFirstPage._PageID)._IsSelectedAsFirstPage = true;
                 }
                 else
