@@ -296,6 +296,8 @@ namespace BririLor
                     _blob.Metadata["USED"] = _new_used;
                 else if (_blob.Metadata.ContainsKey("used"))
                     _blob.Metadata["used"] = _new_used;
+                else
+                    _blob.Metadata["USED"] = _new_used;
                 _blob.SetMetadata(Microsoft.WindowsAzure.Storage.AccessCondition.GenerateLeaseCondition(_lease_id));
                 // A zero break period ends the lease at once, so the next caller does not wait the
                 // full 60 seconds.
@@ -545,7 +547,7 @@ namespace BririLor
             List<CntMedia_Ex> _error_list = new List<CntMedia_Ex>();
             foreach (var m in items)
             {
-                if (!DeleteLabelImage(m, container))
+                if (!m._IsNew && !DeleteLabelImage(m, container))
                 {
                     _error_list.Add(m);
                 }
