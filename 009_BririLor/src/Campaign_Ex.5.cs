@@ -645,10 +645,13 @@ namespace BririLor
         /// </summary>
         public async void LoadAppPacketsAsync(Guid appID, int appUiID)
         {
+            int loadId = ++_appPacketsLoadId;
             try
             {
                 _LoadingAppPackets = true;
                 List<ContentAppPacket> result = await PmAppsHelper.getAppPacketsByAppCompany(appID, appUiID, _Country._CompanyID.Value, _Environment, SqlFactory);
+                if (loadId != _appPacketsLoadId)
+                    return;
 
                 if (result != null)
                     _SelectedAppPackets = new ObservableCollection<ContentAppPacket>(result.OrderBy(i => i._Name));
@@ -659,9 +662,11 @@ namespace BririLor
             }
             finally
             {
-                _LoadingAppPackets = false;
+                if (loadId == _appPacketsLoadId)
+                    _LoadingAppPackets = false;
             }
         }
+        private int _appPacketsLoadId;
         [XmlIgnore]
         public ObservableCollection<ContentAppPacket> _SelectedAppPackets 
         {
