@@ -336,9 +336,9 @@ namespace BririLor {
                 _LoadingWhatData = true;
                 _LoadingSettingsData = true;
                 var result = await t;
-                // This runs even when the load returned false. _Videos must be non-null here,
-                // otherwise ToList throws inside this async void.
-                LoadVideosSizeAsync(_Videos.ToList(), container);
+                // This runs even when the load returned false, and is skipped while _Videos is
+                // still null.
+                if (_Videos != null) LoadVideosSizeAsync(_Videos.ToList(), container);
             }
             finally {
                 _LoadingWhatData = false;
