@@ -203,6 +203,10 @@ namespace BririLor
                 byte[] data = await t;
                 _Blob = data;
             }
+            catch (Exception)
+            {
+                // A failed download leaves the blob unresolved, so the next read tries again.
+            }
             finally
             {
                 _ResolvingBlob = false;
