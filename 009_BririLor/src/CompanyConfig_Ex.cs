@@ -47,13 +47,16 @@ namespace BririLor
         {
             get
             {
-                // The JSON is parsed on every get and any value assigned through the setter is
-                // discarded here, so edits made to a returned instance are not persisted unless
+                // The JSON is parsed only when no value has been loaded or assigned through the
+                // setter, so edits made to a returned instance are not persisted unless
                 // _DeviceStateLogJson itself is rewritten.
-                if (!string.IsNullOrEmpty(_DeviceStateLogJson))
-                    _p_DeviceStateLogPref = ((DeviceStateLogPrefs)BriveTec.Helpers.JsonHelper.Deserialize(_DeviceStateLogJson, typeof(DeviceStateLogPrefs)));
-                else
-                    _p_DeviceStateLogPref = new DeviceStateLogPrefs();
+                if (_p_DeviceStateLogPref == null)
+                {
+                    if (!string.IsNullOrEmpty(_DeviceStateLogJson))
+                        _p_DeviceStateLogPref = ((DeviceStateLogPrefs)BriveTec.Helpers.JsonHelper.Deserialize(_DeviceStateLogJson, typeof(DeviceStateLogPrefs)));
+                    else
+                        _p_DeviceStateLogPref = new DeviceStateLogPrefs();
+                }
 
                 return _p_DeviceStateLogPref;
             }
