@@ -110,7 +110,7 @@ namespace BririLor
     SetParameterValue(paramlist, "@CompanyID", _CompanyID);
     }
 
-  private static string SelectBy_CompanyID = "Select * From CompanyParams Where CompanyID=@CompanyID AND Name=@Name";
+  private static string SelectBy_CompanyID = "Select * From CompanyParams Where CompanyID=@CompanyID";
   /// <summary>
   /// The query selects * and is read by position, so the reads rely on the table's own column order
   /// matching Name, Value, CompanyID, Type.
