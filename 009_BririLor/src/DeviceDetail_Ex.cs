@@ -61,9 +61,9 @@ public class DeviceDetail_Ex : DeviceDetail
 	{
 		get
 		{
-			// Throws when _Selected is null (a NULL Selected column reads as a null bool?), so
-			// rows must have Selected set before binding.
-			if (this._Selected.Value)
+			// A null _Selected (a NULL Selected column reads as a null bool?) is treated as not
+			// selected.
+			if (this._Selected == true)
 				_p_Background = "#EEEEF2";
 			else
 				_p_Background = "#FFFFFF";
