@@ -53,7 +53,7 @@ namespace BririLor
 			"Select * from EmployeeTMCateg where TeachMeID=@TeachMeID and TMCategID=@TMCategID";
 		
 		private static string SelectBy_TeachMeID =
-		    "Delete TMCategTM where TeachMeID=@TeachMeID";
+		    "Delete EmployeeTMCateg where TeachMeID=@TeachMeID";
 
 		private static string pk = "ID = @ID ";
 		#endregion Fields
