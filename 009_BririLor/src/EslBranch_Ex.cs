@@ -161,8 +161,7 @@ namespace BririLor
 
 	    /// <summary>
 	    /// This runs SelectBy_CompanyID, which is declared further down. The reader callback reads
-	    /// fields 0 and 1 as the company and the branch, but this query returns BranchID first and
-	    /// then the name.
+	    /// fields 0 to 3 as the company, the branch, the name and the code, in the query's order.
 	    /// </summary>
 	    public static List<EslBranch_Ex> FindByCompany(ISqlFactory sf, Guid companyid)
 	    {
@@ -171,10 +170,18 @@ namespace BririLor
             trgdto._CompanyID = companyid;
             
             List<EslBranch_Ex> resultlist = trgdto.SelectList<EslBranch_Ex>
-                 (SelectBy_CompanyID, trgdto.BuildParams__CompanyID, ReadReader_ALL);
+                 (SelectBy_CompanyID, trgdto.BuildParams__CompanyID, ReadReader_ByCompany);
 
 	        return resultlist;
 	    }
+
+        private static void ReadReader_ByCompany(PersistentObject item, ReaderWrapper reader)
+        {
+            ((EslBranch_Ex)item)._CompanyID = reader.GetField(0) as Guid?;
+            ((EslBranch_Ex)item)._BranchID = reader.GetField(1) as Guid?;
+            ((EslBranch_Ex)item)._BranchName = reader.GetField(2) as String;
+            ((EslBranch_Ex)item)._BranchCode = reader.GetField(3) as String;
+        }
 
 
 
@@ -182,7 +189,7 @@ namespace BririLor
   /// Joins Branch so each row carries the branch's Name and Code as BranchName and BranchCode.
   /// Branches with no matching Branch row are left out by the inner join.
   /// </summary>
-  private static String SelectBy_CompanyID = "SELECT EslBranch.BranchID, Branch.Name AS BranchName, Branch.Code AS BranchCode FROM EslBranch " +
+  private static String SelectBy_CompanyID = "SELECT EslBranch.CompanyID, EslBranch.BranchID, Branch.Name AS BranchName, Branch.Code AS BranchCode FROM EslBranch " +
  "\r\n                      JOIN Branch ON Branch.ID=EslBranch.BranchID WHERE EslBranch.CompanyID=@CompanyID";
 
 
