@@ -80,11 +80,10 @@ namespace BririLor {
       SetParameterValue(paramlist, "@BranchID", _BranchID);
     }
     /// <summary>
-    /// SELECT * hands column order to the table definition, while ReadReader_ALL reads fixed
-    /// ordinals 0 to 6. If the table's column order differs from SelectAll, fields get misassigned
-    /// or the casts throw.
+    /// The explicit column list keeps the order that ReadReader_ALL reads at fixed ordinals 0 to 6,
+    /// matching SelectAll.
     /// </summary>
-    private static string SelectBy_BranchID = "SELECT * FROM EslLabel WHERE BranchID=@BranchID";
+    private static string SelectBy_BranchID = "Select EslLabel.BranchID, EslLabel.LableID, EslLabel.ProductID, EslLabel.ProductCode, EslLabel.EslGatewayID, EslLabel.JsonDetails, EslLabel.CompanyID from EslLabel where BranchID = @BranchID ";
     /// <summary>
     /// Returns every label in the branch, which may be an empty list.
     /// </summary>
