@@ -104,7 +104,11 @@ namespace BririLor
                 foreach (string aMatchingColumn in matchingColumns_List)
                 {
                     //Get the targeted property from the DTO 
-                    System.Reflection.PropertyInfo aDTOProperty = dataListItem.GetType().GetProperty("_" + aMatchingColumn);
+                    System.Reflection.BindingFlags propertyFlags = System.Reflection.BindingFlags.Public |
+                                                                   System.Reflection.BindingFlags.Instance |
+                                                                   System.Reflection.BindingFlags.NonPublic;
+                    System.Reflection.PropertyInfo aDTOProperty = dataListItem.GetType().GetProperty("_" + aMatchingColumn, propertyFlags)
+                                                                  ?? dataListItem.GetType().GetProperties(propertyFlags).First(aProp => aProp.Name.TrimStart('_') == aMatchingColumn);
                     object cellValue = (aDataRow[aMatchingColumn] == System.DBNull.Value) ? null : aDataRow[aMatchingColumn];
 
                     //write a value to the DTO property 
