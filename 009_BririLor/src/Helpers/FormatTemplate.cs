@@ -114,9 +114,9 @@ namespace BririLor.Helpers
                 if (template._SubtitleField._FontSize.HasValue)
                     subfontsize = template._SubtitleField._FontSize.ToString();
                 if (template._SubtitleField._FontColor != null)
-                    subfontcolor = template._SubtitleField._FontColor.ToString();
+                    subfontcolor = GetColor(template._SubtitleField._FontColor);
                 if (template._SubtitleField._Weight != null)
-                    subfontweight = template._SubtitleField._Weight.ToString();
+                    subfontweight = GetFontWeightForHtml(template._SubtitleField._Weight);
 
                 if (template._HasSubtitle.HasValue)
                     subvisibility = GetVisibility(template._HasSubtitle.Value);
@@ -155,7 +155,8 @@ namespace BririLor.Helpers
             string symbol = "";
             if (template._CurrencyID != null && template._MyCurrency != null)
                 symbol = template._MyCurrency._Symbol;
-            price += symbol;
+            if (!string.IsNullOrEmpty(price))
+                price += symbol;
             if (template._PriceField != null)
             {
                 if (template._PriceField._FontSize.HasValue)
@@ -352,7 +353,7 @@ namespace BririLor.Helpers
 
             json.Code = device._Code ?? "";
             json.Title = device._Description ?? "";
-            json.Price = price + symbol;
+            json.Price = string.IsNullOrEmpty(price) ? "" : price + symbol;
             json.HasSelectedDetails = hasSelected;
             json.DeviceDetails = new List<DeviceDetailItem>();
             json.AllDeviceDetails = new List<DeviceDetailItem>();
