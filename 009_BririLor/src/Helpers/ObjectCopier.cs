@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 namespace BririLor.Helpers
 {
@@ -13,12 +15,27 @@ namespace BririLor.Helpers
             return (T)Process(obj);
         }
 
+        private sealed class RefComparer : IEqualityComparer<object>
+        {
+            public new bool Equals(object x, object y) { return ReferenceEquals(x, y); }
+            public int GetHashCode(object o) { return RuntimeHelpers.GetHashCode(o); }
+        }
+
         static object Process(object obj)
+        {
+            return Process(obj, new Dictionary<object, object>(new RefComparer()));
+        }
+
+        static object Process(object obj, Dictionary<object, object> visited)
         {
             if (obj == null)
                 return null;
 
             Type type = obj.GetType();
+
+            object existing;
+            if (!type.IsValueType && visited.TryGetValue(obj, out existing))
+                return existing;
 
             if (type.IsValueType || type == typeof(string))
             {
@@ -26,15 +43,15 @@ namespace BririLor.Helpers
             }
             else if (type.IsArray)
             {
-                Type elementType = Type.GetType(
-                     type.FullName.Replace("[]", string.Empty));
+                Type elementType = type.GetElementType();
 
                 var array = obj as Array;
                 Array copied = Array.CreateInstance(elementType, array.Length);
+                visited[obj] = copied;
 
                 for (int i = 0; i < array.Length; i++)
                 {
-                    copied.SetValue(Process(array.GetValue(i)), i);
+                    copied.SetValue(Process(array.GetValue(i), visited), i);
                 }
 
                 return Convert.ChangeType(copied, obj.GetType());
@@ -42,6 +59,7 @@ namespace BririLor.Helpers
             else if (type.IsClass)
             {
                 object toret = Activator.CreateInstance(obj.GetType());
+                visited[obj] = toret;
                 System.Reflection.FieldInfo[] fields = type.GetFields(System.Reflection.BindingFlags.Public |
                             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
@@ -52,7 +70,7 @@ namespace BririLor.Helpers
                         continue;
 
 
-                    field.SetValue(toret, Process(fieldValue));
+                    field.SetValue(toret, Process(fieldValue, visited));
                 }
 
 
