@@ -62,7 +62,7 @@ namespace BririLor.Helpers
             {
                 var result = await t;
 
-                return true;
+                return result;
             }
             catch
             {
