@@ -274,8 +274,8 @@ public class Invoice_Ex: Invoice
 	}
 
 	/// <summary>
-	/// Returns a row whose only filled column is NextInvoiceNo. ReadReader_ALL reads fields by
-	/// position, so it depends on the reader tolerating the single-column result.
+	/// Returns a row whose only filled column is NextInvoiceNo. ReadReader reads fields by
+	/// name, so it depends on the reader tolerating the single-column result.
 	/// </summary>
 	public static Invoice_Ex FindNextInvoiceNo(PersistentLib.ISqlFactory sf)
 	{
@@ -285,7 +285,7 @@ public class Invoice_Ex: Invoice
 				item.SelectSingleRow<Invoice_Ex>(
 					SelectAll2,
 					item.BuildParams_,
-					ReadReader_ALL
+					item.ReadReader
 				);
 		return obj;
 	}
@@ -301,7 +301,7 @@ public class Invoice_Ex: Invoice
 				item.SelectSingleRow<Invoice_Ex>(
 					SelectAll3,
 					item.BuildParams_,
-					ReadReader_ALL
+					item.ReadReader
 				);
 		return obj;
 	}
@@ -318,7 +318,7 @@ public class Invoice_Ex: Invoice
 			item.SelectList<Invoice_Ex>(
 				SelectBy_CompanyID,
 				item.BuildParams__CompanyID,
-				ReadReader_ALL
+				item.ReadReader
 			);
 		return list;
 	}
@@ -337,7 +337,7 @@ public class Invoice_Ex: Invoice
 			item.SelectList<Invoice_Ex>(
 				SelectBy_FromDateTime_ToDateTime,
 				item.BuildParams__FromDateTime_ToDateTime,
-				ReadReader_ALL
+				item.ReadReader
 			);
 		// The query result does not carry the range, so each returned row is stamped with the
 		// requested bounds.
@@ -365,7 +365,7 @@ public class Invoice_Ex: Invoice
 			item.SelectList<Invoice_Ex>(
 				SelectBy_FromDateTime_ToDateTime_CompanyID,
 				item.BuildParams__FromDateTime_ToDateTime_CompanyID,
-				ReadReader_ALL
+				item.ReadReader
 			);
 		// The range parameters are copied onto each result row, as in FindByTimestamp.
 		foreach (Invoice_Ex choice in list)
@@ -384,7 +384,7 @@ public class Invoice_Ex: Invoice
 			item.SelectList<Invoice_Ex>(
 				SelectAll4,
 				item.BuildParams_,
-				ReadReader_ALL
+				item.ReadReader
 			);
 		return list;
 	}
@@ -402,7 +402,7 @@ public class Invoice_Ex: Invoice
 					SelectBy_CompanyID2,
 
 					item.BuildParams__CompanyID,
-					ReadReader_ALL
+					item.ReadReader
 				);
 		return obj;
 	}
