@@ -159,9 +159,9 @@ namespace BririLor
                 var aTSource = new TSource();
                 foreach (var aProperty in commonProperties)
                 {
-                    // The setter is looked up as "_" plus the column name, so the match depends on
-                    // that underscore naming.
-                    var propertyInfos = aTSource.GetType().GetProperty("_" + aProperty.Name);
+                    // The setter is looked up with the same flags, trimmed name and unwrapped type
+                    // that produced the match.
+                    var propertyInfos = classType.GetProperties(flags).First(aProp => aProp.Name.TrimStart('_') == aProperty.Name && (Nullable.GetUnderlyingType(aProp.PropertyType) ?? aProp.PropertyType) == aProperty.Type);
                     // DBNull becomes null so nullable properties receive null instead of a DBNull
                     // object.
                     var value = (dataRow[aProperty.Name] == DBNull.Value) ? null : dataRow[aProperty.Name]; //if database field is nullable
