@@ -277,13 +277,15 @@ namespace BririLor
 				file.FetchAttributes(AccessCondition.GenerateLeaseCondition(LeaseID));
 				string hash = file.Metadata.ContainsKey("HASH") ? file.Metadata["HASH"] : file.Metadata.ContainsKey("hash") ? file.Metadata["hash"] : null;
 				string used = file.Metadata.ContainsKey("USED") ? file.Metadata["USED"] : file.Metadata.ContainsKey("used") ? file.Metadata["used"] : null;
-				// A missing USED key converts to 0. The new value is then written only when a key
-				// already exists under either casing, so a blob without one keeps no count.
+				// A missing USED key converts to 0. The new value is written under the key that
+				// already exists in either casing, or under "USED" when the blob has none.
 				string newused = (Convert.ToInt32(used) + 1).ToString();
 				if (file.Metadata.ContainsKey("USED"))
 					file.Metadata["USED"] = newused;
 				else if (file.Metadata.ContainsKey("used"))
 					file.Metadata["used"] = newused;
+				else
+					file.Metadata["USED"] = newused;
 				file.SetMetadata(AccessCondition.GenerateLeaseCondition(LeaseID));
 				// Releases the lease at once instead of waiting out the 60 seconds.
 				file.BreakLease(TimeSpan.FromSeconds(0));
@@ -307,7 +309,7 @@ namespace BririLor
 			List<PmAppData_Ex> error = new List<PmAppData_Ex>();
 			foreach (var item in items)
 			{
-				if (!DeleteMedia(item, container))
+				if (!item._IsNew && !DeleteMedia(item, container))
 					error.Add(item);
 			}
 			// The timestamp changes only if some removal succeeded and at least one item was
@@ -379,9 +381,10 @@ namespace BririLor
 		}
 		public void RevertMedia()
 		{
-			// Reloads only the first object set from the database and discards unsaved order
+			// Reloads both object sets from the database and discards unsaved order
 			// changes and additions.
 			List<PmAppData_Ex> listItems = PmAppData_Ex.FindByAppPacketObjects(SqlFactory, _MyPlayMe._ID.Value, _ID.Value, true);
+			listItems.AddRange(PmAppData_Ex.FindByAppPacketObjects(SqlFactory, _MyPlayMe._ID.Value, _ID.Value, false));
 			_MyMedia = new ObservableCollection<PmAppData_Ex>(listItems.FindAll(i => i._Type == PlayMe_Ex.DataObjectType.MUSIC_FILES).OrderBy(i => i._No));
 			SendPropertyChanged("_MyMedia");
 			SendPropertyChanged("_HasMedia");
