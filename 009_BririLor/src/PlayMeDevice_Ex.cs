@@ -68,7 +68,7 @@ namespace BririLor
         public async void LoadDataAsync(Guid PlayMeID)
         {
             // The database lookups run on a pool thread. Any failure yields an empty outer list,
-            // so result[0] below throws and the properties stay as they were.
+            // so the method returns after the await and the properties stay as they were.
             Task<List<List<PmAppData_Ex>>> t = Task<List<List<PmAppData_Ex>>>.Factory.StartNew(() =>
             {
                 try
@@ -101,6 +101,8 @@ namespace BririLor
             try
             {
                 List<List<PmAppData_Ex>> result = await t;
+                if (result.Count < 2)
+                    return;
                 List<PmAppData_Ex> playMeDeviceData = result[0];
                 List<PmAppData_Ex> deviceDataList = result[1];
 
@@ -666,7 +668,7 @@ namespace BririLor
         #region Select By PlayMeID
         /// <summary>
         /// This query also returns DeviceName and DeviceCode from the joined Device row. It is read
-        /// with ReadReader_ALL, which uses column positions 0 to 3, so PlayMeDevice.* must begin
+        /// with ReadReader_WithDevice, which uses column positions 0 to 3, so PlayMeDevice.* must begin
         /// with ID, PlayMeID, DeviceID and No in that order.
         /// </summary>
         private static string SelectBy_PlayMeID = "Select PlayMeDevice.*, Device.Name as DeviceName, Device.Code as DeviceCode\r\n" +
@@ -683,8 +685,15 @@ namespace BririLor
             sample.SqlFactory = sf;
             sample._PlayMeID = playmeid;
 
-            List<PlayMeDevice_Ex> result = sample.SelectList<PlayMeDevice_Ex>(SelectBy_PlayMeID, new ParamsBuilder(sample.BuildParams__PlayMeID), ReadReader_ALL);
+            List<PlayMeDevice_Ex> result = sample.SelectList<PlayMeDevice_Ex>(SelectBy_PlayMeID, new ParamsBuilder(sample.BuildParams__PlayMeID), ReadReader_WithDevice);
             return result;
+        }
+
+        private static void ReadReader_WithDevice(PersistentObject item, ReaderWrapper reader)
+        {
+            ReadReader_ALL(item, reader);
+            ((PlayMeDevice_Ex)item)._DeviceName = ((string)(reader.GetField("DEVICENAME")));
+            ((PlayMeDevice_Ex)item)._DeviceCode = ((string)(reader.GetField("DEVICECODE")));
         }
 
         /// <summary>
