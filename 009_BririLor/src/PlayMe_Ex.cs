@@ -769,7 +769,10 @@ namespace BririLor
         {
             try
             {
-                _ButtonIcon.Delete();
+                // Only the packet's own icon is deleted; the shared app default icon is kept.
+                PmAppBtnIcon_Ex mycustomicon = PmAppBtnIcon_Ex.FindByAppPacket(this.SqlFactory, _ID.Value);
+                if (mycustomicon != null)
+                    mycustomicon.Delete();
                 this._ButtonIcon = PmAppBtnIcon_Ex.FindByAppDefault(this.SqlFactory, _AppID.Value);
 
                 UpdateLastChangeTimestamp();
@@ -1130,12 +1133,14 @@ namespace BririLor
                 // null.
                 string newUsed = (Convert.ToInt32(used) + 1).ToString();
 
-                // The new count is written back only under a key that already exists. If the blob
-                // has neither "USED" nor "used", the increment is computed but never stored.
+                // The new count is written back under the key that already exists, or under "USED"
+                // when the blob has neither "USED" nor "used".
                 if (TempBlob.Metadata.ContainsKey("USED"))
                     TempBlob.Metadata["USED"] = newUsed;
                 else if (TempBlob.Metadata.ContainsKey("used"))
                     TempBlob.Metadata["used"] = newUsed;
+                else
+                    TempBlob.Metadata["USED"] = newUsed;
 
                 // The lease condition makes the write fail if another operation has taken the
                 // lease since it was acquired.
@@ -1183,7 +1188,7 @@ namespace BririLor
             List<PmAppData_Ex> failed = new List<PmAppData_Ex>();
             foreach (PmAppData_Ex med in items)
             {
-                if (!DeleteMedia(med, container))
+                if (!med._IsNew && !DeleteMedia(med, container))
                     failed.Add(med);
             }
 
