@@ -183,8 +183,8 @@ namespace BririLor
             item_finder.SqlFactory = sf;
             item_finder._BranchID = branchid;
 
-            // A link comes back once for each devicecampaign row of the branch that points to its
-            // campaign, so duplicates are possible.
+            // A link comes back once, even when several devicecampaign rows of the branch point to
+            // its campaign.
             List<PmAppCnt_Ex> the_list = item_finder.SelectList<PmAppCnt_Ex>(SelectBy_BranchID, item_finder.BuildParams__BranchID, ReadReader_ALL);
             // BranchID is not a PmAppCnt column and the positional reader never sets it, so the
             // requested branch is stamped on each result.
@@ -313,9 +313,9 @@ namespace BririLor
         /// </summary>
         private static string SelectBy_BranchID =
 @"SELECT PmAppCnt.* FROM PmAppCnt
-                    join campaign on pmappcnt.contentid = campaign.id
+                    where pmappcnt.contentid in (select campaign.id from campaign
                     join devicecampaign on devicecampaign.campaignid = campaign.id
-                    where devicecampaign.branchid=@BranchID";
+                    where devicecampaign.branchid=@BranchID)";
         public virtual List<IDbDataParameter> BuildParams__BranchID()
         {
             List<IDbDataParameter> paramlist = new List<IDbDataParameter>();
