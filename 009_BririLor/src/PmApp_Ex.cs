@@ -617,12 +617,13 @@ namespace BririLor
                     null, "PmApp", filehash, null))
                 {
 
-                    // An icon that is already loaded only has its hash and path updated in memory.
+                    // An icon that is already loaded has its hash and path updated and saved.
                     // A new record is inserted only when no icon is loaded.
                     if (_MyBtnIcon != null)
                     {
                         _MyBtnIcon._Hash = filehash;
                         _MyBtnIcon._Path = returnpath;
+                        _MyBtnIcon.Update();
                     }
                     else
                     {
@@ -639,6 +640,7 @@ namespace BririLor
                         icon.SqlFactory = this.SqlFactory;
 
                         icon.Insert();
+                        _MyBtnIcon = icon;
                     }
 
 
