@@ -1031,7 +1031,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// The branchidsparam string is placed into the query as one NVarChar parameter after IN.
+        /// The branchidsparam string is bound as one NVarChar parameter, and each branch ID is matched within it.
         /// Each result is stamped with that string because it is not a table column.
         /// </summary>
         public static List<Position_Ex> FindByMultipleBranch(ISqlFactory sf, string branchidsparam)
@@ -2068,7 +2068,7 @@ namespace BririLor
         private static string SelectBy_CountryID_Updated = "Select Position.* from Position INNER JOIN SyncStatus ON Position.ID=SyncStatus.PositionID WHERE Position.DeviceID is not null and SyncStatus.CountryID=@CountryID AND SyncStatus.Updated = @Updated";
         private static string SelectBy_BranchID2 = "select count(*) as TotalPositionsByStore from Position where BranchID=@BranchID";
         private static string SelectBy_BranchID3 = "select count(*) as TotalPositionsWithDeviceByStore from Position where BranchID=@BranchID and DeviceID is not null";
-        private static string SelectBy_BranchIDsParam = "select * from position where branchid in @BranchIDsParam";
+        private static string SelectBy_BranchIDsParam = "select * from position where charindex(convert(nvarchar(36), branchid), upper(@BranchIDsParam)) > 0";
         private static string SelectBy_MyCampaignID = "select position.* from position\r\n                        inner join devicecampaign on position.branchid=devicecampaign.branchid\r\n                        and position.deviceid=devicecampaign.deviceid where devicecampaign.campaignid=@MyCampaignID";
         private static string SelectBy_BranchID4 = "SELECT * FROM POSITION WHERE BranchID=@BranchID AND DeviceID IS NOT NULL AND PairPositionID IS NULL";
         private static string pk = "ID = @ID ";
