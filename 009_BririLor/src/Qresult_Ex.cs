@@ -491,7 +491,7 @@ namespace BririLor
     #region  GetWithTimeSpan
 
     private static string SelectBy_QuestionnarieID_Start_End =
-      "SELECT qr.*, a.ID AS AnswerID\r\n                    FROM Qresult qr\r\n                        JOIN Answer a ON a.ID = qr.AnswerID\r\n                        JOIN Question q ON q.QuestionnarieID = qr.QuestionnarieID AND a.LanguageID = q.LanguageID\r\n                        JOIN Question qfl ON qfl.QuestionnarieID = qr.QuestionnarieID AND qfl.No = 0\r\n                        JOIN Answer afl ON afl.QuestionnarieID = qr.QuestionnarieID AND afl.LanguageID = qfl.LanguageID AND a.No = afl.No\r\n                    WHERE qr.QuestionnarieID = @QuestionnarieID\r\n                        AND (qr.TimeStamp BETWEEN @Start AND @End)";
+      "SELECT qr.*, a.ID AS AnswerID\r\n                    FROM Qresult qr\r\n                        JOIN Answer a ON a.ID = qr.AnswerID\r\n                    WHERE qr.QuestionnarieID = @QuestionnarieID\r\n                        AND (qr.TimeStamp BETWEEN @Start AND @End)\r\n                        AND EXISTS (SELECT 1 FROM Question q WHERE q.QuestionnarieID = qr.QuestionnarieID AND a.LanguageID = q.LanguageID)\r\n                        AND EXISTS (SELECT 1 FROM Question qfl\r\n                            JOIN Answer afl ON afl.QuestionnarieID = qr.QuestionnarieID AND afl.LanguageID = qfl.LanguageID AND a.No = afl.No\r\n                            WHERE qfl.QuestionnarieID = qr.QuestionnarieID AND qfl.No = 0)";
 
     public virtual void UpdateParams__QuestionnarieID_Start_End(SqlParamDictionary paramlist)
     {
