@@ -442,6 +442,7 @@ namespace BririLor
             set
             {
                 _p_MyLogoPath = value;
+                _LogoPathResolved = true;
                 this.SendPropertyChanged("_MyLogoPath");
             }
         }
@@ -461,6 +462,7 @@ namespace BririLor
             set
             {
                 _p_MyFontPath = value;
+                _FontPathResolved = true;
                 this.SendPropertyChanged("_MyFontPath");
             }
         }
@@ -480,6 +482,7 @@ namespace BririLor
             set
             {
                 _p_MyNextIconPath = value;
+                _NextIconPathResolved = true;
                 this.SendPropertyChanged("_MyNextIconPath");
             }
         }
@@ -499,6 +502,7 @@ namespace BririLor
             set
             {
                 _p_MyPreviousIconPath = value;
+                _PreviousIconPathResolved = true;
                 this.SendPropertyChanged("_MyPreviousIconPath");
             }
         }
@@ -842,33 +846,45 @@ namespace BririLor
                 //Logo
                 //**********
                 if (!string.IsNullOrEmpty(_NewLogoLocalPath))
-                    SaveLogo(container, space._Company._ContainerName, space._Company._MyCountry._Name);
+                {
+                    if (!SaveLogo(container, space._Company._ContainerName, space._Company._MyCountry._Name))
+                        return false;
+                }
                 else
                     if (_LogoPath != null && _MyLogoPath == null)
                     {
-                        DeleteLogo(container, space._Company._ContainerName, space._Company._MyCountry._Name);
+                        if (!DeleteLogo(container, space._Company._ContainerName, space._Company._MyCountry._Name))
+                            return false;
                     }
 
                 //**********
                 //Font
                 //**********
                 if (!string.IsNullOrEmpty(_NewFontLocalPath))
-                    SaveFont(container, space._Company._ContainerName, space._Company._MyCountry._Name);
+                {
+                    if (!SaveFont(container, space._Company._ContainerName, space._Company._MyCountry._Name))
+                        return false;
+                }
                 else
                     if (_FontPath != null && _MyFontPath == null)
                     {
-                        DeleteFont(container, space._Company._ContainerName, space._Company._MyCountry._Name);
+                        if (!DeleteFont(container, space._Company._ContainerName, space._Company._MyCountry._Name))
+                            return false;
                     }
 
                 //**********
                 //Previous Icon
                 //**********
                 if (!string.IsNullOrEmpty(_NewPreviousIconLocalPath))
-                    SavePreviousIcon(container, space._Company._ContainerName, space._Company._MyCountry._Name);
+                {
+                    if (!SavePreviousIcon(container, space._Company._ContainerName, space._Company._MyCountry._Name))
+                        return false;
+                }
                 else
                     if (_PreviousIconPath != null && _MyPreviousIconPath == null)
                     {
-                        DeletePreviousIcon(container, space._Company._ContainerName, space._Company._MyCountry._Name);
+                        if (!DeletePreviousIcon(container, space._Company._ContainerName, space._Company._MyCountry._Name))
+                            return false;
                     }
 
                 //**********
