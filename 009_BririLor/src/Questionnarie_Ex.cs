@@ -780,6 +780,7 @@ namespace BririLor
                                 a.SqlFactory = this.SqlFactory;
                                 a.Insert();
                                 _MyAnswers.Add(a);
+                                _FirstLanguageAnswers.Add(a);
                             }
                         }
                     }
@@ -811,6 +812,7 @@ namespace BririLor
                                 a.SqlFactory = this.SqlFactory;
                                 a.Insert();
                                 _MyAnswers.Add(a);
+                                _SecondLanguageAnswers.Add(a);
                             }
                         }
                     }
@@ -1015,6 +1017,7 @@ namespace BririLor
                             a.SqlFactory = this.SqlFactory;
                             a.Insert();
                             _MyAnswers.Add(a);
+                            _FirstLanguageAnswers.Add(a);
                         }
                     }
                 }
@@ -1067,6 +1070,7 @@ namespace BririLor
                                     a.SqlFactory = this.SqlFactory;
                                     a.Insert();
                                     _MyAnswers.Add(a);
+                                    _SecondLanguageAnswers.Add(a);
                                 }
                             }
                         }
@@ -1771,6 +1775,9 @@ namespace BririLor
 
                 _Results = results;
             }
+            catch
+            {
+            }
             finally
             {
                 _ResolvingResults = false;
@@ -1896,6 +1903,9 @@ namespace BririLor
                 }
                 _ResultsToday = results;
             }
+            catch
+            {
+            }
             finally
             {
                 _ResolvingTodayResults = false;
@@ -1976,6 +1986,9 @@ namespace BririLor
                 }
                 _ResultsWeek = results;
             }
+            catch
+            {
+            }
             finally
             {
                 _ResolvingWeekResults = false;
@@ -2048,6 +2061,9 @@ namespace BririLor
                 }
                 _ResultsMonth = results;
             }
+            catch
+            {
+            }
             finally
             {
                 _ResolvingMonthResults = false;
@@ -2119,6 +2135,9 @@ namespace BririLor
                 }
                 _ResultsYear = results;
             }
+            catch
+            {
+            }
             finally
             {
                 _ResolvingYearResults = false;
@@ -2189,6 +2208,9 @@ namespace BririLor
                     _ResultsCustomResolved = true;
                 }
                 _ResultsCustom = results;
+            }
+            catch
+            {
             }
             finally
             {
