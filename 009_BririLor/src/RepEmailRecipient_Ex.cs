@@ -159,15 +159,18 @@ namespace BririLor
         /// </summary>
         private static string SelectAll2 = "SELECT COALESCE(MAX(ID), 0) AS MaxID FROM RepEmailRecipient";
         /// <summary>
-        /// The single row has only a MaxID column, yet it is handed to ReadReader_ALL, which reads
-        /// fields 0 to 3 by ordinal.
+        /// The single row has only a MaxID column, which ReadReader_MaxID reads at ordinal 0.
         /// </summary>
         public static RepEmailRecipient_Ex FindMaxID(ISqlFactory sf)
         {
             RepEmailRecipient_Ex lobj = new RepEmailRecipient_Ex();
             lobj.SqlFactory = sf;
-            RepEmailRecipient_Ex obj = lobj.SelectSingleRow<RepEmailRecipient_Ex>(SelectAll2, lobj.BuildParams_, ReadReader_ALL);
+            RepEmailRecipient_Ex obj = lobj.SelectSingleRow<RepEmailRecipient_Ex>(SelectAll2, lobj.BuildParams_, ReadReader_MaxID);
             return obj;
+        }
+        private static void ReadReader_MaxID(PersistentObject item, ReaderWrapper reader)
+        {
+            ((RepEmailRecipient_Ex)(item))._MaxID = (Int32?)(reader.GetField(0));
         }
         #endregion
         #region FindByCompanyEmail
