@@ -423,7 +423,7 @@ namespace BririLor.Reporting
                     // Uses the chart's bottom anchor, so the stacking depends on each chart's size
                     // in the template.
                     currow = chart.To.Row;
-                    curoff = chart.To.RowOff;
+                    curoff = chart.To.RowOff / 9525;
                 }
             }
         }
