@@ -56,11 +56,12 @@ namespace BririLor
 
         /// <summary>
         /// The inner query finds the earliest timestamp over all sensors in the company's branches.
-        /// The outer query then matches any SensorData row with that timestamp, without filtering
-        /// by company again, so with ties a row from another company can come back.
+        /// The outer query then matches a SensorData row with that timestamp from one of the
+        /// company's sensors.
         /// </summary>
         private static string SelectBy_CompanyID = "SELECT TOP 1 * FROM SensorData WHERE Timestamp = (SELECT TOP 1 MIN(d.Timestamp) FROM SensorData d" + 
-            " JOIN Sensor s ON d.SensorID = s.ID JOIN Branch b ON s.BranchID = b.ID WHERE b.CompanyID = @CompanyID)";
+            " JOIN Sensor s ON d.SensorID = s.ID JOIN Branch b ON s.BranchID = b.ID WHERE b.CompanyID = @CompanyID)" +
+            " AND SensorID IN (SELECT s2.ID FROM Sensor s2 JOIN Branch b2 ON s2.BranchID = b2.ID WHERE b2.CompanyID = @CompanyID)";
 
         /// <summary>
         /// WHERE clause handed to base Update and Delete; it must list the full three-part key, or
