@@ -188,7 +188,7 @@ bool _p_MyFacebookResolved = false;
 public string _MyFacebook
 {
 	get { if(!_p_MyFacebookResolved) { _p_MyFacebook =  _Facebook; _p_MyFacebookResolved=true;} return _p_MyFacebook; }
-	set { _p_MyFacebook = value; SendPropertyChanged("_MyFacebook"); }
+	set { _p_MyFacebook = value; _p_MyFacebookResolved=true; SendPropertyChanged("_MyFacebook"); }
 }
 string _p_MyGooglePlus;
 [XmlIgnore]
@@ -197,7 +197,7 @@ bool _p_MyGooglePlusResolved = false;
 public string _MyGooglePlus
 {
 	get { if(!_p_MyGooglePlusResolved) { _p_MyGooglePlus =  _GooglePlus; _p_MyGooglePlusResolved=true;} return _p_MyGooglePlus; }
-	set { _p_MyGooglePlus = value; SendPropertyChanged("_MyGooglePlus"); }
+	set { _p_MyGooglePlus = value; _p_MyGooglePlusResolved=true; SendPropertyChanged("_MyGooglePlus"); }
 }
 string _p_MyTwitter;
 [XmlIgnore]
@@ -206,7 +206,7 @@ bool _p_MyTwitterResolved = false;
 public string _MyTwitter
 {
 	get { if(!_p_MyTwitterResolved) { _p_MyTwitter =  _Twitter; _p_MyTwitterResolved=true;} return _p_MyTwitter; }
-	set { _p_MyTwitter = value; SendPropertyChanged("_MyTwitter"); }
+	set { _p_MyTwitter = value; _p_MyTwitterResolved=true; SendPropertyChanged("_MyTwitter"); }
 }
 string _p_MyYoutube;
 [XmlIgnore]
@@ -215,7 +215,7 @@ bool _p_MyYoutubeResolved = false;
 public string _MyYoutube
 {
 	get { if(!_p_MyYoutubeResolved) { _p_MyYoutube =  _Youtube; _p_MyYoutubeResolved=true;} return _p_MyYoutube; }
-	set { _p_MyYoutube = value; SendPropertyChanged("_MyYoutube"); }
+	set { _p_MyYoutube = value; _p_MyYoutubeResolved=true; SendPropertyChanged("_MyYoutube"); }
 }
 string _p_MyEshop;
 [XmlIgnore]
@@ -224,7 +224,7 @@ bool _p_MyEshopResolved = false;
 public string _MyEshop
 {
 	get { if(!_p_MyEshopResolved) { _p_MyEshop =  _Eshop; _p_MyEshopResolved=true;} return _p_MyEshop; }
-	set { _p_MyEshop = value; SendPropertyChanged("_MyEshop"); }
+	set { _p_MyEshop = value; _p_MyEshopResolved=true; SendPropertyChanged("_MyEshop"); }
 }
 string _p_MyWebPage;
 [XmlIgnore]
@@ -233,7 +233,7 @@ bool _p_MyWebPageResolved = false;
 public string _MyWebPage
 {
 	get { if(!_p_MyWebPageResolved) { _p_MyWebPage =  _WebPage; _p_MyWebPageResolved=true;} return _p_MyWebPage; }
-	set { _p_MyWebPage = value; SendPropertyChanged("_MyWebPage"); }
+	set { _p_MyWebPage = value; _p_MyWebPageResolved=true; SendPropertyChanged("_MyWebPage"); }
 }
 
 		
