@@ -489,9 +489,10 @@ namespace BririLor
         {
             try
             {
-                // Throws if no icon is loaded; the catch turns that into false. Deleting the app
-                // default icon itself is not prevented here.
-                _ButtonIcon.Delete();
+                // Only the packet's own icon is deleted; the shared app default icon is kept.
+                var mycustomicon = PmAppBtnIcon_Ex.FindByAppPacket(SqlFactory, (Guid)this._ID);
+                if (mycustomicon != null)
+                    mycustomicon.Delete();
                 _ButtonIcon = PmAppBtnIcon_Ex.FindByAppDefault(SqlFactory, (Guid)_AppID);
                 UpdateLastChangeTimestamp();
                 return true;
