@@ -30,6 +30,7 @@ namespace BririLor
             }
             public static long getTimeInMillis(DateTime dt)
             {
+                if (dt.Kind == DateTimeKind.Local) dt = dt.ToUniversalTime();
                 return (long)(dt - UnixEpoch).TotalMilliseconds;
             }
         }
