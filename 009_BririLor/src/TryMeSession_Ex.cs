@@ -374,7 +374,7 @@ namespace BririLor
         static string SelectBy_BranchID_DeviceID_Start = "Select TryMeSession.BranchID, TryMeSession.DeviceID, TryMeSession.Start, TryMeSession.Finish from TryMeSession where BranchID = @BranchID  and DeviceID = @DeviceID  and Start = @Start ";
 
 
-        static string SelectBy_BranchesParam_DevicesParam_Start_Finish = "Select * from TryMeSession Where BranchID IN (@BranchesParam) and DeviceID IN (@DevicesParam) \r\n                    and Start>=@Start and Finish<=@Finish";
+        static string SelectBy_BranchesParam_DevicesParam_Start_Finish = "Select * from TryMeSession Where CHARINDEX(CONVERT(nvarchar(36), BranchID), UPPER(@BranchesParam)) > 0 and CHARINDEX(CONVERT(nvarchar(36), DeviceID), UPPER(@DevicesParam)) > 0 \r\n                    and Start>=@Start and Finish<=@Finish";
 
         #endregion
 
