@@ -193,7 +193,7 @@ namespace BririLor
 			}
 		}
 		/// <summary>
-		/// Bound the same way as _DeviceParameters, as one NVarChar value in "BranchID IN (...)".
+		/// Bound the same way as _DeviceParameters, as one NVarChar list of IDs matched against BranchID.
 		/// </summary>
 		protected string _p_branchparemeters;
 		public virtual string _BranchParemeters
@@ -463,7 +463,7 @@ namespace BririLor
 		/// Unlike the other range queries, both bounds here are exclusive (&gt; and &lt;). A row
 		/// stamped exactly at FromTime or ToTime is left out.
 		/// </summary>
-		static string SelectBy_CountryID_DeviceParameters_BranchParemeters_FromTime_ToTime = "Select * from UserCount Where CountryID=@CountryID and DeviceID IN (@DeviceParameters) \r\n                    and BranchID IN (@BranchParemeters)\r\n                    and Timestamp>@FromTime and Timestamp<@ToTime";
+		static string SelectBy_CountryID_DeviceParameters_BranchParemeters_FromTime_ToTime = "Select * from UserCount Where CountryID=@CountryID and CHARINDEX(CAST(DeviceID AS nvarchar(36)), UPPER(@DeviceParameters)) > 0 \r\n                    and CHARINDEX(CAST(BranchID AS nvarchar(36)), UPPER(@BranchParemeters)) > 0\r\n                    and Timestamp>@FromTime and Timestamp<@ToTime";
 		public virtual void UpdateParams__CountryID_DeviceParameters_BranchParemeters_FromTime_ToTime(SqlParamDictionary paramlist)
 		{
 			SetParameterValue(paramlist, "@CountryID", this._CountryID);
