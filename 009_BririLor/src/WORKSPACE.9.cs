@@ -709,8 +709,8 @@ namespace BririLor
         /// <summary>
         /// Loads the country's job logs off the calling thread, newest first. The task starts
         /// before the busy flag is set. A null result leaves the current list and the resolved flag
-        /// as they were. A fault from the query is rethrown at the await, and since this is async
-        /// void it is not caught by the caller. The finally block still clears the busy flag.
+        /// as they were. A fault from the query is caught at the await and leaves the list as it
+        /// was. The finally block still clears the busy flag.
         /// </summary>
         public async void LoadBoLogAsync()
         {
@@ -735,6 +735,10 @@ namespace BririLor
                 }
 
           
+            }
+            catch (Exception ex)
+            {
+
             }
             finally
             {
@@ -822,8 +826,8 @@ namespace BririLor
             }
         }
         /// <summary>
-        /// The filter only runs when the start date, operation or user box has text. A finish-date
-        /// search on its own returns the full list. Dates are matched as text from
+        /// The filter only runs when the start date, finish date, operation or user box has text.
+        /// With all boxes empty it returns the full list. Dates are matched as text from
         /// DateTime.ToString with the current culture's format. Every log must carry _MyUSer, or
         /// filtering throws.
         /// </summary>
@@ -833,7 +837,7 @@ namespace BririLor
             {
                 if (_BoLogs != null)
                 {
-                    if ((this._SearchBoDate ?? "").Trim() == "" && (this._SearchBoOperation ?? "").Trim() == "" && (this._SearchBoUser ?? "").Trim() == "") return new ObservableCollection<BundleOperationsLog_Ex>(_BoLogs);
+                    if ((this._SearchBoDate ?? "").Trim() == "" && (this._SearchBoFinishDate ?? "").Trim() == "" && (this._SearchBoOperation ?? "").Trim() == "" && (this._SearchBoUser ?? "").Trim() == "") return new ObservableCollection<BundleOperationsLog_Ex>(_BoLogs);
                     else return new ObservableCollection<BundleOperationsLog_Ex>((this._BoLogs.ToList() ?? new List<BundleOperationsLog_Ex>()).FindAll(c => c._Timestamp.ToString().ToUpper().Contains((this._SearchBoDate ?? "").Trim().ToUpper()) &&
                         c._Type.ToString().ToUpper().Contains((this._SearchBoOperation ?? "").Trim().ToUpper()) && c._FinishTimestamp.ToString().ToUpper().Contains((this._SearchBoFinishDate ?? "").Trim().ToUpper()) &&
                          c._MyUSer._UserName.ToString().ToUpper().Contains((this._SearchBoUser ?? "").Trim().ToUpper())));
