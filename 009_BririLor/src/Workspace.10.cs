@@ -363,9 +363,9 @@ namespace BririLor
                 var boo = new BoObject(p.GetType().Name, Guid.NewGuid().ToString(), "Device: " + deviceName_0, bop._No.ToString());
                 bos2._BoObjects.Add(boo);
 
-                // The paired check uses IsNullOrEmpty without trimming, so a whitespace-only ID
-                // still goes to the lookup.
-                if (!string.IsNullOrEmpty(bop._PairedDeviceID))
+                // The paired check skips a null, empty or whitespace-only ID, as the main check
+                // does.
+                if (!string.IsNullOrWhiteSpace(bop._PairedDeviceID))
                 {
                     var device2 = _Devices.FirstOrDefault(i => i._ID.ToString() == bop._PairedDeviceID);
                     var deviceName = device2._Name;
