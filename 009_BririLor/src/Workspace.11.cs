@@ -337,9 +337,8 @@ namespace BririLor
                                 DateTime? filterToDate = null;
                                 if (!String.IsNullOrEmpty(request.toDate))
                                     filterToDate = DateTime.Parse(request.toDate, System.Globalization.CultureInfo.InvariantCulture);
-                                // Both bounds are required here, and the request always carries
-                                // them when both filter dates are set.
-                                DslStatistic stat = genDslStat(ssByPay, data, filterFromDate.Value, filterToDate.Value);
+                                // A missing bound leaves that side of the window open.
+                                DslStatistic stat = genDslStat(ssByPay, data, filterFromDate ?? DateTime.MinValue, filterToDate ?? DateTime.MaxValue);
                                 parent.statistics.Add(stat);
                                 foreach (DslStatisticItem i in stat.Items)
                                 {
@@ -482,8 +481,9 @@ namespace BririLor
                 parent.Items.Add(item);
             }
             // Average of item percentages, e.g. items at 80 and 40 give 60. ShowPercWithIgnored is
-            // left as the plain sum.
+            // averaged the same way.
             parent.ShowPerc = Math.Round((parent.ShowPerc / subStates.Count));
+            parent.ShowPercWithIgnored = Math.Round((parent.ShowPercWithIgnored / subStates.Count));
             return parent;
         }
         #endregion
@@ -523,7 +523,7 @@ namespace BririLor
 
         /// <summary>
         /// The reasons a device state can be given, after an entry 255 at index 0 that stands for no reason
-        /// filter (the request's value when none is chosen); no catch, and resolved is set even on failure.
+        /// filter (the request's value when none is chosen); failures are caught, and resolved is set even on failure.
         /// </summary>
         public async void LoadDeviceStateReasonsAsync()
         {
@@ -537,6 +537,7 @@ namespace BririLor
                 result.Insert(0, new DeviceStateReason_Ex { _ID = 255, _Description = "All reasons" });
                 _DeviceStateReasons = new ObservableCollection<DeviceStateReason_Ex>(result);
             }
+            catch { }
             finally
             {
                 deviceStateReasonsResolved = true;
