@@ -122,7 +122,7 @@ namespace BririLor
 
 
                 BundleOperations.BundleOperations bo = new BririLor.BundleOperations.BundleOperations();
-                bo.ImportStorePlanCompleted += new BririLor.BundleOperations.ImportStorePlanCompletedEventHandler(bo_ImportStorePlanCompleted);
+                bo.ImportStorePlanCompleted += (sender, e) => bo_ImportStorePlanCompleted(spid, e);
                 bo.ImportStorePlanAsync(_User._ID.ToString(), _SelectedCountry._ID.ToString(), stores2import.ToArray(), _ImportStorePlanDataSet, _Environment, spid);
                 return log;
             }
@@ -134,11 +134,13 @@ namespace BririLor
             }
 
         }
-        void bo_ImportStorePlanCompleted(object sender, ImportStorePlanCompletedEventArgs e)
+        void bo_ImportStorePlanCompleted(Guid logID, ImportStorePlanCompletedEventArgs e)
         {
             try
             {
-                ChangeActiveTaskState(e.Result);
+                // A failed or cancelled import has no result: its task is read by the id it was
+                // started with, so the list shows what its log entry holds.
+                ChangeActiveTaskState(e.Error == null && !e.Cancelled ? e.Result : logID);
             }
             catch
             {
@@ -192,12 +194,12 @@ namespace BririLor
         }
         public bool ReadStorePlanImportExcel(string filepath)
         {
+            FileStream fs = null;
+            IExcelDataReader excelReader = null;
             try
             {
                 _ImportStorePlanDataList = new ObservableCollection<ImportSpRow>();
                 _ImportStorePlanDataSet = null;
-                FileStream fs = null;
-                IExcelDataReader excelReader = null;
                 List<ImportSpRow> temp = new List<ImportSpRow>();
                 string filename = System.IO.Path.GetFileName(filepath);
                 _SelectedFileToImportStorePlan = filename;
@@ -264,6 +266,11 @@ namespace BririLor
                 _ImportSpHasErrorMessage = true;
                 _ImportSpErrorMessage = "Failed to import Store Plan. Please try again.";
                 return false;
+            }
+            finally
+            {
+                if (excelReader != null) excelReader.Dispose();
+                if (fs != null) fs.Dispose();
             }
         }
 
