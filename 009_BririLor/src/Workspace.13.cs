@@ -581,9 +581,7 @@ namespace BririLor
             }
             catch
             {
-                // On an exception, the blob at oldpath is deleted and the old hash and size are
-                // put back on the entry.
-                myHelper.DeleteBlob(container, containerName, oldpath, file);
+                // On an exception, the old hash and size are put back on the entry.
                 oldfile._Hash = oldHash;
                 oldfile._Size = oldSize;
                 return false;
@@ -695,16 +693,18 @@ namespace BririLor
                     {
                         // The same metadata key can be stored in lower case (the browser uploader
                         // lowers it), so the existing casing is reused to avoid a second key. The
-                        // metadata is written on the source blob (file._MyBlob).
-                        if (file._MyBlob.Metadata.ContainsKey(OverlayMetaData.OverlayRootFolderPath.ToString().ToLower())) //when using webrowser uploader it converts all letters to lower case
+                        // metadata is written on the replaced target blob (oldfile._MyBlob), read
+                        // again first so the metadata the copy brought is kept.
+                        oldfile._MyBlob.FetchAttributes();
+                        if (oldfile._MyBlob.Metadata.ContainsKey(OverlayMetaData.OverlayRootFolderPath.ToString().ToLower())) //when using webrowser uploader it converts all letters to lower case
                         {
-                            file._MyBlob.Metadata[OverlayMetaData.OverlayRootFolderPath.ToString().ToLower()] = oldfile._OverlayRootFolderPath;
+                            oldfile._MyBlob.Metadata[OverlayMetaData.OverlayRootFolderPath.ToString().ToLower()] = oldfile._OverlayRootFolderPath;
                         }
                         else
                         {
-                            file._MyBlob.Metadata[OverlayMetaData.OverlayRootFolderPath.ToString()] = oldfile._OverlayRootFolderPath;
+                            oldfile._MyBlob.Metadata[OverlayMetaData.OverlayRootFolderPath.ToString()] = oldfile._OverlayRootFolderPath;
                         }
-                        file._MyBlob.SetMetadata();
+                        oldfile._MyBlob.SetMetadata();
                     } 
                     oldfile._Hash = file._Hash;
                     oldfile._Size = file._Size;
