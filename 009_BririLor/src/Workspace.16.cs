@@ -139,7 +139,7 @@ namespace BririLor
                     if (string.IsNullOrEmpty(_StatusDeviceCodeSearch) && string.IsNullOrEmpty(_StatusDeviceNameSearch))
                         return new ObservableCollection<Device_Ex>(_ActiveDevices);
                     else
-                        return new ObservableCollection<Device_Ex>((_ActiveDevices.ToList() ?? new List<Device_Ex>()).FindAll(c => c._Code != null && c._Code.ToUpper().Contains((_StatusDeviceNameSearch ?? "").Trim().ToUpper()) | c._Name.ToUpper().Contains((_StatusDeviceNameSearch ?? "").Trim().ToUpper())));
+                        return new ObservableCollection<Device_Ex>((_ActiveDevices.ToList() ?? new List<Device_Ex>()).FindAll(c => (string.IsNullOrEmpty(_StatusDeviceCodeSearch) || (c._Code != null && c._Code.ToUpper().Contains(_StatusDeviceCodeSearch.Trim().ToUpper()))) && c._Name.ToUpper().Contains((_StatusDeviceNameSearch ?? "").Trim().ToUpper())));
 
                 }
                 else
