@@ -245,12 +245,21 @@ namespace BririLor
         {
             get
             {
-                // A fresh copy of the active devices is built on every read. The code and name
-                // search terms are not applied here, even though changing them raises change
-                // notification for this property.
+                // A fresh copy of the active devices is built on every read, filtered by the code
+                // and name search terms in the same way as the management search.
                 if (_ActiveDevices != null)
                 {
-                    _p_StorePlanSearchedDevices = new ObservableCollection<Device_Ex>(_ActiveDevices);
+                    if (String.IsNullOrEmpty(_StorePlanDeviceNameSearch) &&
+                        String.IsNullOrEmpty(_StorePlanDeviceCodeSearch))
+                        _p_StorePlanSearchedDevices = new ObservableCollection<Device_Ex>(_ActiveDevices);
+                    else
+                        _p_StorePlanSearchedDevices = new ObservableCollection<Device_Ex>(_ActiveDevices
+                            .Where(c => c._Code != null &&
+                                        c._Code.ToUpper().Contains((_StorePlanDeviceCodeSearch ?? "")
+                                            .Trim().ToUpper()) &&
+                                        c._Name != null &&
+                                        c._Name.ToUpper().Contains((_StorePlanDeviceNameSearch ?? "")
+                                            .Trim().ToUpper())));
                     return _p_StorePlanSearchedDevices;
                 }
                 else
