@@ -11,7 +11,7 @@ namespace BririLor
         public bool _LoadingTeachMeList { get { return _p_LoadingTeachMeList; } set { _p_LoadingTeachMeList = value; SendPropertyChanged("_LoadingTeachMeList"); } }
         public bool _TeachMeResolved { get { return _p_TeachMeResolved; } set { _p_TeachMeResolved = value; } }
         /// <summary>
-        /// Results are sorted by name here rather than in the query; no catch, and resolved is set
+        /// Results are sorted by name here rather than in the query; failures are caught, and resolved is set
         /// even on failure.
         /// </summary>
         public async void LoadTeachMeAsync()
@@ -25,6 +25,9 @@ namespace BririLor
             {
                 var result = await loadTask;
                 _AllTeachMe = result.OrderBy(i => i._Name).ToList();
+            }
+            catch (Exception)
+            {
             }
             finally
             {
@@ -47,6 +50,9 @@ namespace BririLor
             {
                 var result = await loadTask;
                 _AllTMCategories = result.OrderBy(i => i._Name).ToList();
+            }
+            catch (Exception)
+            {
             }
             finally
             {
