@@ -96,7 +96,7 @@ namespace BririLor
         public bool _LoadingPlayMeList { get { return _p_LoadingPlayMeList; } set { _p_LoadingPlayMeList = value; SendPropertyChanged("_LoadingPlayMeList"); } }
         public bool _PlayMeResolved { get { return _p_PlayMeResolved; } set { _p_PlayMeResolved = value; } }
         /// <summary>
-        /// Unlike the app loader, there is no catch here: an exception from the query leaves
+        /// As in the app loader, an exception from the query is caught: it leaves
         /// _AllPlayMe unchanged, but finally still marks the list resolved.
         /// </summary>
         public async void LoadPlayMeAsync()
@@ -111,6 +111,7 @@ namespace BririLor
                 var result = await loadTask;
                 _AllPlayMe = result.OrderBy(i => i._Name).ToList();
             }
+            catch { }
             finally
             {
                 _LoadingPlayMeList = false;
@@ -142,7 +143,7 @@ namespace BririLor
         public bool _LoadingPlayMeCategList { get { return _p_LoadingPlayMeCategList; } set { _p_LoadingPlayMeCategList = value; SendPropertyChanged("_LoadingPlayMeCategList"); } }
         public bool _PlayMeCategResolved { get { return _p_PlayMeCategResolved; } set { _p_PlayMeCategResolved = value; } }
         /// <summary>
-        /// Same pattern as LoadPlayMeAsync: no catch, and resolved is set even on failure.
+        /// Same pattern as LoadPlayMeAsync: failures are caught, and resolved is set even on failure.
         /// </summary>
         public async void LoadPlayMeCategAsync()
         {
@@ -156,6 +157,7 @@ namespace BririLor
                 var result = await loadTask;
                 _AllPlayMeCategs = result.OrderBy(i => i._Name).ToList();
             }
+            catch { }
             finally
             {
                 _LoadingPlayMeCategList = false;
