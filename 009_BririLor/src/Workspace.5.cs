@@ -698,10 +698,10 @@ namespace BririLor
         /// </summary>
         public List<BranchDeviceDetail_Ex> CheckBdDetailsImportData(string filepath)
         {
+            System.IO.FileStream stream = null;
+            Excel.IExcelDataReader excelReader = null;
             try
             {
-                System.IO.FileStream stream = null;
-                Excel.IExcelDataReader excelReader = null;
                 string fileName = System.IO.Path.GetFileName(filepath);
 
 
@@ -865,6 +865,11 @@ namespace BririLor
                 _ImportBdDetailsHasErrorMessage = true;
                 _ImportBdDetailsErrorMessage = "Read data has failed. Please try again.";
                 return null;
+            }
+            finally
+            {
+                if (excelReader != null) { excelReader.Close(); }
+                if (stream != null) { stream.Close(); }
             }
         }
 
@@ -1193,7 +1198,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// The store-plan changes the Butler app made in the selected country, newest first; no catch, and
+        /// The store-plan changes the Butler app made in the selected country, newest first; failures are caught, and
         /// resolved is set even on failure.
         /// </summary>
         public async void LoadButlerSpLogAsync()
@@ -1208,6 +1213,7 @@ namespace BririLor
                 var result = await loadTask;
                 _ButlerSpLogs = new ObservableCollection<ButlerSpLog_Ex>(result.OrderByDescending(i => i._Timestamp));
             }
+            catch { }
             finally
             {
                 _ButlerSpLogResolving = false;
