@@ -65,6 +65,8 @@ namespace BririLor
 					{
 						this._ImportHasErrorMessageEmpl = true;
 						this._ImportErrorMessageEmpl = "Invalid columns. Please check name for the first four columns of your file.";
+						reader.Close( );
+						stream.Close( );
 						return null;
 					}
 					#endregion
@@ -101,6 +103,8 @@ namespace BririLor
 					{
 						this._ImportHasErrorMessageEmpl = true;
 						this._ImportErrorMessageEmpl = "Code values must be unique and not empty. Please check data of column Code.";
+						reader.Close( );
+						stream.Close( );
 						return null;
 					}
 					#endregion
