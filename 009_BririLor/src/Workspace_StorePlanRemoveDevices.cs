@@ -354,7 +354,7 @@ namespace BririLor
         /// <summary>
         /// Collects the selected devices and stores, writes a log entry, and starts the
         /// asynchronous remove. It returns that log entry, or null if anything throws. Devices are
-        /// read through the filtered view, so a selected device hidden by the current search is not
+        /// read from all active devices, so a selected device hidden by the current search is still
         /// sent.
         /// </summary>
         public BundleOperationsLog_Ex StorePlanRemoveDevices()
@@ -370,7 +370,7 @@ namespace BririLor
                     storesId.Add(branch._ID.ToString());
                 }
 
-                List<Device_Ex> l_devices = _StorePlanRemoveDevices.ToList().FindAll(i => i._StorePlanRemoveSelected == true);
+                List<Device_Ex> l_devices = (_ActiveDevices != null ? _ActiveDevices.ToList() : new List<Device_Ex>()).FindAll(i => i._StorePlanRemoveSelected == true);
                 foreach (Device_Ex device in l_devices)
                 {
                     devicesId.Add(device._ID.ToString());
