@@ -291,9 +291,9 @@ namespace BririLor
                     buffer = _WhereRemoveStores.FirstOrDefault(i => i._WhereRemoveSelected)._Name;
                     _ShowWhereRemoveSelectedLastStepStoresBtn = false;
                     // In the store branches, the list flag being reset is
-                    // _ShowWhereRemoveSelectedStores, shared with step 3, not the LastStep one.
-                    // Hiding the list here also hides the step 3 store list.
-                    _ShowWhereRemoveSelectedStores = false;
+                    // _ShowWhereRemoveSelectedLastStepStores, not the one shared with step 3.
+                    // Hiding the list here leaves the step 3 store list as it was.
+                    _ShowWhereRemoveSelectedLastStepStores = false;
                 }
                 else if (_WhereRemoveStores.ToList().FindAll(i => i._WhereRemoveSelected).Count > 1)
                 {
@@ -306,7 +306,7 @@ namespace BririLor
                     buffer = null;
                     _WhereRemoveSelectedLastStepStores = null;
                     _ShowWhereRemoveSelectedLastStepStoresBtn = false;
-                    _ShowWhereRemoveSelectedStores = false;
+                    _ShowWhereRemoveSelectedLastStepStores = false;
                 }
             }
             //IF REMOVE BY SPOT THEN LAST STEP REMOVE BY STORE
@@ -316,7 +316,7 @@ namespace BririLor
                 {
                     buffer = _WhereRemoveStores.FirstOrDefault(i => i._WhereRemoveSelected)._Name;
                     _ShowWhereRemoveSelectedLastStepStoresBtn = false;
-                    _ShowWhereRemoveSelectedStores = false;
+                    _ShowWhereRemoveSelectedLastStepStores = false;
                 }
                 else if (_WhereRemoveStores.ToList().FindAll(i => i._WhereRemoveSelected).Count > 1)
                 {
@@ -329,7 +329,7 @@ namespace BririLor
                     buffer = null;
                     _WhereRemoveSelectedLastStepStores = null;
                     _ShowWhereRemoveSelectedLastStepStoresBtn = false;
-                    _ShowWhereRemoveSelectedStores = false;
+                    _ShowWhereRemoveSelectedLastStepStores = false;
                 }
             }
 
