@@ -308,9 +308,8 @@ namespace TvAdvisor
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 // The payload is a Device_Ex object stored under the FileDrop format. This only
-                // works inside this process, and the cast fails if a real file list is dropped
-                // here.
-                Device_Ex device = (Device_Ex)e.Data.GetData(DataFormats.FileDrop);
+                // works inside this process, and a real file list dropped here is ignored.
+                Device_Ex device = e.Data.GetData(DataFormats.FileDrop) as Device_Ex;
                 if (device != null)
                 {
                     //make sure the filter is empty
