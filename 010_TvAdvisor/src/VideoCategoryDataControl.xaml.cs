@@ -34,9 +34,9 @@ namespace TvAdvisor
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                // The drag source must put a List<LibraryMedia_Ex> under the FileDrop format,
-                // because this cast relies on that type.
-                List<LibraryMedia_Ex> lmf = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                // Only a List<LibraryMedia_Ex> under the FileDrop format is taken; a file list
+                // dropped from outside is ignored.
+                List<LibraryMedia_Ex> lmf = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (lmf != null && lmf.Count > 0)
                 {
                     var file = lmf.First();
@@ -104,6 +104,7 @@ namespace TvAdvisor
                     if( categIcon._IsNew )
                     {
                         categIcon.Insert();
+                        categIcon._IsNew = false;
                     }
                     else
                     {
@@ -123,31 +124,31 @@ namespace TvAdvisor
             {
                 if (await t == false)
                 {
-                    TvAdvisor._CategIcon._ResolvingBlob = false;
+                    categIcon._ResolvingBlob = false;
                     MessageBox.Show("Save Category Icon failed. Please try again", "Save", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 else
                 {
-                    // The flags are cleared only after a successful store, so a failed save leaves
-                    // the record new or changed and a retry inserts or updates it again.
-                    TvAdvisor._CategIcon._IsNew = false;
-                    TvAdvisor._CategIcon._HasChanged = false;
-                    TvAdvisor.SendPropertyChanged("_CategIcon");
+                    // _HasChanged is cleared only after a successful store; _IsNew is cleared once
+                    // the insert has gone through, so a retry updates the row instead.
+                    categIcon._IsNew = false;
+                    categIcon._HasChanged = false;
+                    tvAdvisor.SendPropertyChanged("_CategIcon");
 
-                    if (TvAdvisor._CategIcon != null)
+                    if (tvAdvisor._CategIcon != null)
                     {
                         // Resetting _BlobeResolved and raising _Blob makes the Image bound to
                         // _CategIcon._Blob fetch the stored icon again.
-                        TvAdvisor._CategIcon._BlobeResolved = false;
-                        TvAdvisor._CategIcon.SendPropertyChanged("_Blob");
+                        tvAdvisor._CategIcon._BlobeResolved = false;
+                        tvAdvisor._CategIcon.SendPropertyChanged("_Blob");
                     }
                     else
-                        TvAdvisor._CategIcon._ResolvingBlob = false;
+                        categIcon._ResolvingBlob = false;
                 }
             }
             catch 
             {
-                TvAdvisor._CategIcon._BlobeResolved = false;
+                categIcon._BlobeResolved = false;
             }
         }
         private void RemoveCategIconBtn_Click(object sender, RoutedEventArgs e)
@@ -203,7 +204,7 @@ namespace TvAdvisor
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> lmf = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> lmf = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (lmf != null && lmf.Count > 0)
                 {
                     CheckFilesExistAsync(TvAdvisor, lmf);
@@ -471,6 +472,7 @@ namespace TvAdvisor
                 // ordered by _No. A new collection instance replaces the old one, so the property
                 // change is raised for the binding.
                 TvAdvisor._CategVideos = new ObservableCollection<PmAppData_Ex>(l.FindAll((PmAppData_Ex i) => i._Type == TvAdvisor_Ex.DataObjectType.VIDEO).OrderBy(i => i._No));
+                TvAdvisor._VideosSize = TvAdvisor._CategVideos.Sum(i => i._BlobSize);
                 TvAdvisor.SendPropertyChanged("_CategVideos");
                 TvAdvisor.SendPropertyChanged("_SelectedCategHasVideos");
             }
