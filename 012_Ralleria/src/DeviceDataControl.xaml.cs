@@ -41,7 +41,7 @@ namespace Ralleria
             {
                 // The FileDrop payload is cast to a list of library media rather than file paths,
                 // so only drags that carry that list can reach the checks below.
-                List<LibraryMedia_Ex> droppedMedia = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> droppedMedia = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
 
                 if (droppedMedia != null && droppedMedia.Count > 0)
                 {
@@ -120,6 +120,7 @@ namespace Ralleria
                     if (deviceIcon._IsNew)
                     {
                         deviceIcon.Insert();
+                        deviceIcon._IsNew = false;
                     }
                     else
                     {
@@ -148,29 +149,29 @@ namespace Ralleria
 
                 if (!SaveResult)
                 {
-                    Ralleria._DeviceIcon._ResolvingBlob = false;
+                    deviceIcon._ResolvingBlob = false;
                     MessageBox.Show("Save Device Icon failed. Please try again", "Device Icon", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
                 // Clearing _IsNew makes a later drop on the same icon take the Update path instead
                 // of inserting again.
-                Ralleria._DeviceIcon._IsNew = false;
-                Ralleria._DeviceIcon._HasChanged = false;
-                Ralleria.SendPropertyChanged("_DeviceIcon");
+                deviceIcon._IsNew = false;
+                deviceIcon._HasChanged = false;
+                ralleria.SendPropertyChanged("_DeviceIcon");
 
-                if (Ralleria._DeviceIcon != null)
+                if (ralleria._DeviceIcon != null)
                 {
-                    Ralleria._DeviceIcon._BlobeResolved = false; //Force blob to update UI
-                    Ralleria._DeviceIcon.SendPropertyChanged("_Blob");
+                    ralleria._DeviceIcon._BlobeResolved = false; //Force blob to update UI
+                    ralleria._DeviceIcon.SendPropertyChanged("_Blob");
                 }
                 else
-                    Ralleria._DeviceIcon._ResolvingBlob = false;
+                    deviceIcon._ResolvingBlob = false;
 
             }
             catch
             {
-                Ralleria._DeviceIcon._BlobeResolved = false; //Force blob to update UI
+                deviceIcon._BlobeResolved = false; //Force blob to update UI
             }
         }
 
