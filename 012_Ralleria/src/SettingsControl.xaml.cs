@@ -37,7 +37,7 @@ namespace Ralleria {
                 // The FileDrop payload is cast to a list of library media, not file paths, so this
                 // only works for drags that come from the media library; only the first dropped
                 // item is used.
-                var dropData = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                var dropData = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (dropData != null && dropData.Count > 0) {
                     var file = dropData.First();
                     // The extension check ignores case, so ".png" and ".PNG" both pass.
@@ -104,7 +104,7 @@ namespace Ralleria {
         private void AddButtonIcon(LibraryMedia_Ex file) {
             // A non-null company ID marks an icon row that already exists, so it is updated in
             // place; otherwise a new row is built with its own ID and owner keys.
-            if (Ralleria._ButtonIcon._CompanyID != null) {
+            if (Ralleria._ButtonIcon != null && Ralleria._ButtonIcon._CompanyID != null) {
                 // The leading slash is removed so the stored path is relative, e.g. "/media/a.png"
                 // becomes "media/a.png".
                 Ralleria._ButtonIcon._Path = file._Path.TrimStart('/');
