@@ -105,6 +105,7 @@ namespace QuameVio
                 // one.
                 _RalleriaList = new ObservableCollection<Ralleria_Ex>(from i in ralleriaList orderby i._Name select i);
             }
+            catch { }
             finally { _LoadingRalleriaList = false; }
         }
 
