@@ -303,7 +303,7 @@ namespace BriveTec {
             // The drag starts only once the move goes past the system minimum on both axes, so a
             // purely horizontal or vertical move never starts one.
             Vector diff = startPoint - mousePos;
-            if (e.LeftButton == MouseButtonState.Pressed &&
+            if (e.LeftButton == MouseButtonState.Pressed && _selItemsDevices.Count > 0 &&
                 Math.Abs(diff.X) > SystemParameters.MinimumHorizontalDragDistance &&
                 Math.Abs(diff.Y) > SystemParameters.MinimumVerticalDragDistance) {
                 // drag the selected items if any
@@ -373,7 +373,7 @@ namespace BriveTec {
         private void StoresList_PreviewMouseMove(object sender, System.Windows.Input.MouseEventArgs e) {
             Point mousePos = e.GetPosition(null);
             Vector diff = startPointStore - mousePos;
-            if (e.LeftButton == MouseButtonState.Pressed &&
+            if (e.LeftButton == MouseButtonState.Pressed && _selItemsStores.Count > 0 &&
                 Math.Abs(diff.X) > SystemParameters.MinimumHorizontalDragDistance &&
                 Math.Abs(diff.Y) > SystemParameters.MinimumVerticalDragDistance) {
                 // drag the selected items if any
