@@ -65,7 +65,7 @@ namespace BriveTec
 
             // Both axes must exceed the system minimum, so a purely horizontal or vertical move
             // never starts a drag.
-            if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed &&
+            if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed && _selItems.Count > 0 &&
                 Math.Abs(diff.X) > System.Windows.SystemParameters.MinimumHorizontalDragDistance &&
                 Math.Abs(diff.Y) > System.Windows.SystemParameters.MinimumVerticalDragDistance)
             {
@@ -117,7 +117,7 @@ namespace BriveTec
 
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<Campaign_Ex.ContentAppPacket> appPackets = (List<Campaign_Ex.ContentAppPacket>)e.Data.GetData(DataFormats.FileDrop);
+                List<Campaign_Ex.ContentAppPacket> appPackets = e.Data.GetData(DataFormats.FileDrop) as List<Campaign_Ex.ContentAppPacket>;
                 if (appPackets != null && appPackets.Count > 0)
                 {
                     // Only the first packet decides whether the whole drop is treated as pick-up,
