@@ -459,10 +459,15 @@ namespace BriveTec
                 indexes.Add(PositionsList.Items.IndexOf(posEle));
                 posElements.Add(posEle);
             }
-            // Each selected index is moved one place up, in the order the items appear in
-            // SelectedItems.
+            // Each selected index is moved one place up, top first; one at the top, or right below
+            // one that stays, stays too, so two selected items never swap.
+            indexes.Sort();
+            int top = 0;
             foreach (var i in indexes)
-                this.Space._ReplaceSpotPositions.Move(i, Extensions.MoveDirection.Up);
+                if (i == top)
+                    top++;
+                else
+                    this.Space._ReplaceSpotPositions.Move(i, Extensions.MoveDirection.Up);
             // Moving items in the collection can drop their selection; setting the bound
             // _IsStorePlanSelected keeps them selected so Up or Down can be pressed again.
             foreach (Position_Ex posEle in posElements)
@@ -482,8 +487,13 @@ namespace BriveTec
             }
             // Indexes are walked from last to first when moving down, the reverse of the move-up
             // order.
+            indexes.Sort();
+            int bottom = this.Space._ReplaceSpotPositions.Count - 1;
             for (var i = indexes.Count - 1; i >= 0; i--)
-                this.Space._ReplaceSpotPositions.Move(indexes[i], Extensions.MoveDirection.Down);
+                if (indexes[i] == bottom)
+                    bottom--;
+                else
+                    this.Space._ReplaceSpotPositions.Move(indexes[i], Extensions.MoveDirection.Down);
             foreach (Position_Ex posEle in posElements)
             {
                 posEle._IsStorePlanSelected = true;
