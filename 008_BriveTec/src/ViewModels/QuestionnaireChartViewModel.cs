@@ -119,6 +119,7 @@ namespace BriveTec.ViewModels
         List<Qresult_Ex>                _rawdata = null;
         List<Branch_Ex>                 _branches = null;
         List<Device_Ex>                 _devices = null;
+        bool                            _refreshPending = false;
 
         protected bool      _GetNew = true;
 
@@ -430,10 +431,12 @@ namespace BriveTec.ViewModels
         private async void GetResultsAsync(DateTime fromDate, DateTime toDate, 
             List<Guid> devs, List<Guid> branches) {
             
-            // A load already in progress wins. A refresh requested meanwhile is ignored, not
-            // queued.
-            if (ResolvingResults)
+            // A refresh requested while a load is in progress is recorded and run once that load
+            // ends; the pending load's rows are then dropped.
+            if (ResolvingResults) {
+                _refreshPending = true;
                 return;
+            }
 
             Questionnarie_Ex q = GetValue(QuestionnaireProperty) as Questionnarie_Ex;
             if (q == null)
@@ -461,13 +464,18 @@ namespace BriveTec.ViewModels
                 ResolvingResults = true;
                 List<Qresult_Ex> results = await t;
 
-                // Devices and branches are captured together with the results, so the export joins
-                // match the selection that produced the data.
-                _rawdata = results;
-                _devices = Devices();
-                _branches = Branches();
+                if (!_refreshPending) {
+                    // Devices and branches are captured together with the results, so the export joins
+                    // match the selection that produced the data.
+                    _rawdata = results;
+                    _devices = Devices();
+                    _branches = Branches();
 
-                UpdateFromRawData();
+                    UpdateFromRawData();
+                }
+            }
+            catch (Exception) {
+                _rawdata = null;
             }
             finally {
                 // Reset in finally, so a failed query does not block every later refresh through
@@ -475,6 +483,11 @@ namespace BriveTec.ViewModels
                 ResolvingResults = false;
             }
             RecalcFlags();
+
+            if (_refreshPending) {
+                _refreshPending = false;
+                RefreshData();
+            }
         }
 
         /// <summary>
