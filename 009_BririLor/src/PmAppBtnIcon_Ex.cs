@@ -77,8 +77,8 @@ namespace BririLor
         }
 
         /// <summary>
-        /// async void means callers cannot await this method, and an exception thrown by the
-        /// download task is raised on the captured context rather than returned to the caller.
+        /// async void means callers cannot await this method; an exception thrown by the download
+        /// task is caught here and the image stays unresolved.
         /// </summary>
         public async void DownloadImageAsync()
         {
@@ -166,6 +166,10 @@ namespace BririLor
                 // Setting _Blob through the property raises the change notification and marks the
                 // blob as resolved when data is not null.
                 this._Blob = data;
+            }
+            catch (Exception)
+            {
+                // The image stays unresolved, so a later read tries again.
             }
             finally
             {
