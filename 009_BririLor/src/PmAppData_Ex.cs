@@ -168,6 +168,10 @@ namespace BririLor
             {
                 _Blob = await t;
             }
+            catch (Exception)
+            {
+                // The image stays unresolved, so a later read tries again.
+            }
             finally
             {
                 _ResolvingBlob = false;
