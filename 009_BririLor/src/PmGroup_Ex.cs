@@ -325,7 +325,7 @@ namespace BririLor
         #region Extended async load properties
 
         /// <summary>
-        /// This is async void, so callers cannot await it or catch its errors. The query runs on a
+        /// This is async void, so callers cannot await it; a failure is caught here. The query runs on a
         /// worker thread, and the result is assigned after the await, which normally resumes on the
         /// caller's context. It needs a saved _ID.
         /// </summary>
@@ -341,6 +341,7 @@ namespace BririLor
                 var result = await t;
                 this._MyItems = result;
             }
+            catch { }
             finally
             {
                 this._ResolvingItems = false;
