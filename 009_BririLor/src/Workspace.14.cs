@@ -131,8 +131,8 @@ namespace BririLor
             }
         }
         /// <summary>
-        /// Because this is async void, an exception after the await cannot be caught by the caller.
-        /// The finally block still clears _Working.
+        /// Because this is async void, the caller cannot catch a failure, so it is caught here and
+        /// leaves the folder as it was. The finally block still clears _Working.
         /// </summary>
         public async void ReloadFolderAsync(LibraryMedia_Ex folder)
         {
@@ -155,6 +155,7 @@ namespace BririLor
                 folder._Files = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[0]);
                 folder._Folders = new System.Collections.ObjectModel.ObservableCollection<LibraryMedia_Ex>(result[1]);
             }
+            catch { }
             finally
             {
                 folder._Working = false;
