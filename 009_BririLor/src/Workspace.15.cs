@@ -816,7 +816,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// The store hours of the company, sorted by name; no catch, and resolved is set even on failure.
+        /// The store hours of the company, sorted by name; failures are caught, and resolved is set even on failure.
         /// </summary>
         public async void LoadAsyncStoreHours() {
             var loadTask = Task<List<StoreHours_Ex>>.Factory.StartNew(() => {
@@ -826,7 +826,7 @@ namespace BririLor
             try {
                 var result = await loadTask;
                 _StoreHours = new ObservableCollection<StoreHours_Ex>(result.OrderBy(i => i._Name));
-            } finally {
+            } catch { } finally {
                 _LoadingStoreHours = false;
                 _StoreHoursResolved = true;
             }
