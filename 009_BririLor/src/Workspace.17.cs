@@ -340,7 +340,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// The user's saved CountMe filters, sorted by name; no catch, and resolved is set even on failure.
+        /// The user's saved CountMe filters, sorted by name; failures are caught, and resolved is set even on failure.
         /// </summary>
         public async void LoadAsyncCountMeFilters()
         {
@@ -354,6 +354,7 @@ namespace BririLor
                 var result = await loadTask;
                 _CountMeFilters = new ObservableCollection<CountMeFilter_Ex>(result.OrderBy(i => i._Name));
             }
+            catch { }
             finally
             {
                 _LoadingCountMeFilters = false;
@@ -362,7 +363,7 @@ namespace BririLor
         }
 
         /// <summary>
-        /// The questionnaires of the company in the selected country, sorted by name; no catch, and
+        /// The questionnaires of the company in the selected country, sorted by name; failures are caught, and
         /// resolved is set even on failure.
         /// </summary>
         public async void LoadAsyncQuestionnaires()
@@ -377,6 +378,7 @@ namespace BririLor
                 var result = await loadTask;
                 _Questionnaries = new ObservableCollection<Questionnarie_Ex>(result.OrderBy(i => i._Name));
             }
+            catch { }
             finally
             {
                 _LoadingQuests = false;
