@@ -114,8 +114,8 @@ namespace BririLor
 
         /// <summary>
         /// The settings the devices load: the company's device preferences and the selected country's social
-        /// links, times and device-detail settings. Settings already read are read again only on reload; no
-        /// catch, and resolved is set even on failure.
+        /// links, times and device-detail settings. Settings already read are read again only on reload; failures are
+        /// caught, and resolved is set even on failure.
         /// </summary>
         public async void LoadAsyncSettings(bool reload)
         {
@@ -136,6 +136,7 @@ namespace BririLor
             {
                 await loadTask;
             }
+            catch { }
             finally
             {
                 _LoadingSettings = false;
