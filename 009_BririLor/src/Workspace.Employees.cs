@@ -87,8 +87,8 @@ namespace BririLor
         #endregion
 
         /// <summary>
-        /// The employees of the company, sorted by code, and from them the active and the inactive ones; no
-        /// catch, and resolved is set even on failure.
+        /// The employees of the company, sorted by code, and from them the active and the inactive ones; failures are
+        /// caught, and resolved is set even on failure.
         /// </summary>
         public async void LoadAsyncEmployees()
         {
@@ -104,6 +104,7 @@ namespace BririLor
                 _ActiveEmployees = new ObservableCollection<Employee_Ex>(result.FindAll(i => i._Inactive != true));
                 _InactiveEmployees = new ObservableCollection<Employee_Ex>(result.FindAll(i => i._Inactive == true));
             }
+            catch { }
             finally
             {
                 _LoadingEmployees = false;
