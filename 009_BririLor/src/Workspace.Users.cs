@@ -13,7 +13,7 @@ namespace BririLor
     {
         #region Loaders
         /// <summary>
-        /// The store users of the selected country, sorted by user name; no catch, and resolved is set even
+        /// The store users of the selected country, sorted by user name; failures are caught, and resolved is set even
         /// on failure.
         /// </summary>
         public async void LoadStoreUsersAsync()
@@ -28,6 +28,7 @@ namespace BririLor
                 var result = await loadTask;
                 _BranchUsers = new ObservableCollection<PmUser_Ex>(result.OrderBy(i => i._UserName));
             }
+            catch { }
             finally
             {
                 _LoadingBranchUsers = false;
@@ -47,6 +48,7 @@ namespace BririLor
                 var result = await loadTask;
                 _CountryUsers = new ObservableCollection<PmUser_Ex>(result.OrderBy(i => i._UserName));
             }
+            catch { }
             finally
             {
                 _LoadingCountryUsers = false;
@@ -66,6 +68,7 @@ namespace BririLor
                 var result = await loadTask;
                 _ButlerUsers = new ObservableCollection<ButlerUser_Ex>(result.OrderBy(i => i._Email));
             }
+            catch { }
             finally
             {
                 _LoadingButlerUsers = false;
