@@ -44,7 +44,7 @@ namespace BririLor
 
         /// <summary>
         /// The report persons of the company, highest type first and then by e-mail, each with the stores of
-        /// the country it covers and those it does not; no catch, and resolved is set even on failure.
+        /// the country it covers and those it does not; failures are caught, and resolved is set even on failure.
         /// </summary>
         public async void LoadWeldevikReportPersonsAsync()
         {
@@ -63,6 +63,7 @@ namespace BririLor
                 result.Sort();
                 _WeldevikReportPersons = result;
             }
+            catch { }
             finally
             {
                 _LoadingWeldevikReportPersons = false;
