@@ -171,6 +171,7 @@ namespace BririLor
 				_AllContents = new ObservableCollection<Campaign_Ex>(result.OrderBy(i => i._Name));
 				_ContentsByFilter = null;
 			}
+			catch { }
 			finally
 			{
 				_p_LoadingContents = false;
@@ -197,6 +198,7 @@ namespace BririLor
 				_CampaignsByFilter = null;
 				SendPropertyChanged("_Campaigns");
 			}
+			catch { }
 			finally
 			{
 				_p_LoadingCampaigns = false;
@@ -645,7 +647,7 @@ namespace BririLor
 			
 		}
 		/// <summary>
-		/// The video walls of the company, sorted by name; no catch, and resolved is set even on failure.
+		/// The video walls of the company, sorted by name; failures are caught, and resolved is set even on failure.
 		/// </summary>
 		public async void LoadAsyncVideoWalls()
 		{
@@ -659,6 +661,7 @@ namespace BririLor
 				var result = await loadTask;
 				_VideoWalls = new ObservableCollection<VideoWall_Ex>(result.OrderBy(i => i._Name));
 			}
+			catch { }
 			finally
 			{
 				_LoadingVideoWalls = false;
