@@ -103,6 +103,7 @@ namespace TvAdvisorLib
                 List<TvAdvisorGroup_Ex> list = await task;
                 _Childrens = new ObservableCollection<TvAdvisorGroup_Ex>(list.OrderBy(i => i._DeviceName));
             }
+            catch { }
             finally
             {
                 _LoadingChildrens = false;
