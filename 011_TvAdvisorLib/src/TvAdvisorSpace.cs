@@ -109,8 +109,7 @@ namespace TvAdvisorLib
             }
         }
         /// <summary>
-        /// Unlike the device data load, a query failure is not caught and surfaces from this async
-        /// void method. The finally still clears _LoadingTvGroups.
+        /// A query failure leaves the list as it was. The finally clears _LoadingTvGroups.
         /// </summary>
         public async void LoadTvGroupsAsync()
         {
@@ -128,6 +127,7 @@ namespace TvAdvisorLib
                 _TvGroups = new ObservableCollection<TvAdvisorGroup_Ex>(
                     ListTvGroups.OrderBy(i => i._DeviceName));
             }
+            catch { }
             finally
             {
                 _LoadingTvGroups = false;
@@ -327,6 +327,7 @@ namespace TvAdvisorLib
                 _TvAdvisorsList = new ObservableCollection<TvAdvisor_Ex>(
                     ListTvAdvList.OrderBy(i => i._Name));
             }
+            catch { }
             finally
             {
                 _LoadingTvAdvisorsList = false;
