@@ -109,10 +109,13 @@ namespace Ralleria
             {
                 try
                 {
-                    // _IsNew chooses between Insert and Update; it is cleared only after a
-                    // successful save, so a failed first save is inserted again on retry.
+                    // _IsNew chooses between Insert and Update; it is cleared once the insert has
+                    // gone through, so a retry after a failed timestamp update updates the row.
                     if( categIcon._IsNew)
+                    {
                         categIcon.Insert();
+                        categIcon._IsNew = false;
+                    }
                     else
                         categIcon.Update();
                     new BririLor.MyServices.MyServices().UpdatePositionsLastSyncTimestampFromAppPacket(ralleria._ID.ToString(), ralleria._Environment);
@@ -131,29 +134,29 @@ namespace Ralleria
             {
                 if (!await t)
                 {
-                    Ralleria._CategIcon._ResolvingBlob = false;
+                    categIcon._ResolvingBlob = false;
                     MessageBox.Show("Save Category Icon failed. Please try again", "Save", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
                 // These flags are cleared only after success, so a failed save leaves the icon
                 // still marked as changed.
-                Ralleria._CategIcon._IsNew = false;
-                Ralleria._CategIcon._HasChanged = false;
-                Ralleria.SendPropertyChanged("_CategIcon");
-                if (Ralleria._CategIcon != null)
+                categIcon._IsNew = false;
+                categIcon._HasChanged = false;
+                ralleria.SendPropertyChanged("_CategIcon");
+                if (ralleria._CategIcon != null)
                 {
                     // Resetting _BlobeResolved and raising _Blob makes bindings reload the image
                     // for the new file.
-                    Ralleria._CategIcon._BlobeResolved = false;
-                    Ralleria._CategIcon.SendPropertyChanged("_Blob");
+                    ralleria._CategIcon._BlobeResolved = false;
+                    ralleria._CategIcon.SendPropertyChanged("_Blob");
                 }
                 else
-                    Ralleria._CategIcon._ResolvingBlob = false;
+                    categIcon._ResolvingBlob = false;
             }
             catch
             {
-                Ralleria._CategIcon._BlobeResolved = false;
+                categIcon._BlobeResolved = false;
             }
         }
 
