@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using BririLor;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Blob;
 using Xunit;
 
 namespace Enterprise.Tests.BririLor
@@ -108,6 +111,35 @@ namespace Enterprise.Tests.BririLor
             }
             Assert.Equal(false, f.Selects[0].Values["@IsPacketMedia"]);
             Assert.Equal(true, f.Writes[0].Values["@IsPacketMedia"]);
+        }
+
+        [Fact]
+        public void A_teach_me_drops_the_employee_categories_it_assigned()
+        {
+            Guid teachMe = Guid.NewGuid();
+            TestDb f = new TestDb();
+
+            EmployeeTMCateg_Ex.DeleteByTeachMe(f, teachMe);
+
+            Assert.Equal(teachMe, f.Sent("Delete", "EmployeeTMCateg").Single()["@TeachMeID"]);
+        }
+
+        [Fact]
+        public void A_label_from_a_file_not_counted_yet_counts_it_once()
+        {
+            TestDb f = new TestDb();
+            CloudBlobContainer container = CloudStorageAccount.Parse(LocalBlobStorage.ConnectionString).CreateCloudBlobClient().GetContainerReference(Guid.NewGuid().ToString("N"));
+            container.CreateIfNotExists();
+            CloudBlockBlob blob = container.GetBlockBlobReference("Labels/sale.png");
+            blob.UploadText("png");
+            Campaign_Ex summer = new Campaign_Ex { _ID = Guid.NewGuid(), SqlFactory = f };
+            summer._LabelImages = new ObservableCollection<CntMedia_Ex> { new CntMedia_Ex { _ID = Guid.NewGuid(), _ContentID = summer._ID,
+                _Path = container.Name + "/Labels/sale.png", _Type = "Label", _IsNew = true, SqlFactory = f } };
+
+            Assert.Empty(summer.SaveLabelImages(container));
+
+            blob.FetchAttributes();
+            Assert.Equal("1", blob.Metadata["USED"]);
         }
     }
 }

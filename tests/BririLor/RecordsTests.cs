@@ -4,6 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using BririLor;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Blob;
 using PersistentLib;
 using Xunit;
 
@@ -78,6 +80,66 @@ namespace Enterprise.Tests.BririLor
             List<Campaign_Ex> wall = Campaign_Ex.FindByVideoSyncWallWhere(f, branch, 3);
             Assert.Equal(3, f.Selects[2].Values["@VideoWallID"]);
             Assert.All(wall, c => { Assert.Equal(branch, c._BranchID); Assert.Equal(3, c._VideoWallID); });
+        }
+
+        [Fact]
+        public void Single_value_finders_read_their_one_column()
+        {
+            TestDb f = new TestDb();
+            f.Tables["InvoicePayment"] = TestDb.Table("NextPaymentNo", new object[] { "00000042" });
+            f.Tables["Invoice"] = TestDb.Table("NextInvoiceNo", new object[] { "00000007" });
+            f.Tables["RepEmailRecipient"] = TestDb.Table("MaxID", new object[] { 12 });
+
+            Assert.Equal("00000042", InvoicePayment_Ex.FindNextPaymentNo(f)._NextPaymentNo);
+            Assert.Equal("00000007", Invoice_Ex.FindNextInvoiceNo(f)._NextInvoiceNo);
+            Assert.Equal(12, RepEmailRecipient_Ex.FindMaxID(f)._MaxID);
+        }
+
+        [Fact]
+        public void Invoices_of_a_company_carry_the_amount_paid_and_the_company_title()
+        {
+            Guid company = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["Invoice"] = TestDb.Table(
+                "ID, CompanyID, DealerID, ForDealer, No, Po, Timestamp, Tax, Amount, TotalAfterTax, FromDate, ToDate, PaymentTerms, CreditNote, CreditNoteNo, CreditNoteTimestamp, PaidAmount, CompanyTitle",
+                new object[] { Guid.NewGuid(), company, DBNull.Value, false, "00000001", DBNull.Value, new DateTime(2020, 5, 17), 24, 100m, 124m, DBNull.Value, DBNull.Value, DBNull.Value, false, DBNull.Value, DBNull.Value, 50m, "Corner Shop" });
+
+            Invoice_Ex invoice = Invoice_Ex.FindByCompany(f, company).Single();
+            Assert.Equal("Corner Shop", invoice._CompanyTitle);
+            Assert.Equal(74m, invoice._RemainingAmount);
+        }
+
+        [Fact]
+        public void Devices_of_a_PlayMe_carry_the_device_name_and_code()
+        {
+            Guid playMe = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["PlayMeDevice"] = TestDb.Table("ID, PlayMeID, DeviceID, No, DeviceName, DeviceCode",
+                new object[] { Guid.NewGuid(), playMe, Guid.NewGuid(), 0, "Till 1", "T1" });
+
+            PlayMeDevice_Ex device = PlayMeDevice_Ex.FindByPlayMe(f, playMe).Single();
+            Assert.Equal("Till 1", device._DeviceName);
+            Assert.Equal("T1", device._DeviceCode);
+        }
+
+        [Fact]
+        public void Removing_an_unsaved_video_or_song_leaves_the_use_count_of_its_file()
+        {
+            CloudBlobContainer container = CloudStorageAccount.Parse(LocalBlobStorage.ConnectionString).CreateCloudBlobClient().GetContainerReference(Guid.NewGuid().ToString("N"));
+            container.CreateIfNotExists();
+            CloudBlockBlob blob = container.GetBlockBlobReference("Media/intro.mp4");
+            blob.Metadata["USED"] = "1";
+            blob.UploadText("mp4");
+            TestDb f = new TestDb();
+            PlayMe_Ex playMe = new PlayMe_Ex { _ID = Guid.NewGuid(), SqlFactory = f };
+            PlayMeCateg_Ex categ = new PlayMeCateg_Ex { _ID = Guid.NewGuid(), _MyPlayMe = playMe, SqlFactory = f };
+            Func<PmAppData_Ex> unsaved = () => new PmAppData_Ex { _ID = Guid.NewGuid(), _Value = container.Name + "/Media/intro.mp4", _IsNew = true, SqlFactory = f };
+
+            Assert.Empty(playMe.RemoveVideos(new List<PmAppData_Ex> { unsaved() }, container));
+            Assert.Empty(categ.RemoveMedia(new List<PmAppData_Ex> { unsaved() }, container));
+            blob.FetchAttributes();
+            Assert.Equal("1", blob.Metadata["USED"]);
+            Assert.Empty(f.Writes);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
 using BririLor;
 using Xunit;
@@ -45,6 +47,47 @@ namespace Enterprise.Tests.BririLor
             Assert.False(space.ReadStorePlanImportExcel(TestFiles.Sheet(new[] { "Spot", "Number", "IsPaired", "Device" }, new[] { "Entrance", "1", "false", "TAB-01" })));
             Assert.Equal("Invalid columns. Please check column headers of your file.", space._ImportSpErrorMessage);
             Assert.Empty(space._ImportStorePlanDataList);
+        }
+
+        [Fact]
+        public void A_store_plan_sheet_read_or_refused_is_closed_afterwards()
+        {
+            Workspace space = new Workspace();
+            foreach (string header in new[] { "No", "Number" })
+            {
+                string path = TestFiles.Sheet(new[] { "Spot", header, "IsPaired", "Device" }, new[] { "Entrance", "1", "false", "TAB-01" });
+                Assert.Equal(header == "No", space.ReadStorePlanImportExcel(path));
+                using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+            }
+        }
+
+        [Fact]
+        public void Job_log_search_by_finish_date_alone_filters_the_list()
+        {
+            Workspace space = new Workspace();
+            space._BoLogs = new ObservableCollection<BundleOperationsLog_Ex>(new[] { 2023, 2024 }.Select(y => new BundleOperationsLog_Ex
+                { _Type = "Replace Spot", _Timestamp = new DateTime(2022, 1, 1), _FinishTime = new DateTime(y, 6, 20, 10, 0, 0), _MyUSer = new PmUser_Ex { _UserName = "anna" } }));
+
+            space._SearchBoFinishDate = " 2024 ";
+            Assert.Equal(new DateTime(2024, 6, 20, 10, 0, 0), space._SearchedBoLogs.Single()._FinishTime);
+        }
+
+        [Fact]
+        public void Status_device_search_by_code_alone_filters_by_code_and_by_name_alone_keeps_devices_without_code()
+        {
+            Workspace space = new Workspace();
+            space._ActiveDevices = new ObservableCollection<Device_Ex>
+            {
+                new Device_Ex { _Name = "Tab A", _Code = "D1" },
+                new Device_Ex { _Name = "Tab B", _Code = "D2" },
+                new Device_Ex { _Name = "Tab C", _Code = null },
+            };
+
+            space._StatusDeviceCodeSearch = "d2";
+            Assert.Equal(new[] { "Tab B" }, space._StatusDevices.Select(d => d._Name));
+            space._StatusDeviceCodeSearch = "";
+            space._StatusDeviceNameSearch = "tab c";
+            Assert.Equal(new[] { "Tab C" }, space._StatusDevices.Select(d => d._Name));
         }
     }
 }

@@ -176,5 +176,24 @@ namespace Enterprise.Tests.BriveTec
             f.Tables["PlayMeCategPlayMe"] = TestDb.Table("PlayMeID,PlayMeCategID,No", new object[] { playMe, categ, 0 });
             Assert.Equal("used", category.CheckUsedInPlayMe());
         }
+
+        [Fact]
+        public void Removing_a_TeachMe_button_icon_deletes_only_its_own_icon_and_never_the_app_default()
+        {
+            Guid app = Guid.NewGuid(), packet = Guid.NewGuid(), defaultIcon = Guid.NewGuid(), ownIcon = Guid.NewGuid();
+            TestDb f = new TestDb();
+            f.Tables["PmAppBtnIcon"] = TestDb.Table("ID,AppID,CompanyID,AppContentID,Name,Path,Hash",
+                new object[] { defaultIcon, app, null, null, "default.png", "apps/default.png", null });
+            TeachMe_Ex teachMe = new TeachMe_Ex { _ID = packet, _AppID = app, _CompanyID = CompanyID, SqlFactory = f };
+            teachMe._ButtonIcon = PmAppBtnIcon_Ex.FindByAppDefault(f, app);
+
+            Assert.True(teachMe.RmoveButtonIcon());
+            Assert.Empty(f.Sent("delete", "PmAppBtnIcon"));
+            Assert.Equal(defaultIcon, teachMe._ButtonIcon._ID);
+
+            f.Tables["PmAppBtnIcon"].Rows.Add(ownIcon, app, CompanyID, packet, "own.png", "cont/own.png", null);
+            Assert.True(teachMe.RmoveButtonIcon());
+            Assert.Equal(ownIcon, f.Sent("delete", "PmAppBtnIcon").Single()["@ID"]);
+        }
     }
 }

@@ -373,6 +373,22 @@ namespace Enterprise.Tests.BriveTec
             }
         }
 
+        [Fact]
+        public void Customer_count_compare_of_a_year_puts_the_counts_under_their_period_header()
+        {
+            var year = Console008.Make("Helpers.CuCMainCompData", "TimeSpanDesc", "Year 2024", "TimeSpanType", Enum.Parse(Console008.Type("ViewModels.CustCountRepType"), "Year"),
+                "FromDate", new DateTime(2024, 1, 1), "ToDate", new DateTime(2024, 12, 31), "SelectionDescr", "Door", "Direction", 1,
+                "data", new Dictionary<DateTime, int> { { new DateTime(2024, 1, 1), 5 } });
+            using (ExcelPackage p = new ExcelPackage())
+            {
+                ExcelWorksheet ws = p.Workbook.Worksheets.Add("Compare");
+                Console008.Call(Activator.CreateInstance(Console008.Type("Helpers.ExportExcelCuCount"), true), "PutCompData", ws, 1, 1, Console008.ListOf("Helpers.CuCMainCompData", year));
+
+                // Month and day label the rows in A and B; the period's header and counts share C.
+                Assert.Equal(new object[] { 1, 1, "Year 2024", 5 }, new[] { ws.Cells["A5"].Value, ws.Cells["B5"].Value, ws.Cells["C1"].Value, ws.Cells["C5"].Value });
+            }
+        }
+
         static object Dates(string method, params object[] args) { return Console008.Call(Console008.Type("Helpers.DateUtils"), method, args); }
 
         [Fact]

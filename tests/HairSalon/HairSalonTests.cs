@@ -92,11 +92,13 @@ namespace Enterprise.Tests.HairSalon
             offer._NewPoints = 0;
 
             Assert.True(offer.Save());
-            Assert.StartsWith("Insert into HsOfferProduct", f.Writes[0].Query, StringComparison.OrdinalIgnoreCase);
-            Assert.Equal(prod._ID.Value, f.Writes[0].Values["@HsProductID"]);
-            Assert.StartsWith("Insert into HsOffer ", f.Writes[1].Query, StringComparison.OrdinalIgnoreCase);
-            Assert.Equal(DBNull.Value, f.Writes[1].Values["@Points"]);
-            Assert.Equal(true, f.Writes[1].Values["@HasProducts"]);
+            // The offer row is written before the link rows that name it.
+            Assert.StartsWith("Insert into HsOffer ", f.Writes[0].Query, StringComparison.OrdinalIgnoreCase);
+            Assert.Equal(DBNull.Value, f.Writes[0].Values["@Points"]);
+            Assert.Equal(true, f.Writes[0].Values["@HasProducts"]);
+            Assert.StartsWith("Insert into HsOfferProduct", f.Writes[1].Query, StringComparison.OrdinalIgnoreCase);
+            Assert.Equal(prod._ID.Value, f.Writes[1].Values["@HsProductID"]);
+            Assert.Equal(offer._ID.Value, f.Writes[1].Values["@HsOfferID"]);
 
             Assert.True(store.ActivateInactivateOffer(offer, false));
             Assert.StartsWith("Update HsOffer ", f.Writes[2].Query, StringComparison.OrdinalIgnoreCase);
@@ -162,6 +164,25 @@ namespace Enterprise.Tests.HairSalon
             Assert.Empty(request.UserIDs);
             Assert.Equal(new[] { "Center", "North" }, result.Select(u => u.BranchName));
             Assert.Equal(new[] { "Yes", "No" }, result.Select(u => u.TermsAcceptedText));
+        }
+
+        [Fact]
+        public async Task Every_store_ticked_in_a_searched_list_is_sent_by_id()
+        {
+            TestDb f = new TestDb();
+            HairSalonStore center = NewStore(f, "Center");
+            HsHairSalon_Ex hs = new HsHairSalon_Ex { _CompanyID = Company, _Environment = "test" };
+            hs._AllStores = new List<HairSalonStore> { center, NewStore(f, "North") };
+            hs._AllUsers = new List<HsUser_Ex>();
+            hs._SearchDashCustStoreText = "cent";
+            center._CustomersFilterSel = true;
+
+            LocalServices.Reset();
+            LocalServices.Answer("api/HairSalonController/getDashboardUsers", new JavaScriptSerializer().Serialize(new GetDashboardUsersResponse()));
+            await hs.LoadCustomersResults();
+
+            string sent = LocalServices.Calls("api/HairSalonController/getDashboardUsers").Single().Body;
+            Assert.Equal(new[] { center._ID.ToString() }, JsonConvert.DeserializeObject<GetDashboardUsersRequest>(sent).StoreIDs);
         }
 
         [Fact]

@@ -96,6 +96,17 @@ namespace Enterprise.Tests.Menu
 		}
 
 		[Fact]
+		public void A_failed_menu_list_query_shows_an_empty_list()
+		{
+			MenuSpace space = Space(new TestDb { FailReads = true });
+			CatchingContext context = CatchingContext.Run(() => space.LoadMenuAppListAsync(space.PmSpace));
+
+			Assert.Null(context.Thrown);
+			Assert.Empty(space._MenuAppList);
+			Assert.False(space._LoadingMenuAppList);
+		}
+
+		[Fact]
 		public void Search_matches_part_of_the_name_in_any_case_and_empty_text_shows_all()
 		{
 			MenuSpace space = Space(Menus());

@@ -27,5 +27,15 @@ namespace Enterprise.Tests.PersistentLib
 				Assert.Equal("Rex", item._Name);
 			}
 		}
+
+		[Fact]
+		public void A_field_is_read_by_its_column_name_in_any_case()
+		{
+			using (ReaderWrapper w = new ReaderWrapper(new Pet(), TwoPets().CreateDataReader()))
+			{
+				Assert.True(w.Reader.Read());
+				Assert.Equal("Rex", w.GetField("Name"));
+			}
+		}
 	}
 }

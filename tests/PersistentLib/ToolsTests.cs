@@ -25,5 +25,17 @@ namespace Enterprise.Tests.PersistentLib
 			Pet instance = (Pet)read.GetInstance(f, typeof(Pet));
 			Assert.True(instance.IsEqual(owner));
 		}
+
+		[Fact]
+		public void Disposing_a_scope_the_chain_does_not_link_keeps_the_cached_entries()
+		{
+			TestDb f = new TestDb();
+			CacheContext root = f.GetCacheContext();
+			Pet rex = new Pet { _ID = 1, _Name = "Rex" };
+			f.GetCacheContext().Add(1, rex);
+
+			new CacheContext(root).Dispose();
+			Assert.Same(rex, f.GetCacheContext().Find<int, Pet>(1));
+		}
 	}
 }

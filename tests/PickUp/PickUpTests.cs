@@ -39,6 +39,27 @@ namespace Enterprise.Tests.PickUp
         }
 
         [Fact]
+        public void A_failed_pick_up_list_query_ends_the_load_without_an_error()
+        {
+            Workspace ws = new Workspace();
+            ws._SqlFactory = new TestDb { FailReads = true };
+            ws._Company = new Company_Ex { _ID = Company };
+            PickUpSpace space = new PickUpSpace { PmSpace = ws };
+
+            Assert.Null(CatchingContext.Run(space.LoadPickUpsListAsync).Thrown);
+            Assert.False(space._LoadingPickUpsList);
+        }
+
+        [Fact]
+        public void A_position_whose_pick_up_is_missing_ends_its_load_without_an_error()
+        {
+            PickUpPosition position = Position(NewPickUp(new TestDb()), 0);
+
+            Assert.Null(CatchingContext.Run(() => position.LoadDataAsync(Guid.NewGuid())).Thrown);
+            Assert.False(position._LoadingData);
+        }
+
+        [Fact]
         public void Pick_ups_are_listed_per_company_a_taken_name_is_found_and_content_use_is_checked_under_both_ids()
         {
             TestDb f = new TestDb();
@@ -198,6 +219,11 @@ namespace Enterprise.Tests.PickUp
                 new object[] { defaultIcon, App, null, null, "default.png", "apps/default.png", null });
             pickUp._ButtonIcon = new PmAppBtnIcon_Ex { _ID = Guid.NewGuid(), _AppID = App, _CompanyID = Company, _AppContentID = pickUp._ID, SqlFactory = f };
 
+            Assert.True(pickUp.RmoveButtonIcon());
+            Assert.Single(f.Sent("delete", "PmAppBtnIcon"));
+            Assert.Equal(defaultIcon, pickUp._ButtonIcon._ID);
+
+            // Removing again, with the app default shown, deletes nothing.
             Assert.True(pickUp.RmoveButtonIcon());
             Assert.Single(f.Sent("delete", "PmAppBtnIcon"));
             Assert.Equal(defaultIcon, pickUp._ButtonIcon._ID);

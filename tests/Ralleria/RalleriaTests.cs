@@ -70,6 +70,16 @@ namespace Enterprise.Tests.Ralleria
 		}
 
 		[Fact]
+		public void A_failed_app_list_query_ends_the_load_without_an_error()
+		{
+			RalleriaSpace space = Space(new TestDb { FailReads = true });
+			CatchingContext context = CatchingContext.Run(() => space.LoadRalleriaListAsync());
+
+			Assert.Null(context.Thrown);
+			Assert.False(space._LoadingRalleriaList);
+		}
+
+		[Fact]
 		public void Apps_are_listed_by_name_created_under_a_new_name_and_their_data_deleted_with_them()
 		{
 			TestDb db = Apps();

@@ -162,4 +162,28 @@ namespace Enterprise.Tests
 			}
 		}
 	}
+
+	/// <summary>
+	/// Takes what an async void method throws at its end, as the dispatcher would get it.
+	/// </summary>
+	public class CatchingContext : SynchronizationContext
+	{
+		public Exception Thrown;
+		public bool Done;
+		public override void Post(SendOrPostCallback d, object state) { try { d(state); } catch (Exception e) { Thrown = e; } }
+		public override void OperationCompleted() { Done = true; }
+
+		/// <summary>
+		/// Starts the load under a new context and waits until the load has ended.
+		/// </summary>
+		public static CatchingContext Run(Action load)
+		{
+			CatchingContext context = new CatchingContext();
+			SynchronizationContext.SetSynchronizationContext(context);
+			load();
+			SynchronizationContext.SetSynchronizationContext(null);
+			Enterprise.Tests.Wait.Until(() => context.Done);
+			return context;
+		}
+	}
 }

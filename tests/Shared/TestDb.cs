@@ -14,7 +14,7 @@ namespace Enterprise.Tests
 	/// table named after its "from" whose columns equal the parameters the query compares them to
 	/// ("Column=@Column") and are null where it says "is null" (no such table gives no rows). Every
 	/// command is kept with its values, and an insert adds its row to the table it names; writes are
-	/// refused while FailWrites is set.
+	/// refused while FailWrites is set, and reads while FailReads is set.
 	/// </summary>
 	public class TestDb : SqlServerFactory
 	{
@@ -28,6 +28,7 @@ namespace Enterprise.Tests
 		public List<Command> Selects = new List<Command>();
 		public List<Command> Writes = new List<Command>();
 		public bool FailWrites;
+		public bool FailReads;
 
 		public const string PmAppDataColumns = "ID,AppContentID,Type,Value,AppObjectID,IsFile,Name,Hash,No,IsPacketMedia";
 
@@ -44,6 +45,8 @@ namespace Enterprise.Tests
 
 		public override IDataReader ExecuteReader(string query, IEnumerable<IDbDataParameter> paramlist)
 		{
+			if (FailReads)
+				throw new InvalidOperationException("The query fails.");
 			Command c = Keep(Selects, query, paramlist);
 			Match from = Regex.Match(query, @"^\s*select\b.*?\bfrom\s+(\w+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 			DataTable table;
