@@ -56,9 +56,9 @@ namespace BriveTec
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                // The drag source must supply a List<LibraryMedia_Ex> under FileDrop, or this cast
-                // throws; only the first item of the list is used.
-                List<LibraryMedia_Ex> fileList = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                // The drag source must supply a List<LibraryMedia_Ex> under FileDrop; any other
+                // payload (files from the file system) is ignored. Only the first item is used.
+                List<LibraryMedia_Ex> fileList = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (fileList != null && fileList.Count > 0)
                 {
                     LibraryMedia_Ex file = fileList.First();
@@ -167,7 +167,7 @@ namespace BriveTec
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                List<LibraryMedia_Ex> fileList = (List<LibraryMedia_Ex>)e.Data.GetData(DataFormats.FileDrop);
+                List<LibraryMedia_Ex> fileList = e.Data.GetData(DataFormats.FileDrop) as List<LibraryMedia_Ex>;
                 if (fileList != null && fileList.Count > 0)
                 {
                     LibraryMedia_Ex file = fileList.First();
