@@ -187,7 +187,10 @@ namespace QuameVio
         {
             try
             {
-                _ButtonIcon.Delete();
+                // Only the packet's own icon is deleted; the shared app default icon is kept.
+                PmAppBtnIcon_Ex mycustomicon = PmAppBtnIcon_Ex.FindByAppPacket(this.SqlFactory, _ID.Value);
+                if (mycustomicon != null)
+                    mycustomicon.Delete();
                 this._ButtonIcon = PmAppBtnIcon_Ex.FindByAppDefault(this.SqlFactory, _AppID.Value);
 
                 UpdateLastChangeTimestamp();
