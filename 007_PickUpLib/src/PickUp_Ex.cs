@@ -442,7 +442,10 @@ namespace PickUpLib
         {
             try
             {
-                _ButtonIcon.Delete();
+                // Only the packet's own icon is deleted; the shared app default icon has no
+                // AppContentID and is kept.
+                if (_ButtonIcon._AppContentID != null)
+                    _ButtonIcon.Delete();
                 this._ButtonIcon = PmAppBtnIcon_Ex.FindByAppDefault(this.SqlFactory, _AppID.Value);
 
                 UpdateLastChangeTimestamp(_ID.ToString(), null);
