@@ -1,8 +1,0 @@
-using System.ComponentModel;
-
-namespace BririLor
-{
-    public partial class Workspace : INotifyPropertyChanged
-    {
-    }
-}
