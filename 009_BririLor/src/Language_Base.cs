@@ -1,7 +1,0 @@
-// THIS IS GENERATED CODE - you should NEVER modify this code
-
-using PersistentLib;
-
-namespace BririLor
-{
-}
