@@ -66,11 +66,11 @@ namespace HairSalon
             hairSalon._LoadingCustomersResults = true;
             try
             {
-                var getRusult = await hairSalon.LoadCustomersResults();
+                var results = await hairSalon.LoadCustomersResults();
                 // A null result is the only failure the message box reports; an empty list still
                 // replaces the grid contents.
-                if (getRusult != null)
-                    hairSalon._DashboardUsersResults = new ObservableCollection<HsDashboardUser>(getRusult);
+                if (results != null)
+                    hairSalon._DashboardUsersResults = new ObservableCollection<HsDashboardUser>(results);
                 else
                     MessageBox.Show("Something went wrong. Please try again.", "Load results", MessageBoxButton.OK, MessageBoxImage.Error);
             }

@@ -67,9 +67,9 @@ namespace HairSalon
             hairSalon._LoadingOffersResults = true;
             try
             {
-                var getRusult = await hairSalon.LoadOffersResults();
-                if (getRusult != null)
-                    hairSalon._DashboardOffersResults = new ObservableCollection<HsDashboardOffer>(getRusult);
+                var results = await hairSalon.LoadOffersResults();
+                if (results != null)
+                    hairSalon._DashboardOffersResults = new ObservableCollection<HsDashboardOffer>(results);
                 else
                     MessageBox.Show("Something went wrong. Please try again.", "Load results", MessageBoxButton.OK, MessageBoxImage.Error);
             }

@@ -200,8 +200,8 @@ namespace Menu
             menuApp._Deleting = true;
             try
             {
-                var _falg = await task;
-                if (_falg == false)
+                var deleted = await task;
+                if (deleted == false)
                 {
                     MessageBox.Show("Delete has failed. Please try again.", "Delete", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;

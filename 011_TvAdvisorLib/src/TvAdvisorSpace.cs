@@ -185,23 +185,23 @@ namespace TvAdvisorLib
                 if (parentTvGroup != null)
                     return "EXIST";
 
-                var mtaFile = PmAppData_Ex.FindByAppPacketObjects(PmSpace._SqlFactory, MyPmApp._ID.Value,
+                var deviceData = PmAppData_Ex.FindByAppPacketObjects(PmSpace._SqlFactory, MyPmApp._ID.Value,
                     device._ID.Value, false);
-                if (mtaFile != null && mtaFile.Count > 0)
+                if (deviceData != null && deviceData.Count > 0)
                 {
-                    var tvSize = mtaFile.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_SIZE);
+                    var tvSize = deviceData.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_SIZE);
                     if (tvSize != null)
                     {
-                        var tvResWidth = mtaFile.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_WIDTH);
+                        var tvResWidth = deviceData.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_WIDTH);
                         if (tvResWidth != null)
                         {
-                            var tvResHeight = mtaFile.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_HEIGHT);
+                            var tvResHeight = deviceData.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_HEIGHT);
                             if (tvResHeight != null)
                             {
                                 //Get Data Json
-                                var tvSizeV = mtaFile.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_SIZE);
-                                var tvResWidthV = mtaFile.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_WIDTH);
-                                var tvResHeightV = mtaFile.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_HEIGHT);
+                                var tvSizeV = deviceData.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_SIZE);
+                                var tvResWidthV = deviceData.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_WIDTH);
+                                var tvResHeightV = deviceData.Find(i => i._Type == TvAdvisor_Ex.DataObjectType.TV_RES_HEIGHT);
                                 String jsonData = JsonHelper.Serialize(new TvAdvisorDeviceDataJson()
                                 {
                                     size = tvSizeV._Value,
