@@ -79,7 +79,7 @@ namespace HairSalonLib
             {
                 // The string is passed as object, the same as the value-type setters; a null name
                 // is stored as null and not turned into an empty string.
-                SendPropertyChanging("_Name", (object)value);
+                SendPropertyChanging("_Name", value);
 		        _p_name = value;
                 SendPropertyChanged("_Name");
             }
@@ -95,7 +95,7 @@ namespace HairSalonLib
             get { return _p_description; }
             set 
             {
-                SendPropertyChanging("_Description", (object)value);
+                SendPropertyChanging("_Description", value);
 		        _p_description = value;
                 SendPropertyChanged("_Description");
             }
@@ -130,7 +130,7 @@ namespace HairSalonLib
             get { return _p_imagepath; }
             set 
             {
-                SendPropertyChanging("_ImagePath", (object)value);
+                SendPropertyChanging("_ImagePath", value);
 		        _p_imagepath = value;
                 SendPropertyChanged("_ImagePath");
             }
@@ -146,7 +146,7 @@ namespace HairSalonLib
             get { return _p_active; }
             set 
             {
-                SendPropertyChanging("_Active", (object)value);
+                SendPropertyChanging("_Active", value);
 		        _p_active = value;
                 SendPropertyChanged("_Active");
             }
@@ -178,7 +178,7 @@ namespace HairSalonLib
             get { return _p_hasproducts; }
             set 
             {
-                SendPropertyChanging("_HasProducts", (object)value);
+                SendPropertyChanging("_HasProducts", value);
 		        _p_hasproducts = value;
                 SendPropertyChanged("_HasProducts");
             }

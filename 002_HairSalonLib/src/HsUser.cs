@@ -43,7 +43,7 @@ namespace HairSalonLib
 				// The changing notification is sent before the field is assigned, and the changed
 				// notification after it. A listener on the changing notification still reads the
 				// old value.
-				SendPropertyChanging("_ID", (Guid?)value);
+				SendPropertyChanging("_ID", value);
 				this._p_id = (Guid?)value;
 				SendPropertyChanged("_ID");
 			}
@@ -59,7 +59,7 @@ namespace HairSalonLib
 			get { return _p_mobile; }
 			set
 			{
-				SendPropertyChanging("_Mobile", (string)value);
+				SendPropertyChanging("_Mobile", value);
 				this._p_mobile = (string)value;
 				SendPropertyChanged("_Mobile");
 			}
@@ -72,7 +72,7 @@ namespace HairSalonLib
 			get { return _p_companyid; }
 			set
 			{
-				SendPropertyChanging("_CompanyID", (Guid?)value);
+				SendPropertyChanging("_CompanyID", value);
 				this._p_companyid = (Guid?)value;
 				SendPropertyChanged("_CompanyID");
 			}
@@ -85,7 +85,7 @@ namespace HairSalonLib
 			get { return _p_branchid; }
 			set
 			{
-				SendPropertyChanging("_BranchID", (Guid?)value);
+				SendPropertyChanging("_BranchID", value);
 				this._p_branchid = (Guid?)value;
 				SendPropertyChanged("_BranchID");
 			}
@@ -98,7 +98,7 @@ namespace HairSalonLib
 			get { return _p_regtimestamp; }
 			set
 			{
-				SendPropertyChanging("_RegTimestamp", (DateTime?)value);
+				SendPropertyChanging("_RegTimestamp", value);
 				this._p_regtimestamp = (DateTime?)value;
 				SendPropertyChanged("_RegTimestamp");
 			}
@@ -111,7 +111,7 @@ namespace HairSalonLib
 			get { return _p_termsaccepted; }
 			set
 			{
-				SendPropertyChanging("_TermsAccepted", (bool?)value);
+				SendPropertyChanging("_TermsAccepted", value);
 				this._p_termsaccepted = (bool?)value;
 				SendPropertyChanged("_TermsAccepted");
 			}

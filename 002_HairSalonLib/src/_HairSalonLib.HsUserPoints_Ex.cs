@@ -15,11 +15,11 @@ namespace HairSalonLib
     {
         #region property lists
         protected int? _p_pointssum; public virtual int? _PointsSum { get { return _p_pointssum; } set { SendPropertyChanging("_PointsSum", value); _p_pointssum = value; SendPropertyChanged("_PointsSum"); } }
-        protected String _p_usermobile; public virtual String _UserMobile { get { return _p_usermobile; } set { SendPropertyChanging("_UserMobile", (Object)value); _p_usermobile = value; SendPropertyChanged("_UserMobile"); } }
-        protected String _p_storename; public virtual String _StoreName { get { return _p_storename; } set { SendPropertyChanging("_StoreName", (Object)value); _p_storename = value; SendPropertyChanged("_StoreName"); } }
-        protected String _p_offername; public virtual String _OfferName { get { return _p_offername; } set { SendPropertyChanging("_OfferName", (Object)value); _p_offername = value; SendPropertyChanged("_OfferName"); } }
+        protected String _p_usermobile; public virtual String _UserMobile { get { return _p_usermobile; } set { SendPropertyChanging("_UserMobile", value); _p_usermobile = value; SendPropertyChanged("_UserMobile"); } }
+        protected String _p_storename; public virtual String _StoreName { get { return _p_storename; } set { SendPropertyChanging("_StoreName", value); _p_storename = value; SendPropertyChanged("_StoreName"); } }
+        protected String _p_offername; public virtual String _OfferName { get { return _p_offername; } set { SendPropertyChanging("_OfferName", value); _p_offername = value; SendPropertyChanged("_OfferName"); } }
         #endregion
-        public override Object RowID { get { return (Object)_ID; } }
+        public override Object RowID { get { return _ID; } }
         #region Events
 
         static string SelectAll = "Select HsUserPoints.ID, HsUserPoints.CompanyID, HsUserPoints.HsUserID, HsUserPoints.BranchID, HsUserPoints.HsOfferID, HsUserPoints.HsOfferName, HsUserPoints.Timestamp, HsUserPoints.ValidUntil, HsUserPoints.Points, HsUserPoints.RedeemedPoints, HsUserPoints.HsOfferHasProducts from HsUserPoints ";

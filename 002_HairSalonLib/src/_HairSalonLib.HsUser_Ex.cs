@@ -14,10 +14,10 @@ namespace HairSalonLib
     public class HsUser_Ex : HsUser
     {
         #region property lists
-        protected String _p_storename; public virtual String _StoreName { get { return _p_storename; } set { SendPropertyChanging("_StoreName", (Object)value); _p_storename = value; SendPropertyChanged("_StoreName"); } }
+        protected String _p_storename; public virtual String _StoreName { get { return _p_storename; } set { SendPropertyChanging("_StoreName", value); _p_storename = value; SendPropertyChanged("_StoreName"); } }
         protected int? _p_validuserpoints; public virtual int? _ValidUserPoints { get { return _p_validuserpoints; } set { SendPropertyChanging("_ValidUserPoints", value); _p_validuserpoints = value; SendPropertyChanged("_ValidUserPoints"); } }
         #endregion
-        public override Object RowID { get { return (Object)_ID; } }
+        public override Object RowID { get { return _ID; } }
         #region Events
 
         /// <summary>

@@ -11,8 +11,7 @@ namespace PersistentLib
         {
             get
             {
-                string temp = DateTime.Now.ToString("yyyy_MM_dd_h_mm_ss") + "_" + DateTime.Now.Ticks.ToString() + ".txt";
-                return temp;
+                return DateTime.Now.ToString("yyyy_MM_dd_h_mm_ss") + "_" + DateTime.Now.Ticks.ToString() + ".txt";
 
             }
         }

@@ -431,14 +431,13 @@ namespace PersistentLib
 							{
 								foreach (object o in instance as ICollection)
 								{
-									object o1 = o;
-									PersistentTable pt = o1 as PersistentTable;
+									PersistentTable pt = o as PersistentTable;
 
 									if (pt != null)
 									{
 										if (pt.RowID != null)
 										{
-											PersistentTable p2 = this.LastCacheContext.Find(pt.RowID, o1.GetType());
+											PersistentTable p2 = this.LastCacheContext.Find(pt.RowID, o.GetType());
 											if (p2 != null)
 											{
 												newilist.Add(p2);
@@ -456,13 +455,13 @@ namespace PersistentLib
 										}
 										else
 										{
-											newilist.Add(o1);
+											newilist.Add(o);
 											pt.AfterDeserialize(this);
 										}
 									}
 									else
 									{
-										newilist.Add(o1);
+										newilist.Add(o);
 									}
 								}
 								instance = (T)newilist;
@@ -473,8 +472,7 @@ namespace PersistentLib
 					{
 						foreach (object o in instance as ICollection)
 						{
-							object o1 = o;
-							PersistentTable pt = o1 as PersistentTable;
+							PersistentTable pt = o as PersistentTable;
 							if (pt != null)
 							{
 								pt.AfterDeserialize(this);
@@ -546,14 +544,13 @@ namespace PersistentLib
 							{
 								foreach (object o in instance as ICollection)
 								{
-									object o1 = o;
-									PersistentTable pt = o1 as PersistentTable;
+									PersistentTable pt = o as PersistentTable;
 
 									if (pt != null)
 									{
 										if (pt.RowID != null)
 										{
-											PersistentTable p2 = LastCacheContext.Find(pt.RowID, o1.GetType());
+											PersistentTable p2 = LastCacheContext.Find(pt.RowID, o.GetType());
 											if (p2 != null)
 											{
 												newilist.Add(p2);
@@ -571,13 +568,13 @@ namespace PersistentLib
 										}
 										else
 										{
-											newilist.Add(o1);
+											newilist.Add(o);
 											pt.AfterDeserialize(this);
 										}
 									}
 									else
 									{
-										newilist.Add(o1);
+										newilist.Add(o);
 									}
 								}
 								instance = newilist;
@@ -588,8 +585,7 @@ namespace PersistentLib
 					{
 						foreach (object o in instance as ICollection)
 						{
-							object o1 = o;
-							PersistentTable pt = o1 as PersistentTable;
+							PersistentTable pt = o as PersistentTable;
 							if (pt != null)
 							{
 								pt.AfterDeserialize(this);
@@ -664,14 +660,13 @@ namespace PersistentLib
 							{
 								foreach (object o in instance as ICollection)
 								{
-									object o1 = o;
-									PersistentTable pt = o1 as PersistentTable;
+									PersistentTable pt = o as PersistentTable;
 
 									if (pt != null)
 									{
 										if (pt.RowID != null)
 										{
-											PersistentTable p2 = LastCacheContext.Find(pt.RowID, o1.GetType());
+											PersistentTable p2 = LastCacheContext.Find(pt.RowID, o.GetType());
 											if (p2 != null)
 											{
 												newilist.Add(p2);
@@ -689,13 +684,13 @@ namespace PersistentLib
 										}
 										else
 										{
-											newilist.Add(o1);
+											newilist.Add(o);
 											pt.AfterDeserialize(this);
 										}
 									}
 									else
 									{
-										newilist.Add(o1);
+										newilist.Add(o);
 									}
 								}
 								instance = newilist;
@@ -706,8 +701,7 @@ namespace PersistentLib
 					{
 						foreach (object o in instance as ICollection)
 						{
-							object o1 = o;
-							PersistentTable pt = o1 as PersistentTable;
+							PersistentTable pt = o as PersistentTable;
 							if (pt != null)
 							{
 								pt.AfterDeserialize(this);
