@@ -106,14 +106,14 @@ namespace PickUp
                         // which throws if _UiID is null.
                         if (Space.PmSpace._SelectedContent != null && Space.PmSpace._SelectedContent._SelectedAppForPackets != null)
                         {
-                            if (Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == 5)
+                            if (Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.PickUp)
                             {
                                 Space.PmSpace._SelectedContent.LoadAppPacketsAsync(Space.PmSpace._SelectedContent._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID.Value);
                             }
                         }
                         if (Space.PmSpace._SelectedCampaign != null && Space.PmSpace._SelectedCampaign._SelectedAppForPackets != null)
                         {
-                            if (Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value == 5)
+                            if (Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value == PmAppsHelper.PmAppsUiID.PickUp)
                             {
                                 Space.PmSpace._SelectedCampaign.LoadAppPacketsAsync(Space.PmSpace._SelectedCampaign._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value);
                             }
@@ -215,14 +215,14 @@ namespace PickUp
                 // deleted pickup disappears from them.
                 if (Space.PmSpace._SelectedContent != null && Space.PmSpace._SelectedContent._SelectedAppForPackets != null)
                 {
-                    if (Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == 5)
+                    if (Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.PickUp)
                     {
                         Space.PmSpace._SelectedContent.LoadAppPacketsAsync(Space.PmSpace._SelectedContent._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedContent._SelectedAppForPackets._UiID.Value);
                     }
                 }
                 if (Space.PmSpace._SelectedCampaign != null && Space.PmSpace._SelectedCampaign._SelectedAppForPackets != null)
                 {
-                    if (Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value == 5)
+                    if (Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value == PmAppsHelper.PmAppsUiID.PickUp)
                     {
                         Space.PmSpace._SelectedCampaign.LoadAppPacketsAsync(Space.PmSpace._SelectedCampaign._SelectedAppForPackets._ID.Value, Space.PmSpace._SelectedCampaign._SelectedAppForPackets._UiID.Value);
                     }
