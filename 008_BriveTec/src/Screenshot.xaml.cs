@@ -48,8 +48,8 @@ namespace BriveTec
                     // container "ab12"; the same string is reused as the policy name.
                     string CompanyName = CompanyID.ToLower().Replace("-", "");
 
-                    CloudStorageAccount cosmosStorageAccount = CloudStorageAccount.Parse(MyGlobal.StorageKey);
-                    CloudBlobClient cloudBlobClient = cosmosStorageAccount.CreateCloudBlobClient();
+                    CloudStorageAccount storageAccount = CloudStorageAccount.Parse(MyGlobal.StorageKey);
+                    CloudBlobClient cloudBlobClient = storageAccount.CreateCloudBlobClient();
                     CloudBlobContainer container = cloudBlobClient.GetContainerReference(CompanyName);
                     // Must match the path passed to GetBlobSasUriWithPolicy below, or the link and
                     // the metadata would point at different blobs.

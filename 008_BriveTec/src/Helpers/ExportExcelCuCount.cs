@@ -177,8 +177,7 @@ namespace BriveTec.Helpers
             // header row and the date rows.
             worksheet.Cells[worksheet.Dimension.Address].AutoFitColumns();
 
-            int ncols = i;
-            return ncols;
+            return i;
         }
 
         private void PutCompData(ExcelWorksheet worksheet, int row1, int col1, List<CuCMainCompData> data)
@@ -413,8 +412,7 @@ namespace BriveTec.Helpers
                     // Takes the column under the matching header, from the first data row to the
                     // last row of the source range. With the source at rows 1..N this reads N-1
                     // cells, one per flat data row.
-                    var xxxx = cell.Offset(1, 0, addr.End.Row - addr.Start.Row, 1).Value;
-                    object[,] values = (object[,])xxxx;
+                    object[,] values = (object[,])cell.Offset(1, 0, addr.End.Row - addr.Start.Row, 1).Value;
                     unique = values.Cast<object>().Distinct().ToList();
                     // cell now has the location of the field being filtered (eg, month)
 

@@ -463,14 +463,14 @@ namespace BriveTec.ViewModels
         {
             // For each series, keeps only data rows whose sensor is in the series and whose
             // direction equals the series direction.
-            var removean_gr = series
+            var seriesData = series
                             .Select(g => new { g, dat = data.Where(x => g.sensors.Any(y => y._ID == x._SensorID) && x._Direction == g.dir) })
                             .Select(a => new { selection = a.g.selection, sensors = a.g.sensors, dir = a.g.dir, dat = a.dat });
 
             // Rows from different sensors that share a timestamp are summed into one point. Points
             // of 3 and 5 at the same instant give a count of 8. The result is lazy and is rebuilt
             // on each enumeration.
-            var res = from x in removean_gr
+            var res = from x in seriesData
                       let lbl = CustCountSeries.GetLabel(x.selection.Description, x.dir)
                       let ser = from tg in x.dat.GroupBy(y => y._Timestamp)
                                 select new CountMeDataPointTime() { GraphDate = tg.Key.Value, RealDate = tg.Key.Value, Count = tg.Sum(y => y._Count.Value) }

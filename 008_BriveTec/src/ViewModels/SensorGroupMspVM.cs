@@ -29,12 +29,11 @@ namespace BriveTec.ViewModels
             var members = BririLor.SensorGroupMembership_Ex.FindByGroup(sql, groupID);
             // A left outer join, so every sensor of the branch gets a row; sensors with no
             // membership in this group get a null item and start unchecked.
-            var spell1 = from s in sensors
+            var rows = from s in sensors
                          join sgrp in members on s._ID equals sgrp._SensorID into outer
                          from item in outer.DefaultIfEmpty()
                          select new SensorGroupMspVM(sql, s, @group,item);
-            var rv=spell1.ToList();
-            return rv;
+            return rows.ToList();
         }
 
         public static readonly DependencyProperty SensorProperty =
