@@ -41,7 +41,7 @@ namespace BriveTec
                 // thread. Invoke moves the control updates onto the dispatcher thread.
                 this.Dispatcher.Invoke(new Action(() =>
                 {
-                    this.ImportProgressBar.Value = (double)this.Group._ImportProgress;
+                    this.ImportProgressBar.Value = this.Group._ImportProgress;
                 }
                 ));
             }

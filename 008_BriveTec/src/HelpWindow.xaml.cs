@@ -48,7 +48,7 @@ namespace BriveTec
                 Directory.CreateDirectory(Path.Combine(Space._WorkFolder, HelpFileToOpenWithoutExtension));
             }
 
-            var FileName = Path.Combine(new [] { Path.Combine(Space._WorkFolder, HelpFileToOpenWithoutExtension, HelpFileToOpenWithoutExtension + ".html") });
+            var FileName = Path.Combine(Space._WorkFolder, HelpFileToOpenWithoutExtension, HelpFileToOpenWithoutExtension + ".html");
 
             // The page is deleted, recreated empty and then rewritten, so the shown content always
             // comes from the current resource.
@@ -56,8 +56,7 @@ namespace BriveTec
             {
                 File.Delete(FileName);
             }
-            Stream FileStream = File.Create(FileName);
-            FileStream.Close();
+            File.Create(FileName).Close();
 
             string fileContents = "";
 

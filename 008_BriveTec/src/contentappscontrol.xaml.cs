@@ -89,11 +89,10 @@ namespace BriveTec
                         // FileDrop is used only as a format key shared with AppsList_Drop; the
                         // payload is the in-memory packet list, not file paths, so both ends must
                         // use the same key.
-                        String DataFomat = DataFormats.FileDrop;
                         // The live _selItems list is passed, not a copy; the next mouse down
                         // clears it, so the drop handler must consume it before another press on
                         // the packet list.
-                        var dataObject = new DataObject(DataFomat, _selItems);
+                        var dataObject = new DataObject(DataFormats.FileDrop, _selItems);
                         DragDrop.DoDragDrop(AppPacketsList, dataObject, DragDropEffects.Copy);
                     }
 
@@ -183,9 +182,9 @@ namespace BriveTec
                     }
                     if (!foundAlready)
                     {
-                        // The app whose _UiID is 1 is limited to a single entry per campaign,
+                        // The app whose _UiID is PlayMe is limited to a single entry per campaign,
                         // regardless of packet.
-                        PmApp_Ex playMeApp = content._AllApps.FirstOrDefault(i => i._UiID == 1);
+                        PmApp_Ex playMeApp = content._AllApps.FirstOrDefault(i => i._UiID == PmAppsHelper.PmAppsUiID.PlayMe);
                         if (playMeApp != null && item._PmAppID == playMeApp._ID)
                         {
                             if (content._MyApps.FirstOrDefault(i => i._AppID == playMeApp._ID) != null)
