@@ -185,14 +185,14 @@ namespace BriveTec
 
                     Space.SendPropertyChanged("_SearchedteachMeList");
                     // After a delete, packets are reloaded only when the selected app's _UiID is
-                    // 1. After a save, they are reloaded for any app.
+                    // PlayMe. After a save, they are reloaded for any app.
                     if (Space._SelectedContent != null && Space._SelectedContent._SelectedAppForPackets != null
-                        && Space._SelectedContent._SelectedAppForPackets._UiID == 1)
+                        && Space._SelectedContent._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.PlayMe)
                         Space._SelectedContent.LoadAppPacketsAsync((Guid)Space._SelectedContent._SelectedAppForPackets._ID, (int)Space._SelectedContent._SelectedAppForPackets._UiID);
 
                     if (Space._SelectedCampaign != null
                         && Space._SelectedCampaign._SelectedAppForPackets != null
-                        && Space._SelectedCampaign._SelectedAppForPackets._UiID == 1)
+                        && Space._SelectedCampaign._SelectedAppForPackets._UiID == PmAppsHelper.PmAppsUiID.PlayMe)
                         Space._SelectedCampaign.LoadAppPacketsAsync((Guid)Space._SelectedCampaign._SelectedAppForPackets._ID, (int)Space._SelectedCampaign._SelectedAppForPackets._UiID);
                 }
             }

@@ -677,10 +677,10 @@ namespace BriveTec
                     }
 
                     bool taskRunning = false;
-                    // Only running bundle operations of type group 0 (store plan) are
+                    // Only running bundle operations of type group StorePlan are
                     // considered; a branch is busy when any such task's "Selected Store" step
                     // lists this branch's ID, compared case-insensitively.
-                    List<BundleOperationsLog_Ex> activeTasks = BundleOperationsLog_Ex.FindByTypeGroupActive(Space._SqlFactory, 0, PmHelper.TaskState.Running.ToString());
+                    List<BundleOperationsLog_Ex> activeTasks = BundleOperationsLog_Ex.FindByTypeGroupActive(Space._SqlFactory, (byte)BundleOperationsLog_Ex.Types.StorePlan, PmHelper.TaskState.Running.ToString());
                     if (activeTasks != null && activeTasks.Count > 0)
                     {
                         foreach (BundleOperationsLog_Ex boLog in activeTasks)

@@ -143,25 +143,25 @@ namespace BriveTec.Helpers
 
 		private void UpdateData(Sensor_Ex sensor, SensorEntry entry)
 		{
-			// Bidirectional sensors store two rows per entry, directions 1 and 2; others store one
-			// row with direction 0 from SumIn.
+			// Bidirectional sensors store two rows per entry, directions Enter and Exit; others store
+			// one row with direction Unknown from SumIn.
 			if (sensor._Bidirectional.Value)
 			{
-				UpdateData(sensor, entry, 1); 
-				UpdateData(sensor, entry, 2);
+				UpdateData(sensor, entry, (short)Sensor.EntriesDirection.Enter); 
+				UpdateData(sensor, entry, (short)Sensor.EntriesDirection.Exit);
 			}
 			else
-				UpdateData(sensor, entry, 0);
+				UpdateData(sensor, entry, (short)Sensor.EntriesDirection.Unknown);
 		}
 
 		private void UpdateData(Sensor_Ex sensor, SensorEntry entry, short dir)
 		{
 			int count;
-			if (dir == 0)
+			if (dir == (short)Sensor.EntriesDirection.Unknown)
 				count = entry.countIn;
-			else if (dir == 1)
+			else if (dir == (short)Sensor.EntriesDirection.Enter)
 				count = sensor._ReverseInOut.Value ? entry.countOut : entry.countIn;
-			else if (dir == 2)
+			else if (dir == (short)Sensor.EntriesDirection.Exit)
 				count = sensor._ReverseInOut.Value ? entry.countIn : entry.countOut;
 			else
 				return;

@@ -254,9 +254,9 @@ namespace BriveTec.ViewModels
           dk.ToDate = dk.ToDate.AddHours(-1);
           dlist.Add(dk);
         }
-        var kk = GetCompGraphData(DateGraphVM.Results);
+        var compData = GetCompGraphData(DateGraphVM.Results);
 
-        ExportCompAsync(filepath,kk,dlist);
+        ExportCompAsync(filepath,compData,dlist);
       }
       else
       {
@@ -493,7 +493,7 @@ namespace BriveTec.ViewModels
           return;
         }
         _rawdata = await _parent.GetSensorEntriesAsync(sensors,fromdate,todate);
-        // One-way sensors only report entries. For each such row a zero-count direction-2 row is
+        // One-way sensors only report entries. For each such row a zero-count Exit row is
         // added with the same timestamps, so the out series still gets points and can be filled
         // from the in series further down.
         var fakeList = new List<SensorData_Ex>();
@@ -502,14 +502,14 @@ namespace BriveTec.ViewModels
         {
           var _s = sensors.FirstOrDefault(i => i._ID == d._SensorID);
           // Throws when the sensor is not in the list or its _Bidirectional is null. One-way rows
-          // are forced to direction 1 here, before series are matched by direction.
+          // are forced to Enter here, before series are matched by direction.
           if(!_s._Bidirectional.Value)
           {
-            d._Direction = 1;
+            d._Direction = (short)Sensor.EntriesDirection.Enter;
             var fakeD = new SensorData_Ex();
             fakeD._CompanyID = d._CompanyID;
             fakeD._Count = 0;
-            fakeD._Direction = 2;
+            fakeD._Direction = (short)Sensor.EntriesDirection.Exit;
             fakeD._FromDate = d._FromDate;
             fakeD._SensorID = d._SensorID;
             fakeD._Timestamp = d._Timestamp;
