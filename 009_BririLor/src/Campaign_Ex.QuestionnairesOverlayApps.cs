@@ -58,14 +58,14 @@ namespace BririLor
                     int index = _MyQuestionnaries.IndexOf(_MyQuestionnaries.Where((X => X._ID == q._ID)).First());
                     if (_Questionnaries.FirstOrDefault(i => i._QuestionnaireID == q._ID) == null)
                     {
-                        ContentQuestionnaire_Ex uis = new ContentQuestionnaire_Ex();
-                        uis._ID = Guid.NewGuid();
-                        uis._ContentID = _ID;
-                        uis._QuestionnaireID = q._ID;
-                        uis._No = index;
-                        uis.SqlFactory = this.SqlFactory;
-                        uis.Insert();
-                        _Questionnaries.Add(uis);
+                        ContentQuestionnaire_Ex link = new ContentQuestionnaire_Ex();
+                        link._ID = Guid.NewGuid();
+                        link._ContentID = _ID;
+                        link._QuestionnaireID = q._ID;
+                        link._No = index;
+                        link.SqlFactory = this.SqlFactory;
+                        link.Insert();
+                        _Questionnaries.Add(link);
 
                         // A new link changes the campaign, so it marks the save as changed. Links
                         // processed after this one then also get their _No rewritten.
@@ -109,14 +109,14 @@ namespace BririLor
         {
             try
             {
-                ContentQuestionnaire_Ex consup = _Questionnaries.FirstOrDefault(i => i._QuestionnaireID == quest._ID);
-                if (consup != null)
+                ContentQuestionnaire_Ex link = _Questionnaries.FirstOrDefault(i => i._QuestionnaireID == quest._ID);
+                if (link != null)
                 {
-                    consup.Delete();
+                    link.Delete();
                 }
                 // The timestamp is updated even when no link was found.
                 UpdateLastChangeTimestamp();
-                return consup;
+                return link;
             }
             catch
             {

@@ -1739,8 +1739,8 @@ namespace BririLor
                     // This is a group join from every answer to its results. An answer with no
                     // results still yields a row whose sum is null.
                     var ansSum = from a in answers
-                                 join qr in results on a._ID equals qr._AnswerID into xxx
-                                 select new {no = a._No.Value, c = xxx.Sum(x => x._Count)};
+                                 join qr in results on a._ID equals qr._AnswerID into answerResults
+                                 select new {no = a._No.Value, c = answerResults.Sum(x => x._Count)};
 
                     // Answers are grouped by _No, so the same position in both languages is
                     // merged. For example, No 1 with 4 responses in one language and 2 in the

@@ -405,24 +405,24 @@ namespace BririLor
                 item.ShowPerc = 0;
                 item.NotShowSeconds = 0;
 
-                List<DeviceStateLog_Ex> dataFFrepaaas = data.FindAll(i => i._BranchID == state._BranchID && i._DeviceID == state._DeviceID);
+                List<DeviceStateLog_Ex> stateLogs = data.FindAll(i => i._BranchID == state._BranchID && i._DeviceID == state._DeviceID);
 
-                if (dataFFrepaaas != null && dataFFrepaaas.Count > 0)
+                if (stateLogs != null && stateLogs.Count > 0)
                 {
                     DateTime from = (DateTime)state._Start;
                     // Both ends of the subscription period are moved 999 ms later. The filter
                     // window is then narrowed to the part that falls inside that period.
                     DateTime DI = from.AddMilliseconds(999);
                     DateTime DF = ((DateTime)state._Finish).AddMilliseconds(999);
-                    foreach (DeviceStateLog_Ex dataFile in dataFFrepaaas)
+                    foreach (DeviceStateLog_Ex stateLog in stateLogs)
                     {
                         // Logs inside store hours or flagged as sleeping on battery are skipped
                         // entirely and add to no total. Both flags must be non-null here, or
                         // .Value throws.
-                        if (!dataFile._InStoreHours.Value && !dataFile._SleepFromBattery.Value)
+                        if (!stateLog._InStoreHours.Value && !stateLog._SleepFromBattery.Value)
                         {
-                                DateTime? dfFromDate = dataFile._FromDate;
-                                DateTime? dfToDate = dataFile._ToDate;
+                                DateTime? dfFromDate = stateLog._FromDate;
+                                DateTime? dfToDate = stateLog._ToDate;
                                 DateTime refFromDate = fromDate;
                                 DateTime refToDate = toDate;
                                 if (DI > fromDate)
@@ -434,7 +434,7 @@ namespace BririLor
                                 // s) with the window starting at 10:30 loses 1800 s and adds 1800
                                 // s.
                                 if (dfFromDate <= refToDate && dfToDate >= refFromDate) {
-                                    double toSum = dataFile._PeriodSeconds;
+                                    double toSum = stateLog._PeriodSeconds;
                                     if (dfFromDate < refFromDate)
                                         toSum = toSum - (refFromDate - dfFromDate).Value.TotalSeconds;
                                     if (dfToDate > refToDate)
@@ -443,7 +443,7 @@ namespace BririLor
                                     // An override counts a log as shown in ShowSeconds. The
                                     // "WithIgnored" totals below look only at the final state, so
                                     // overridden logs stay in NotShowSecondsWithIgnored.
-                                    if (dataFile._FinalState || (dataFile._OverrideShow != null && (Boolean)dataFile._OverrideShow))
+                                    if (stateLog._FinalState || (stateLog._OverrideShow != null && (Boolean)stateLog._OverrideShow))
                                     {
                                         item.ShowSeconds += toSum;
                                     }
@@ -451,7 +451,7 @@ namespace BririLor
                                     {
                                         item.NotShowSeconds += toSum;
                                     }
-                                    if (dataFile._FinalState)
+                                    if (stateLog._FinalState)
                                     {
                                         item.ShowSecondsWithIgnored += toSum;
                                     }
