@@ -214,8 +214,7 @@ namespace BririLor
                         if (_MySettings._FirstTouch != (int)EnumFirstTouch.EXTERNAL)
                             _MySettings._FirstTouchExternalApp = null;
 
-                        // The return value of Update is stored but never read.
-                        int xxx = _MySettings.Update();
+                        _MySettings.Update();
 
                         // The snapshot is refreshed only after a successful Update, so a failed
                         // save leaves the difference in place and the next save retries.

@@ -243,7 +243,7 @@ namespace BririLor
 		/// </summary>
 		public override void CopyDataFrom(PersistentObject existing)
 		{
-			this.Copy((ICompanyAppVersion)(PersistentObject)existing);
+			this.Copy((ICompanyAppVersion)existing);
 		}
 
 		public override PersistentObject GetCopy()
@@ -259,7 +259,7 @@ namespace BririLor
 		/// </summary>
 		public override bool IsEqual(PersistentObject copy)
 		{
-			return this.IsEqual((ICompanyAppVersion)(PersistentObject)copy);
+			return this.IsEqual((ICompanyAppVersion)copy);
 		}
 
 	}
