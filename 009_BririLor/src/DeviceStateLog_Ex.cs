@@ -124,7 +124,7 @@ namespace BririLor
             {
                 if (_CecStatus != null)
                 {
-                    if (_CecStatus == 3)
+                    if (_CecStatus == Helpers.PmHelper.CecStates.STATUS_ON)
                         _p_MonitorOn = true;
                     else
                         _p_MonitorOn = false;
@@ -145,7 +145,7 @@ namespace BririLor
             {
                 if (_CecStatus != null)
                 {
-                    if (_CecStatus == 1)
+                    if (_CecStatus == Helpers.PmHelper.CecStates.STATUS_OFF)
                         _p_MonitorOff = true;
                     else
                         _p_MonitorOff = false;
@@ -166,7 +166,7 @@ namespace BririLor
             {
                 if (_CecStatus != null)
                 {
-                    if (_CecStatus == 2)
+                    if (_CecStatus == Helpers.PmHelper.CecStates.STATUS_STANDBY)
                         _p_MonitorStatndby = true;
                     else
                         _p_MonitorStatndby = false;
@@ -187,7 +187,7 @@ namespace BririLor
             {
                 if (_CecStatus != null)
                 {
-                    if (_CecStatus == 0)
+                    if (_CecStatus == Helpers.PmHelper.CecStates.UNKNOWN)
                         _p_MonitorUnknown = true;
                     else
                         _p_MonitorUnknown = false;

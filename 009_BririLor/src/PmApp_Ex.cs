@@ -154,17 +154,17 @@ namespace BririLor
                 {
                     // The logo is resolved once from _UiID and cached. A value of 2 or any value
                     // not listed leaves it null, so the lookup runs again on every read.
-                    if (this._UiID == 0)
+                    if (this._UiID == PmAppsHelper.PmAppsUiID.TeachMe)
                         _p_MyLogoImage = new System.Windows.Media.Imaging.BitmapImage(new Uri("/PmCommonUtilsWpf;component/Images/apps/teachMeApp.png", UriKind.Relative));
-                    else if (this._UiID == 1)
+                    else if (this._UiID == PmAppsHelper.PmAppsUiID.PlayMe)
                         _p_MyLogoImage = new System.Windows.Media.Imaging.BitmapImage(new Uri("/PmCommonUtilsWpf;component/Images/apps/PlayMeLogo.png", UriKind.Relative));
-                    else if (this._UiID == 3)
+                    else if (this._UiID == PmAppsHelper.PmAppsUiID.Menu)
                         _p_MyLogoImage = new System.Windows.Media.Imaging.BitmapImage(new Uri("/PmCommonUtilsWpf;component/Images/apps/menu_logo.png", UriKind.Relative));
-                    else if (this._UiID == 4)
+                    else if (this._UiID == PmAppsHelper.PmAppsUiID.TvAdvisor)
                         _p_MyLogoImage = new System.Windows.Media.Imaging.BitmapImage(new Uri("/PmCommonUtilsWpf;component/Images/apps/tvAdvisor_logo.png", UriKind.Relative));
-                    else if (this._UiID == 5)
+                    else if (this._UiID == PmAppsHelper.PmAppsUiID.PickUp)
                         _p_MyLogoImage = new System.Windows.Media.Imaging.BitmapImage(new Uri("/PmCommonUtilsWpf;component/Images/apps/pairme-icon.png", UriKind.Relative));
-                    else if (this._UiID == 6)
+                    else if (this._UiID == PmAppsHelper.PmAppsUiID.Ralleria)
                         _p_MyLogoImage = new System.Windows.Media.Imaging.BitmapImage(new Uri("/PmCommonUtilsWpf;component/Images/apps/ralleria.png", UriKind.Relative));
                 }
                 return _p_MyLogoImage;

@@ -1693,7 +1693,7 @@ namespace BririLor
                 // Mode 0 maps to _Closed, 1 to _Unlocked, 2 to _Show, 3 to _Protection, 4 to
                 // _Sleeping and 5 to _Alarming. A null Mode makes every one of these flags false.
                 // Each getter recomputes from _Mode and overrides any value set.
-                _p_Closed = _Mode == 0;
+                _p_Closed = _Mode == (int)MyGlobal.DeviceMode.Closed;
                 return _p_Closed;
             }
             set
@@ -1708,7 +1708,7 @@ namespace BririLor
         {
             get
             {
-                _p_Unlocked = _Mode == 1;
+                _p_Unlocked = _Mode == (int)MyGlobal.DeviceMode.Unlocked;
                 return _p_Unlocked;
             }
             set
@@ -1723,7 +1723,7 @@ namespace BririLor
         {
             get
             {
-                _p_Show = _Mode == 2;
+                _p_Show = _Mode == (int)MyGlobal.DeviceMode.Show;
                 return _p_Show;
             }
             set
@@ -1738,7 +1738,7 @@ namespace BririLor
         {
             get
             {
-                _p_Protection = _Mode == 3;
+                _p_Protection = _Mode == (int)MyGlobal.DeviceMode.Protection;
                 return _p_Protection;
             }
             set
@@ -1753,7 +1753,7 @@ namespace BririLor
         {
             get
             {
-                _p_Sleeping = _Mode == 4;
+                _p_Sleeping = _Mode == (int)MyGlobal.DeviceMode.Sleeping;
                 return _p_Sleeping;
             }
             set
@@ -1768,7 +1768,7 @@ namespace BririLor
         {
             get
             {
-                _p_Alarming = _Mode == 5;
+                _p_Alarming = _Mode == (int)MyGlobal.DeviceMode.Alarming;
                 return _p_Alarming;
             }
             set
@@ -1956,7 +1956,7 @@ namespace BririLor
             {
                 // CecStatus 0 maps to unknown, 1 to off, 2 to standby and 3 to on. A null status
                 // sets none of the four flags.
-                _p_MonitorOn = _CecStatus.HasValue && _CecStatus == 3;
+                _p_MonitorOn = _CecStatus.HasValue && _CecStatus == Helpers.PmHelper.CecStates.STATUS_ON;
                 return _p_MonitorOn;
             }
             set
@@ -1971,7 +1971,7 @@ namespace BririLor
         {
             get
             {
-                _p_MonitorOff = _CecStatus.HasValue && _CecStatus == 1;
+                _p_MonitorOff = _CecStatus.HasValue && _CecStatus == Helpers.PmHelper.CecStates.STATUS_OFF;
                 return _p_MonitorOff;
             }
             set
@@ -1986,7 +1986,7 @@ namespace BririLor
         {
             get
             {
-                _p_MonitorStatndby = _CecStatus.HasValue && _CecStatus == 2;
+                _p_MonitorStatndby = _CecStatus.HasValue && _CecStatus == Helpers.PmHelper.CecStates.STATUS_STANDBY;
                 return _p_MonitorStatndby;
             }
             set
@@ -2001,7 +2001,7 @@ namespace BririLor
         {
             get
             {
-                _p_MonitorUnknown = _CecStatus.HasValue && _CecStatus == 0;
+                _p_MonitorUnknown = _CecStatus.HasValue && _CecStatus == Helpers.PmHelper.CecStates.UNKNOWN;
                 return _p_MonitorUnknown;
             }
             set

@@ -82,7 +82,7 @@ namespace BririLor
                 SendPropertyChanged("_SelectedApp");
                 // Only the app with _UiID 1 drives the device list, so only selecting it refreshes
                 // _SearchedPlayMeDevices.
-                if (_p_SelectedApp != null && _p_SelectedApp._UiID == 1)
+                if (_p_SelectedApp != null && _p_SelectedApp._UiID == PmAppsHelper.PmAppsUiID.PlayMe)
                 {
                     SendPropertyChanged("_SearchedPlayMeDevices");
                 }
@@ -298,7 +298,7 @@ namespace BririLor
                     {
                         _ID = _p_SelectedPlayMeDevice._ID.Value,
                         SqlFactory = _SqlFactory,
-                        _MyPmApp = _AllAppsList.Find(i => i._UiID == 1) //PlayMe App
+                        _MyPmApp = _AllAppsList.Find(i => i._UiID == PmAppsHelper.PmAppsUiID.PlayMe)
                     };
                     _SelectedPlayMeCustomDataDevice.LoadDataAsync();
                     SendPropertyChanged("_SelectedPlayMeCustomDataDevice");

@@ -64,7 +64,7 @@ namespace BririLor
             boLog._UserID = new Guid(UserID);
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = "StorePlan Replace";
-            boLog._TypeGroup = 0;
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.StorePlan;
             // The timestamp is UTC, so readers must convert it for local display.
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = json;
@@ -135,7 +135,7 @@ namespace BririLor
             boLog._UserID = new Guid(UserID);
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = "StorePlan Insert";
-            boLog._TypeGroup = 0;
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.StorePlan;
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = json;
             boLog._TaskState = PmHelper.TaskState.Running.ToString();
@@ -200,7 +200,7 @@ namespace BririLor
             boLog._UserID = new Guid(UserID);
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = "StorePlan Insert";
-            boLog._TypeGroup = 0;
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.StorePlan;
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = json;
             boLog._TaskState = PmHelper.TaskState.Running.ToString();
@@ -265,7 +265,7 @@ namespace BririLor
             boLog._UserID = new Guid(UserID);
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = "StorePlan Insert";
-            boLog._TypeGroup = 0;
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.StorePlan;
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = json;
             boLog._TaskState = PmHelper.TaskState.Running.ToString();
@@ -314,7 +314,7 @@ namespace BririLor
             boLog._UserID = new Guid(UserID);
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = "StorePlan Remove";
-            boLog._TypeGroup = 0;
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.StorePlan;
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = json;
             boLog._TaskState = PmHelper.TaskState.Running.ToString();
@@ -377,15 +377,14 @@ namespace BririLor
             #endregion
 
             #region BoStep3
-            // The variable name differs, but this is step 3.
-            var bos5 = new BoStep(3, "Selected Store(s)", "");
+            var bos3 = new BoStep(3, "Selected Store(s)", "");
             foreach (var storeID in StoresIDs)
             {
                 var store = _Branches.FirstOrDefault(i => i._ID.ToString() == storeID);
                 var boo = new BoObject(store.GetType().Name, storeID, store._Name, null);
-                bos5._BoObjects.Add(boo);
+                bos3._BoObjects.Add(boo);
             }
-            bol._BoSteps.Add(bos5);
+            bol._BoSteps.Add(bos3);
             #endregion
 
             var serializer = new JavaScriptSerializer();
@@ -396,7 +395,7 @@ namespace BririLor
             boLog._UserID = new Guid(UserID);
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = "Replace Spot";
-            boLog._TypeGroup = 0; 
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.StorePlan; 
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = json;
             boLog._TaskState = PmHelper.TaskState.Running.ToString();
@@ -557,7 +556,7 @@ namespace BririLor
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = "Where Add";
             // Group 1 marks content placement. The store-plan operations use 0.
-            boLog._TypeGroup = 1;
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.Where;
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = json;
             boLog._TaskState = PmHelper.TaskState.Running.ToString();
@@ -660,7 +659,7 @@ namespace BririLor
             boLog._UserID = new Guid(UserID);
             boLog._CountryID = new Guid(CountryID);
             boLog._Type = type;
-            boLog._TypeGroup = 1;
+            boLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.Where;
             boLog._Timestamp = DateTime.UtcNow;
             boLog._Json = new JavaScriptSerializer().Serialize(bol);
             boLog._TaskState = PmHelper.TaskState.Running.ToString();

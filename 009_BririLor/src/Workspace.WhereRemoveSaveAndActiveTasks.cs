@@ -1041,7 +1041,7 @@ namespace BririLor
             _BoExImportStorePlanLog._CountryID = new Guid(CountryID);
             _BoExImportStorePlanLog._Type = "Import Store plan";
             // The type group here is 0.
-            _BoExImportStorePlanLog._TypeGroup = (Byte)0;
+            _BoExImportStorePlanLog._TypeGroup = (byte)BundleOperationsLog_Ex.Types.StorePlan;
             // Stored in UTC, and _SearchedBoLogs matches against this value as stored.
             _BoExImportStorePlanLog._Timestamp = DateTime.UtcNow;
             _BoExImportStorePlanLog._Json = jsonBoLog;
