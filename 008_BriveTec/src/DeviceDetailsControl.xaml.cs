@@ -102,17 +102,7 @@ namespace BriveTec
                 indexes.Add(this.DetailsList.Items.IndexOf(item));
                 itemsToMove.Add(item);
             }
-            indexes.Sort();
-            // A selected item at the top, or right below one that stays, stays too, so two
-            // selected items never swap.
-            int top = 0;
-            foreach (int index in indexes)
-            {
-                if (index == top)
-                    top++;
-                else
-                    this.Device._Details.Move(index, Extensions.MoveDirection.Up);
-            }
+            this.Device._Details.MoveAll(indexes, Extensions.MoveDirection.Up);
             // The moved items are selected again through the two-way _IsUiSelected binding, so a
             // repeated click keeps moving the same group.
             foreach (DeviceDetail_Ex item in itemsToMove)
@@ -130,17 +120,7 @@ namespace BriveTec
                 indexes.Add(this.DetailsList.Items.IndexOf(item));
                 itemsToMove.Add(item);
             }
-            indexes.Sort();
-            // This loop runs in the reverse order of the move-up loop. With ascending indexes, a
-            // lower selected item moves down before the one above it takes its place.
-            int bottom = this.Device._Details.Count - 1;
-            for (int i = indexes.Count - 1; i >= 0; i--)
-            {
-                if (indexes[i] == bottom)
-                    bottom--;
-                else
-                    this.Device._Details.Move(indexes[i], Extensions.MoveDirection.Down);
-            }
+            this.Device._Details.MoveAll(indexes, Extensions.MoveDirection.Down);
             foreach (DeviceDetail_Ex item in itemsToMove)
             {
                 item._IsUiSelected = true;

@@ -459,15 +459,7 @@ namespace BriveTec
                 indexes.Add(PositionsList.Items.IndexOf(posEle));
                 posElements.Add(posEle);
             }
-            // Each selected index is moved one place up, top first; one at the top, or right below
-            // one that stays, stays too, so two selected items never swap.
-            indexes.Sort();
-            int top = 0;
-            foreach (var i in indexes)
-                if (i == top)
-                    top++;
-                else
-                    this.Space._ReplaceSpotPositions.Move(i, Extensions.MoveDirection.Up);
+            this.Space._ReplaceSpotPositions.MoveAll(indexes, Extensions.MoveDirection.Up);
             // Moving items in the collection can drop their selection; setting the bound
             // _IsStorePlanSelected keeps them selected so Up or Down can be pressed again.
             foreach (Position_Ex posEle in posElements)
@@ -485,15 +477,7 @@ namespace BriveTec
                 indexes.Add(PositionsList.Items.IndexOf(posEle));
                 posElements.Add(posEle);
             }
-            // Indexes are walked from last to first when moving down, the reverse of the move-up
-            // order.
-            indexes.Sort();
-            int bottom = this.Space._ReplaceSpotPositions.Count - 1;
-            for (var i = indexes.Count - 1; i >= 0; i--)
-                if (indexes[i] == bottom)
-                    bottom--;
-                else
-                    this.Space._ReplaceSpotPositions.Move(indexes[i], Extensions.MoveDirection.Down);
+            this.Space._ReplaceSpotPositions.MoveAll(indexes, Extensions.MoveDirection.Down);
             foreach (Position_Ex posEle in posElements)
             {
                 posEle._IsStorePlanSelected = true;

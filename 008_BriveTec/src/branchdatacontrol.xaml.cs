@@ -1081,8 +1081,7 @@ namespace BriveTec
         public void MovePositions(Branch_Ex Branch, List<Position_Ex> pos2Move, MoveDirection direction, DateTime timestamp)
         {
             // Indices are collected before any move so each move uses the original position of its
-            // item. Moving up walks forward and moving down walks backward; an item at the edge, or
-            // next to one that stays, stays too, so two selected items never swap.
+            // item.
             if (direction == MoveDirection.Up)
             {
                 List<int> positions = new List<int>();
@@ -1090,13 +1089,7 @@ namespace BriveTec
                 {
                     positions.Add(PositionsList.Items.IndexOf(pos));
                 }
-                positions.Sort();
-                int top = 0;
-                foreach (int pos in positions)
-                    if (pos == top)
-                        top++;
-                    else
-                        Branch._Positions.Move(pos, Extensions.MoveDirection.Up);
+                Branch._Positions.MoveAll(positions, Extensions.MoveDirection.Up);
             }
             else if (direction == MoveDirection.Down)
             {
@@ -1105,13 +1098,7 @@ namespace BriveTec
                 {
                     positions.Add(PositionsList.Items.IndexOf(pos));
                 }
-                positions.Sort();
-                int bottom = Branch._Positions.Count - 1;
-                for (int i = positions.Count - 1; i >= 0; i--)
-                    if (positions[i] == bottom)
-                        bottom--;
-                    else
-                        Branch._Positions.Move(positions[i], Extensions.MoveDirection.Down);
+                Branch._Positions.MoveAll(positions, Extensions.MoveDirection.Down);
             }
 
             // The list is reordered in the UI first; the background task then only stamps the

@@ -62,6 +62,33 @@ namespace BririLor
 
         }
 
+        /// <summary>
+        /// Moves the items at the given indexes one place, in list order; one at the edge, or next to
+        /// one that stays, stays too, so two moved items never swap.
+        /// </summary>
+        public static void MoveAll<T>(this IList<T> list, List<int> indexes, MoveDirection direction)
+        {
+            indexes.Sort();
+            if (direction == MoveDirection.Up)
+            {
+                int top = 0;
+                foreach (int index in indexes)
+                    if (index == top)
+                        top++;
+                    else
+                        list.Move(index, MoveDirection.Up);
+            }
+            else
+            {
+                int bottom = list.Count - 1;
+                for (int i = indexes.Count - 1; i >= 0; i--)
+                    if (indexes[i] == bottom)
+                        bottom--;
+                    else
+                        list.Move(indexes[i], MoveDirection.Down);
+            }
+        }
+
 
         public static List<List<T>> ChunkList<T>(List<T> theList, int chunkSize)
         {
