@@ -211,14 +211,7 @@ public class HsOffer_Ex : HsOffer, IComparable<HsOffer_Ex>
         // This query returns only the ID, the name and the summed product points.
         return item.SelectList<HsOffer_Ex>(SelectBy_BranchID2,
             new ParamsBuilder(item.BuildParams__BranchID),
-            new ReaderHandler(ReadReader_INCLUDE_MyProductsPoints));
-    }
-
-    private static void ReadReader_INCLUDE_MyProductsPoints(PersistentObject item, ReaderWrapper reader)
-    {
-        ((HsOffer_Ex)item)._ID = (Guid?)reader.GetField(0);
-        ((HsOffer_Ex)item)._Name = (String)reader.GetField(1);
-        ((HsOffer_Ex)item)._MyProductsPoints = (Int32?)reader.GetField(2);
+            new ReaderHandler(item.ReadReader));
     }
 
     public virtual void UpdateParams__BranchID(SqlParamDictionary paramlist)
@@ -257,13 +250,7 @@ public class HsOffer_Ex : HsOffer, IComparable<HsOffer_Ex>
 
         return item.SelectList<HsOffer_Ex>(SelectBy_CompanyID2,
             new ParamsBuilder(item.BuildParams__CompanyID),
-            new ReaderHandler(ReadReader_INCLUDE_StoreName));
-    }
-
-    private static void ReadReader_INCLUDE_StoreName(PersistentObject item, ReaderWrapper reader)
-    {
-        ReadReader_ALL(item, reader);
-        ((HsOffer_Ex)item)._StoreName = (String)reader.GetField("STORENAME");
+            new ReaderHandler(item.ReadReader));
     }
 
     public virtual void UpdateParams__CompanyID(SqlParamDictionary paramlist)

@@ -193,7 +193,7 @@ namespace HairSalonLib
         private static string SelectBy_CompanyID = @"select * from HsReward where CompanyID=@CompanyID";
 
         /// <summary>
-        /// StoreName comes from the Branch join and is read by name after indexes 0 to 8. The
+        /// StoreName comes from the Branch join; ReadReader reads every column by name. The
         /// inner join also drops rewards whose BranchID has no Branch row.
         /// </summary>
         public static List<HsReward_Ex> FindByCompanyWithStoreName(ISqlFactory sf, Guid companyid)
@@ -203,16 +203,10 @@ namespace HairSalonLib
 
             item._CompanyID = companyid;
 
-            var rows = item.SelectList<HsReward_Ex>(SelectBy_CompanyID2, new ParamsBuilder(item.BuildParams__CompanyID), new ReaderHandler(ReadReader_INCLUDE_StoreName));
+            var rows = item.SelectList<HsReward_Ex>(SelectBy_CompanyID2, new ParamsBuilder(item.BuildParams__CompanyID), new ReaderHandler(item.ReadReader));
             return rows;
         }
         private static string SelectBy_CompanyID2 = @"select HsReward.*, Branch.Name as StoreName from HsReward join Branch on Branch.ID=HsReward.BranchID where HsReward.CompanyID=@CompanyID";
-
-        private static void ReadReader_INCLUDE_StoreName(PersistentObject item, ReaderWrapper reader)
-        {
-            ReadReader_ALL(item, reader);
-            ((HsReward_Ex)item)._StoreName = (string)reader.GetField("STORENAME");
-        }
 
         public virtual void UpdateParams__CompanyID(SqlParamDictionary paramlist)
         {

@@ -160,8 +160,8 @@ namespace BririLor
 
 
 	    /// <summary>
-	    /// This runs SelectBy_CompanyID, which is declared further down. The reader callback reads
-	    /// fields 0 to 3 as the company, the branch, the name and the code, in the query's order.
+	    /// This runs SelectBy_CompanyID, which is declared further down. ReadReader reads
+	    /// the company, the branch, the name and the code by column name.
 	    /// </summary>
 	    public static List<EslBranch_Ex> FindByCompany(ISqlFactory sf, Guid companyid)
 	    {
@@ -170,18 +170,10 @@ namespace BririLor
             trgdto._CompanyID = companyid;
             
             List<EslBranch_Ex> resultlist = trgdto.SelectList<EslBranch_Ex>
-                 (SelectBy_CompanyID, trgdto.BuildParams__CompanyID, ReadReader_ByCompany);
+                 (SelectBy_CompanyID, trgdto.BuildParams__CompanyID, trgdto.ReadReader);
 
 	        return resultlist;
 	    }
-
-        private static void ReadReader_ByCompany(PersistentObject item, ReaderWrapper reader)
-        {
-            ((EslBranch_Ex)item)._CompanyID = reader.GetField(0) as Guid?;
-            ((EslBranch_Ex)item)._BranchID = reader.GetField(1) as Guid?;
-            ((EslBranch_Ex)item)._BranchName = reader.GetField(2) as String;
-            ((EslBranch_Ex)item)._BranchCode = reader.GetField(3) as String;
-        }
 
 
 

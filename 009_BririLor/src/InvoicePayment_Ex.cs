@@ -87,12 +87,8 @@ public  static InvoicePayment_Ex FindNextPaymentNo(PersistentLib.ISqlFactory sf)
 {
 InvoicePayment_Ex dummy = new InvoicePayment_Ex();
 dummy.SqlFactory = sf;
- InvoicePayment_Ex ret= dummy.SelectSingleRow<InvoicePayment_Ex>(SelectAll2, dummy.BuildParams_, ReadReader_NextPaymentNo);
+ InvoicePayment_Ex ret= dummy.SelectSingleRow<InvoicePayment_Ex>(SelectAll2, dummy.BuildParams_, dummy.ReadReader);
 return ret;
-}
-private static void ReadReader_NextPaymentNo(PersistentObject item, ReaderWrapper reader)
-{
-((InvoicePayment_Ex) item)._NextPaymentNo = (string) reader.GetField(0);
 }
 
 public virtual void UpdateParams__InvoiceID(SqlParamDictionary paramlist)

@@ -668,8 +668,7 @@ namespace BririLor
         #region Select By PlayMeID
         /// <summary>
         /// This query also returns DeviceName and DeviceCode from the joined Device row. It is read
-        /// with ReadReader_WithDevice, which uses column positions 0 to 3, so PlayMeDevice.* must begin
-        /// with ID, PlayMeID, DeviceID and No in that order.
+        /// with ReadReader, by column name.
         /// </summary>
         private static string SelectBy_PlayMeID = "Select PlayMeDevice.*, Device.Name as DeviceName, Device.Code as DeviceCode\r\n" +
 "                        From PlayMeDevice join Device on Device.ID=PlayMeDevice.DeviceID where PlayMeDevice.PlayMeID=@PlayMeID";
@@ -685,15 +684,8 @@ namespace BririLor
             sample.SqlFactory = sf;
             sample._PlayMeID = playmeid;
 
-            List<PlayMeDevice_Ex> result = sample.SelectList<PlayMeDevice_Ex>(SelectBy_PlayMeID, new ParamsBuilder(sample.BuildParams__PlayMeID), ReadReader_WithDevice);
+            List<PlayMeDevice_Ex> result = sample.SelectList<PlayMeDevice_Ex>(SelectBy_PlayMeID, new ParamsBuilder(sample.BuildParams__PlayMeID), sample.ReadReader);
             return result;
-        }
-
-        private static void ReadReader_WithDevice(PersistentObject item, ReaderWrapper reader)
-        {
-            ReadReader_ALL(item, reader);
-            ((PlayMeDevice_Ex)item)._DeviceName = ((string)(reader.GetField("DEVICENAME")));
-            ((PlayMeDevice_Ex)item)._DeviceCode = ((string)(reader.GetField("DEVICECODE")));
         }
 
         /// <summary>

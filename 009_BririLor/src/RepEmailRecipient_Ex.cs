@@ -159,18 +159,14 @@ namespace BririLor
         /// </summary>
         private static string SelectAll2 = "SELECT COALESCE(MAX(ID), 0) AS MaxID FROM RepEmailRecipient";
         /// <summary>
-        /// The single row has only a MaxID column, which ReadReader_MaxID reads at ordinal 0.
+        /// The single row has only a MaxID column, which ReadReader reads by column name.
         /// </summary>
         public static RepEmailRecipient_Ex FindMaxID(ISqlFactory sf)
         {
             RepEmailRecipient_Ex lobj = new RepEmailRecipient_Ex();
             lobj.SqlFactory = sf;
-            RepEmailRecipient_Ex obj = lobj.SelectSingleRow<RepEmailRecipient_Ex>(SelectAll2, lobj.BuildParams_, ReadReader_MaxID);
+            RepEmailRecipient_Ex obj = lobj.SelectSingleRow<RepEmailRecipient_Ex>(SelectAll2, lobj.BuildParams_, lobj.ReadReader);
             return obj;
-        }
-        private static void ReadReader_MaxID(PersistentObject item, ReaderWrapper reader)
-        {
-            ((RepEmailRecipient_Ex)(item))._MaxID = (Int32?)(reader.GetField(0));
         }
         #endregion
         #region FindByCompanyEmail

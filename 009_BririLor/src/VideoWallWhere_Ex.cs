@@ -204,24 +204,18 @@ namespace BririLor
 		
 		/// <summary>
 		/// Returns links whose campaign is content (IsContent=1) in the given country; rows are
-		/// read with ReadReader_CONTENTNAME, so the three key columns and ContentName are filled.
+		/// read with ReadReader, by column name.
 		/// </summary>
 		public static List<VideoWallWhere_Ex> FindByCompanyIsContent(ISqlFactory sf, Guid countryid)
 		{		
 			VideoWallWhere_Ex item = new VideoWallWhere_Ex();
 			item.SqlFactory = sf;
 			item._CountryID = countryid;
-			List<VideoWallWhere_Ex> listResult = item.SelectList<VideoWallWhere_Ex>(SelectBy_CountryID, item.BuildParams__CountryID, ReadReader_CONTENTNAME);
+			List<VideoWallWhere_Ex> listResult = item.SelectList<VideoWallWhere_Ex>(SelectBy_CountryID, item.BuildParams__CountryID, item.ReadReader);
 			// The query does not return CountryID, so each result gets the requested country
 			// copied in after reading.
 			foreach (VideoWallWhere_Ex data in listResult) data._CountryID = countryid;
 			return listResult;
-		}
-		
-		private static void ReadReader_CONTENTNAME(PersistentObject item, ReaderWrapper reader)
-		{
-			ReadReader_ALL(item, reader);
-			((VideoWallWhere_Ex) item)._ContentName = (string) reader.GetField("CONTENTNAME");
 		}
 		
 		/// <summary>

@@ -62,13 +62,10 @@ namespace PersistentLib
 
         public object GetField(string name)
         {
-            if (FieldList.ContainsKey(name.ToUpper(CultureInfo.InvariantCulture)))
+            int position = Ordinal(name);
+            if (position >= 0 && Reader[position] != DBNull.Value)
             {
-                int position = FieldList[name.ToUpper(CultureInfo.InvariantCulture)];
-                if (Reader[position] != DBNull.Value)
-                {
-                    return Reader[position];
-                }
+                return Reader[position];
             }
             return null;
         }
