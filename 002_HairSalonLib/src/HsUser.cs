@@ -44,7 +44,7 @@ namespace HairSalonLib
 				// notification after it. A listener on the changing notification still reads the
 				// old value.
 				SendPropertyChanging("_ID", value);
-				this._p_id = (Guid?)value;
+				this._p_id = value;
 				SendPropertyChanged("_ID");
 			}
 		}
@@ -60,7 +60,7 @@ namespace HairSalonLib
 			set
 			{
 				SendPropertyChanging("_Mobile", value);
-				this._p_mobile = (string)value;
+				this._p_mobile = value;
 				SendPropertyChanged("_Mobile");
 			}
 		}
@@ -73,7 +73,7 @@ namespace HairSalonLib
 			set
 			{
 				SendPropertyChanging("_CompanyID", value);
-				this._p_companyid = (Guid?)value;
+				this._p_companyid = value;
 				SendPropertyChanged("_CompanyID");
 			}
 		}
@@ -86,7 +86,7 @@ namespace HairSalonLib
 			set
 			{
 				SendPropertyChanging("_BranchID", value);
-				this._p_branchid = (Guid?)value;
+				this._p_branchid = value;
 				SendPropertyChanged("_BranchID");
 			}
 		}
@@ -99,7 +99,7 @@ namespace HairSalonLib
 			set
 			{
 				SendPropertyChanging("_RegTimestamp", value);
-				this._p_regtimestamp = (DateTime?)value;
+				this._p_regtimestamp = value;
 				SendPropertyChanged("_RegTimestamp");
 			}
 		}
@@ -112,7 +112,7 @@ namespace HairSalonLib
 			set
 			{
 				SendPropertyChanging("_TermsAccepted", value);
-				this._p_termsaccepted = (bool?)value;
+				this._p_termsaccepted = value;
 				SendPropertyChanged("_TermsAccepted");
 			}
 		}

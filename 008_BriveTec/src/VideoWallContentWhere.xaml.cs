@@ -575,7 +575,7 @@ namespace BriveTec
         {
             Task<List<string>> t = Task<List<string>>.Factory.StartNew(() =>
             {
-                return _space.allStoresContentWhere(_content, null, videoSync, stores, select, ovverrideExisting);
+                return _space.allStoresContentWhere(_content, videoSync, stores, select, ovverrideExisting);
             });
             // These flags are set on the field content, while the work itself uses _content.
             content._LoadingWhereData = true;

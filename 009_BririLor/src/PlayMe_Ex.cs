@@ -762,8 +762,8 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Deletes the packet's own icon and falls back to the app default. If the current icon is
-        /// already that default, this deletes the default itself.
+        /// Deletes the packet's own icon, if it has one, and falls back to the app default. The app
+        /// default icon itself is never deleted.
         /// </summary>
         public bool RmoveButtonIcon()
         {

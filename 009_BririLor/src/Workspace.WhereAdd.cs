@@ -662,13 +662,13 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Puts the content on (select) or takes it off the given stores at once, for one video sync (the
-        /// screen passes no device). Before the sync gets the content in a store, the service is asked whether
+        /// Puts the content on (select) or takes it off the given stores at once, for one video sync.
+        /// Before the sync gets the content in a store, the service is asked whether
         /// the store's sync already plays another content; such stores are left as they are and their answers
         /// returned, unless ovverrideExisting. Each store that was saved gets its attached mark. Returns the
         /// stores left out (empty when all were saved), or null when a save fails.
         /// </summary>
-        public List<string> allStoresContentWhere(Campaign_Ex content, Device_Ex device, VideoWall_Ex videoSync, List<Branch_Ex> stores, bool select, bool ovverrideExisting)
+        public List<string> allStoresContentWhere(Campaign_Ex content, VideoWall_Ex videoSync, List<Branch_Ex> stores, bool select, bool ovverrideExisting)
         {
             try
             {

@@ -774,8 +774,6 @@ namespace BririLor
 
         private bool _p_LoadingCollectors;
 
-        private string _p_SearchCollectorsTxt;
-
         private ObservableCollection<Collector_Ex> _p_Collectors;
 
         private bool _p_SavingNewCollector;

@@ -228,11 +228,11 @@ namespace PersistentLib
 				List<Type> MethodBindingList = request.GetMethodBindings(rootType, helperAssemblies);
 				MethodInfo method = FindMethodInfo
 					(
-						request.GetInstanceType(rootType,helperAssemblies),
+						t,
 						request.Method,
 						TypeList,
 						ValueList,
-						request.GetInstance(this, rootType, helperAssemblies) == null,
+						instance == null,
 						MethodBindingList != null && MethodBindingList.Count > 0
 					);
 

@@ -71,16 +71,8 @@ namespace BriveTec.ViewModels
                     new NotifyCollectionChangedEventHandler(cms.Series_CollectionChanged);
 
                 ObservableCollection<CountMeDataPointTime> oc = e.NewValue as ObservableCollection<CountMeDataPointTime>;
-                if (oc.Count > 0)
-                {
-                    // Total is recomputed here when the new list already has readings. An
-                    // empty list sets Total to zero.
-                    cms.SetCurrentValue(CountMeSeries.TotalProperty, oc.Sum(x => x.Count)); 
-                }
-                else
-                {
-                    cms.SetCurrentValue(CountMeSeries.TotalProperty, 0);
-                }
+                // Total is recomputed from the new list. An empty list sums to zero.
+                cms.SetCurrentValue(CountMeSeries.TotalProperty, oc.Sum(x => x.Count)); 
             }
 
         }

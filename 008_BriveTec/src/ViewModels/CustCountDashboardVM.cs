@@ -176,11 +176,8 @@ namespace BriveTec.ViewModels
             {
                 ((ObservableCollection<CountMeDataPointTime>)e.NewValue).CollectionChanged += ccs.Series_CollectionChanged;
                 var collection = e.NewValue as ObservableCollection<CountMeDataPointTime>;
-                // An empty new collection resets Total to zero.
-                if (collection.Count > 0)
-                    ccs.SetCurrentValue(TotalProperty, collection.Sum(x => x.Count));
-                else
-                    ccs.SetCurrentValue(TotalProperty, 0);
+                // An empty collection sums to zero.
+                ccs.SetCurrentValue(TotalProperty, collection.Sum(x => x.Count));
             }
         }
 
