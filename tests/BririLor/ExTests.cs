@@ -114,17 +114,6 @@ namespace Enterprise.Tests.BririLor
         }
 
         [Fact]
-        public void A_teach_me_drops_the_employee_categories_it_assigned()
-        {
-            Guid teachMe = Guid.NewGuid();
-            TestDb f = new TestDb();
-
-            EmployeeTMCateg_Ex.DeleteByTeachMe(f, teachMe);
-
-            Assert.Equal(teachMe, f.Sent("Delete", "EmployeeTMCateg").Single()["@TeachMeID"]);
-        }
-
-        [Fact]
         public void A_label_from_a_file_not_counted_yet_counts_it_once()
         {
             TestDb f = new TestDb();

@@ -43,22 +43,13 @@ namespace Enterprise.Tests.BririLor
             Assert.Equal(new[] { "TAB-01", "TAB-02" }, rows.Select(r => r._Device));
             Assert.Equal("true", rows[1]._IsPaired);
             Assert.Equal(3, space._ImportStorePlanDataSet.Tables[0].Rows.Count);
+            using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
 
-            Assert.False(space.ReadStorePlanImportExcel(TestFiles.Sheet(new[] { "Spot", "Number", "IsPaired", "Device" }, new[] { "Entrance", "1", "false", "TAB-01" })));
+            string refusedPath = TestFiles.Sheet(new[] { "Spot", "Number", "IsPaired", "Device" }, new[] { "Entrance", "1", "false", "TAB-01" });
+            Assert.False(space.ReadStorePlanImportExcel(refusedPath));
             Assert.Equal("Invalid columns. Please check column headers of your file.", space._ImportSpErrorMessage);
             Assert.Empty(space._ImportStorePlanDataList);
-        }
-
-        [Fact]
-        public void A_store_plan_sheet_read_or_refused_is_closed_afterwards()
-        {
-            Workspace space = new Workspace();
-            foreach (string header in new[] { "No", "Number" })
-            {
-                string path = TestFiles.Sheet(new[] { "Spot", header, "IsPaired", "Device" }, new[] { "Entrance", "1", "false", "TAB-01" });
-                Assert.Equal(header == "No", space.ReadStorePlanImportExcel(path));
-                using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
-            }
+            using (File.Open(refusedPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
         }
 
         [Fact]

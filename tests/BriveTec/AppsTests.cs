@@ -67,6 +67,7 @@ namespace Enterprise.Tests.BriveTec
             // Its media, category links, employees' categories and button icon go before it.
             Assert.Equal(safetyID, f.Writes.Last().Values["@ID"]);
             Assert.Equal(5, f.Selects.Concat(f.Writes).Count(c => c.Query.TrimStart().StartsWith("Delete", StringComparison.OrdinalIgnoreCase) && c.Values.Values.Contains(safetyID)));
+            Assert.Equal(safetyID, f.Sent("Delete", "EmployeeTMCateg").Single()["@TeachMeID"]);
             Assert.Contains(safetyID.ToString(), LocalServices.WaitFor("DeleteAppPacketAndFromContentAndUpdateTimestamps").Body);
         }
 

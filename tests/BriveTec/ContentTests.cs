@@ -300,18 +300,6 @@ namespace Enterprise.Tests.BriveTec
         }
 
         [Fact]
-        public void A_login_refreshes_the_contents_and_campaigns_filter_lists_of_devices_and_stores()
-        {
-            Workspace space = new Workspace { _SqlFactory = WorkspaceLoginTests.Tables(DateTime.Now.AddDays(30)), _Name = "anna@shop.example", _Passsword = "s3cret" };
-            List<string> raised = new List<string>();
-            space.PropertyChanged += (sender, e) => { lock (raised) raised.Add(e.PropertyName); };
-
-            Assert.True(space.Login(), space._LoginMessage);
-            lock (raised)
-                Assert.Subset(new HashSet<string>(raised), new HashSet<string> { "_ContentMapDevices", "_ContentMapStores", "_ContentMapCampaignStores" });
-        }
-
-        [Fact]
         public void A_campaign_is_saved_only_under_a_name_no_content_or_campaign_has()
         {
             TestDb f = new TestDb();

@@ -94,7 +94,7 @@ namespace Enterprise.Tests.BriveTec
             // The editor's new sensor, as its form reads (its empty device id box) and fills it; SensorsCtrlVM.SaveSensor
             // refuses it while it has errors (the view-model, a dependency object showing message boxes, does not load here).
             Sensor_Ex sensor = new Sensor_Ex();
-            _ = sensor._NewDeviceID;
+            Assert.Null(sensor._NewDeviceID);
             sensor._Name = "Front door";
             sensor._NewDeviceID = "40001076";
             Assert.True(sensor.HasErrors());

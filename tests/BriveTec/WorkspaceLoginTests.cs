@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using BririLor;
 using Xunit;
@@ -33,6 +34,8 @@ namespace Enterprise.Tests.BriveTec
         public void A_user_with_a_valid_licence_logs_in_to_its_company_country_and_library()
         {
             Workspace space = new Workspace { _SqlFactory = Tables(DateTime.Now.AddDays(30)), _Name = " anna@shop.example ", _Passsword = "s3cret" };
+            ConcurrentQueue<string> raised = new ConcurrentQueue<string>();
+            space.PropertyChanged += (s, e) => raised.Enqueue(e.PropertyName);
 
             Assert.True(space.Login(), space._LoginMessage);
 
@@ -48,6 +51,8 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(Company.ToString("N"), root._ContainerName);
             Assert.Same(root, space._LibraryRootItem);
             Assert.NotNull(space._Branches);
+            // The contents' and campaigns' filter lists of devices and stores are refreshed.
+            Assert.Subset(new HashSet<string>(raised), new HashSet<string> { "_ContentMapDevices", "_ContentMapStores", "_ContentMapCampaignStores" });
         }
 
         [Fact]

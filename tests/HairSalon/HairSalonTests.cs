@@ -164,24 +164,11 @@ namespace Enterprise.Tests.HairSalon
             Assert.Empty(request.UserIDs);
             Assert.Equal(new[] { "Center", "North" }, result.Select(u => u.BranchName));
             Assert.Equal(new[] { "Yes", "No" }, result.Select(u => u.TermsAcceptedText));
-        }
 
-        [Fact]
-        public async Task Every_store_ticked_in_a_searched_list_is_sent_by_id()
-        {
-            TestDb f = new TestDb();
-            HairSalonStore center = NewStore(f, "Center");
-            HsHairSalon_Ex hs = new HsHairSalon_Ex { _CompanyID = Company, _Environment = "test" };
-            hs._AllStores = new List<HairSalonStore> { center, NewStore(f, "North") };
-            hs._AllUsers = new List<HsUser_Ex>();
+            // Every store of a searched list ticked is still only that store, sent by id.
             hs._SearchDashCustStoreText = "cent";
-            center._CustomersFilterSel = true;
-
-            LocalServices.Reset();
-            LocalServices.Answer("api/HairSalonController/getDashboardUsers", new JavaScriptSerializer().Serialize(new GetDashboardUsersResponse()));
             await hs.LoadCustomersResults();
-
-            string sent = LocalServices.Calls("api/HairSalonController/getDashboardUsers").Single().Body;
+            sent = LocalServices.Calls("api/HairSalonController/getDashboardUsers").Last().Body;
             Assert.Equal(new[] { center._ID.ToString() }, JsonConvert.DeserializeObject<GetDashboardUsersRequest>(sent).StoreIDs);
         }
 
