@@ -214,7 +214,7 @@ namespace PersistentLib
 		public virtual object ExecuteRequestServerSide(RemoteRequest request, Type rootType, params Assembly[] helperAssemblies)
 		{
 			Type t = request.GetInstanceType(rootType, helperAssemblies);
-			if (t != null)
+			if (t != null && typeof(ISqlFactoryContainer).IsAssignableFrom(t))
 			{
 				object instance = request.GetInstance(this, rootType, helperAssemblies);
 				if (instance != null)
@@ -845,7 +845,7 @@ namespace PersistentLib
 			else
 			{
 				Type t = Type.GetType(type);
-				if (t != null)
+				if (t != null && typeof(ISqlFactoryContainer).IsAssignableFrom(t))
 				{
 					object o = null;
 					if (instance != null)
@@ -917,7 +917,7 @@ namespace PersistentLib
 			else
 			{
 				Type t = Type.GetType(type);
-				if (t != null)
+				if (t != null && typeof(ISqlFactoryContainer).IsAssignableFrom(t))
 				{
 					object o = null;
 					if (instance != null)
