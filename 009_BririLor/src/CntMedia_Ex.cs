@@ -214,33 +214,25 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Replaces all stored access policies on the container with one named after the container,
-        /// granting read, write, delete and list for ten hours, then returns a link bound to that
-        /// policy.
+        /// Returns a link that reads the media's blob for ten hours. The rights are signed into the link
+        /// itself: a link bound to the container's stored policy would get whatever that policy is next
+        /// set to (read, write, list and delete for the library's blob jobs).
         /// </summary>
         public string GetBlobSasPath()
         {
             try
             {
-                var helper = new AzureStorageHelper();
-
                 CloudStorageAccount account = CloudStorageAccount.Parse(MyGlobal.StorageKey);
                 var blobClient = account.CreateCloudBlobClient();
                 var blobContainer = blobClient.GetContainerReference(_Path.Split('/')[0]);
                 SharedAccessBlobPolicy blobSharedPolicy = new SharedAccessBlobPolicy()
                 {
                     SharedAccessExpiryTime = DateTime.UtcNow.AddHours(10),
-                    Permissions = SharedAccessBlobPermissions.Read | SharedAccessBlobPermissions.Write | SharedAccessBlobPermissions.Delete | SharedAccessBlobPermissions.List
+                    Permissions = SharedAccessBlobPermissions.Read
                 };
 
-                BlobContainerPermissions containerPermissions = new BlobContainerPermissions();
-                // Clearing first removes any other named policies on the container, so links built
-                // on them stop working.
-                containerPermissions.SharedAccessPolicies.Clear();
-                containerPermissions.SharedAccessPolicies.Add(_Path.Split('/')[0], blobSharedPolicy);
-
-                blobContainer.SetPermissions(containerPermissions);
-                string blobSasUri = helper.GetBlobSasUriWithPolicy(blobContainer, _Path.Split('/')[0], _Path.Substring(_Path.Split('/')[0].Length + 1));
+                var blob = blobContainer.GetBlockBlobReference(_Path.Substring(_Path.Split('/')[0].Length + 1));
+                string blobSasUri = blob.Uri + blob.GetSharedAccessSignature(blobSharedPolicy);
                 return blobSasUri;
             }
             catch

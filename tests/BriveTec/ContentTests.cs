@@ -243,6 +243,12 @@ namespace Enterprise.Tests.BriveTec
             blob.FetchAttributes();
             Assert.Equal("1", blob.Metadata["USED"]);
 
+            // The label's shared link reads its file, and only reads it.
+            MyGlobal.StorageKey = LocalBlobStorage.ConnectionString;
+            CloudBlockBlob shared = new CloudBlockBlob(new Uri(label.GetBlobSasPath()));
+            Assert.Equal("png", shared.DownloadText());
+            Assert.Throws<StorageException>(() => shared.UploadText("gif"));
+
             // Removed with a file another content uses, dropped but not saved: the Remove button takes that
             // one off the list and passes the stored one on.
             CntMedia_Ex unsaved = new CntMedia_Ex { _ID = Guid.NewGuid(), _ContentID = summer._ID, _Path = space._Container.Name + "/Labels/promo.png", _Type = "Label", _IsNew = true, SqlFactory = summer.SqlFactory };
