@@ -419,7 +419,10 @@ namespace BriveTec
                         foreach (Position_Ex pos in SelectedPositionsList)
                         {
                             var position = this.Space._ReplaceSpotPositions.FirstOrDefault(i => i._ID == pos._ID);
+                            if (position._PairedPosition != null)
+                                this.Space._ReplaceSpotAllPositions.Remove(position._PairedPosition);
                             this.Space._ReplaceSpotPositions.Remove(position);
+                            this.Space._ReplaceSpotAllPositions.Remove(position);
                         }
                     }
                     reorder();
