@@ -270,7 +270,7 @@ namespace BriveTec
                     media._HasChanged = true;
                     switch (System.IO.Path.GetExtension(src._Name).ToUpper())
                     {
-                        case ("PNG"):
+                        case (".PNG"):
                             media._Type = (byte)TeachMeContentType.PNG;
                             break;
                     }
