@@ -128,6 +128,12 @@ namespace Enterprise.Tests.BriveTec
             TestDb.Command insert = f.Writes.Single();
             Assert.Equal(new object[] { door, ten, (short)1, 5 }, new[] { insert.Values["@SensorID"], insert.Values["@Timestamp"], insert.Values["@Direction"], insert.Values["@Count"] });
             Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { import.RecordsCreated, import.RecordsNotUpdated, import.SensorsFound, import.SensorsNotFound });
+
+            // A record of the midnight hour is stored in the last hour of the day before.
+            File.WriteAllText(xml, "<Data>" + Entry("40001076", "07/05/2024 00:30:00", 3, 2) + "</Data>");
+            Console008.Call(import, "Import", xml, null);
+            Assert.Null(import.myException);
+            Assert.Equal(new DateTime(2024, 5, 6, 23, 30, 0), f.Writes.Last().Values["@Timestamp"]);
         }
 
         [Fact]

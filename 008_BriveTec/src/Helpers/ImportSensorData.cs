@@ -229,11 +229,11 @@ namespace BriveTec.Helpers
 			int year = Int32.Parse(matches[2].Value);
 			int month = Int32.Parse(matches[1].Value); 
 			int day = Int32.Parse(matches[0].Value); 
-			// An hour value of 0 becomes -1 and makes the DateTime constructor throw.
+			// The hour is added to the date, so a record in hour 0 falls in hour 23 of the day before.
 			int hour = Int32.Parse(matches[3].Value) - 1;
 			int minute = Int32.Parse(matches[4].Value);
 			int seconds = Int32.Parse(matches[5].Value);
-			return new DateTime(year, month, day, hour, minute, seconds);
+			return new DateTime(year, month, day, 0, minute, seconds).AddHours(hour);
 		}
 		private Sensor_Ex GetSensor(string id)
 		{
