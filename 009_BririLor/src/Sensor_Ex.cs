@@ -231,10 +231,10 @@ namespace BririLor
             poSample._RepEmailRecipientID = repemailrecipientid;
             poSample._CompanyID = companyid;
 
-            // The reader fills only the eight Sensor columns. The filter values are therefore
-            // copied back onto each result, so callers see the recipient and company they asked
-            // for.
-            List<Sensor_Ex> results = poSample.SelectList<Sensor_Ex>(SelectBy_RepEmailRecipientID_CompanyID, poSample.BuildParams__RepEmailRecipientID_CompanyID, ReadReader_ALL);
+            // The reader fills the Sensor columns and the branch name, not the filter values. These
+            // are therefore copied back onto each result, so callers see the recipient and company
+            // they asked for.
+            List<Sensor_Ex> results = poSample.SelectList<Sensor_Ex>(SelectBy_RepEmailRecipientID_CompanyID, poSample.BuildParams__RepEmailRecipientID_CompanyID, poSample.ReadReader);
             foreach (Sensor_Ex item in results)
 			{
 				item._RepEmailRecipientID = repemailrecipientid;
@@ -262,7 +262,7 @@ namespace BririLor
 
             // The company comes only from the join to Branch, so it is stamped onto each result
             // after loading.
-            List<Sensor_Ex> results = poSample.SelectList<Sensor_Ex>(SelectBy_CompanyID, poSample.BuildParams__CompanyID, ReadReader_ALL);
+            List<Sensor_Ex> results = poSample.SelectList<Sensor_Ex>(SelectBy_CompanyID, poSample.BuildParams__CompanyID, poSample.ReadReader);
             foreach (Sensor_Ex item in results)
 			{
 				item._CompanyID = companyid;

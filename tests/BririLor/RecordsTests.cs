@@ -141,5 +141,16 @@ namespace Enterprise.Tests.BririLor
             Assert.Equal("1", blob.Metadata["USED"]);
             Assert.Empty(f.Writes);
         }
+
+        [Fact]
+        public void A_company_sensor_carries_the_name_of_its_store()
+        {
+            TestDb f = new TestDb();
+            f.Tables["Sensor"] = TestDb.Table("ID,BranchID,Name,DeviceId,Bidirectional,ReverseInOut,IntervalLength,Notes,BranchName",
+                new object[] { Guid.NewGuid(), Guid.NewGuid(), "Door", "S1", true, false, 15, null, "North" });
+
+            // The recipient screen searches the company's sensors by the name of their store.
+            Assert.Equal("North", Sensor_Ex.FindByCompanyWithBranch(f, Guid.NewGuid()).Single()._BranchName);
+        }
     }
 }
