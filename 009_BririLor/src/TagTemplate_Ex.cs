@@ -1475,16 +1475,8 @@ namespace BririLor
 			string HtmlPath = Path.Combine(_WorkFolder + "DefaultContentTemplate/data.js");
 
 			string HtmlFinalString = _MyHtml;
-            // Each char is truncated to its low byte and the bytes are then read back as UTF-8.
-            // Text that was UTF-8 bytes held one per char is restored; a char above 255 loses its
-            // high byte, and a lone byte that is not valid UTF-8 becomes a replacement character.
-            byte[] EncodingBytes = new byte[HtmlFinalString.Length];
-            for (int i = 0; i < HtmlFinalString.Length; ++i)
-            {
-                char c = (char)HtmlFinalString[i];
-                EncodingBytes[i] = (byte)c;
-            }
-            string HtmlFinalString2  = Encoding.UTF8.GetString(EncodingBytes, 0, (int)HtmlFinalString.Length);
+            // _MyHtml is already text (File.ReadAllText decodes defaultdata.js as UTF-8), and
+            // WriteAllText below writes it back as UTF-8 without a byte order mark.
 
 			// File.Create returns an open stream, which is closed at once so the WriteAllText
 			// calls below can open the file.
@@ -1496,7 +1488,7 @@ namespace BririLor
 			// WriteAllText already overwrites the whole file; the first call leaves it empty and
 			// the second writes the content.
 			File.WriteAllText(HtmlPath, string.Empty);
-			File.WriteAllText(HtmlPath, HtmlFinalString2);
+			File.WriteAllText(HtmlPath, HtmlFinalString);
 		}
 
 		public string GetFontWeightForHtml(string weight)

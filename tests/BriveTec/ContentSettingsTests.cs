@@ -73,6 +73,12 @@ namespace Enterprise.Tests.BriveTec
             // The files the template uploads are known by their SHA-1.
             File.WriteAllText(work + "logo.png", "abc");
             Assert.Equal("qZk+NkcGgWq6PiVxeFDCbJzQ2J0=", space.GetHash(work + "logo.png"));
+
+            // A subtitle beyond ASCII, as a currency sign, reaches the preview as typed.
+            File.WriteAllText(work + "DefaultContentTemplate/defaultdata.js", "SubValue");
+            tag._MySubtitle = "Caf\u00e9 \u20ac";
+            tag.SaveHtml();
+            Assert.Equal("Caf\u00e9 \u20ac", File.ReadAllText(work + "DefaultContentTemplate/data.js"));
         }
 
         [Fact]
