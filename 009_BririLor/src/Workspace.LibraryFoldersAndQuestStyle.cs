@@ -236,7 +236,7 @@ namespace BririLor
                     bool containsMetaData = false;
                     foreach (KeyValuePair<string, string> md in b.Metadata)
                     {
-                        if (md.Key == "USED")
+                        if (md.Key == "USED" || md.Key == "used")
                         {
                             containsMetaData = true;
                         }
@@ -244,10 +244,7 @@ namespace BririLor
                     int used = 0;
                     if (containsMetaData)
                     {
-                        // The upper-case key is tried first and the lower-case key second. The
-                        // lower-case branch is reachable only when "USED" itself is absent, yet
-                        // the loop above sets containsMetaData only for an exact "USED" key, so a
-                        // file carrying just "used" is reported as not used.
+                        // The upper-case key is tried first and the lower-case key second.
                         string intOfUsed = b.Metadata.ContainsKey("USED") ? b.Metadata["USED"] : (b.Metadata.ContainsKey("used") ? b.Metadata["used"] : "0");
                         // A USED value that is not an integer throws here. The catch then breaks
                         // the lease and returns Failed, not Yes or No.
@@ -326,10 +323,7 @@ namespace BririLor
                 //Create Folder
                 var parts = dir.Split('\\');
                 var folderName = parts[parts.Length - 1];
-                // The overlay root path passed here is the parent's path, not the root that was
-                // handed to this method. This only matches the root for direct children of the
-                // root.
-                LibraryMedia_Ex folder = CreateOverlayFolder(parent, folderName, false, parent._Path, null);
+                LibraryMedia_Ex folder = CreateOverlayFolder(parent, folderName, false, overlayRootFolderPath, null);
                 //Upload files
                 UploadFolderFiles(folder, dir, overlayRootFolderPath);
                 //Find files in this sub folders

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BririLor;
+using Microsoft.WindowsAzure.Storage.Blob;
 using Xunit;
 
 namespace Enterprise.Tests.BriveTec
@@ -40,6 +41,22 @@ namespace Enterprise.Tests.BriveTec
 
             Assert.Equal("start.html#top", space.UpdateHtmlStartPage(page, "start.html#top"));
             Assert.Equal("start.html#top", space.LoadFolder(space._LibrarySelectedItem)[0].Single()._HtmlPage);
+
+            // A use count kept under the lower-case key counts too.
+            page._MyBlob.FetchAttributes();
+            page._MyBlob.Metadata.Remove("USED");
+            page._MyBlob.Metadata["used"] = "1";
+            page._MyBlob.SetMetadata();
+            Assert.Equal(FileUsed.Yes, space.FileUsedInContent(page));
+
+            // A folder uploaded as an html overlay: each folder in it, however deep, names the uploaded folder as its root.
+            string site = Directory.CreateDirectory(TestFiles.New("/")).FullName.TrimEnd('/');
+            Directory.CreateDirectory(Path.Combine(site, "css", "fonts"));
+            Assert.True(space.UploadOverlayHtmlFolder(site, shop, "index.html"));
+            List<CloudBlockBlob> marks = space._Container.ListBlobs(shop._StoragePath, true).OfType<CloudBlockBlob>().Where(b => b.Name.EndsWith("/root.pme") && b.Name != shop._StoragePath + "root.pme").ToList();
+            marks.ForEach(b => b.FetchAttributes());
+            Assert.Equal(3, marks.Count);
+            Assert.Single(marks.Select(b => b.Metadata["OverlayRootFolderPath"]).Distinct());
         }
 
         /// <summary>
