@@ -74,8 +74,9 @@ namespace BririLor
                 _OldDevicePrefs._LockDropDown != _DevicePrefs._LockDropDown
                 )
                 {
-                    // The snapshot is refreshed before Update, so a second save with no edits
-                    // returns false.
+                    // The snapshot is refreshed after Update went through, so a second save with no
+                    // edits returns false, and an edit whose Update failed is saved by the next save.
+                    _DevicePrefs.Update();
                     _OldDevicePrefs._Portrait = _DevicePrefs._Portrait;
                     _OldDevicePrefs._Landscape = _DevicePrefs._Landscape;
                     _OldDevicePrefs._AutoRotate = _DevicePrefs._AutoRotate;
@@ -98,16 +99,15 @@ namespace BririLor
                     _OldDevicePrefs._ClearDevice = _DevicePrefs._ClearDevice;
                     _OldDevicePrefs._DataAutoConnect = _DevicePrefs._DataAutoConnect;
                     _OldDevicePrefs._LockDropDown = _DevicePrefs._LockDropDown;
-                    _DevicePrefs.Update();
                     ret = true;
                 }
                 return ret;
             }
             catch (Exception ex)
             {
-                // On exception this returns whatever ret already held, which is false unless
-                // Update had finished.
-                return ret;
+                // As the other settings' saves, a failed Update reaches saveDeviceSettings, which
+                // reports the save as failed.
+                throw;
             }
         }
 
