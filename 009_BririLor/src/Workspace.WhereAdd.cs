@@ -900,7 +900,7 @@ namespace BririLor
                     // A new proxy is made per save. Its completion handler is the only place the
                     // service result reaches the task state.
                     BririLor.BundleOperations.BundleOperations bo = new BririLor.BundleOperations.BundleOperations();
-                    bo.AddWhereCompleted += new BririLor.BundleOperations.AddWhereCompletedEventHandler(bo_AddWhereCompleted);
+                    bo.AddWhereCompleted += (sender, e) => bo_AddWhereCompleted(_MyOperationId, e);
                     // On the spot path the video-sync slot is always sent as null, even if
                     // VideoSynchToShow was filled.
                     bo.AddWhereAsync(
@@ -953,7 +953,7 @@ namespace BririLor
                                );
 
                     BririLor.BundleOperations.BundleOperations bo = new BririLor.BundleOperations.BundleOperations();
-                    bo.AddWhereCompleted += new BririLor.BundleOperations.AddWhereCompletedEventHandler(bo_AddWhereCompleted);
+                    bo.AddWhereCompleted += (sender, e) => bo_AddWhereCompleted(_MyOperationId, e);
                     // The two calls differ only in the video-sync argument. Null is sent when the
                     // option was not chosen. An empty array is sent when it was chosen but nothing
                     // was ticked.
@@ -993,15 +993,14 @@ namespace BririLor
         }
 
         /// <summary>
-        /// This runs when the async call finishes. e.Result is passed to ChangeActiveTaskState. Any
-        /// exception, including one from reading Result after a failed call, is swallowed, so a
-        /// failed call shows nothing here.
+        /// This runs when the async call finishes. A failed or cancelled call has no result: its task
+        /// is read by the id it was started with, so the list shows what its log entry holds.
         /// </summary>
-        void bo_AddWhereCompleted(object sender, BririLor.BundleOperations.AddWhereCompletedEventArgs e)
+        void bo_AddWhereCompleted(Guid logID, BririLor.BundleOperations.AddWhereCompletedEventArgs e)
         {
             try
             {
-                this.ChangeActiveTaskState(e.Result);
+                this.ChangeActiveTaskState(e.Error == null && !e.Cancelled ? e.Result : logID);
             }
             catch
             {
