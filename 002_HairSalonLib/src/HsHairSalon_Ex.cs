@@ -1065,8 +1065,8 @@ namespace HairSalonLib
         }
 
         /// <summary>
-        /// This returns true when the file was read and every cell was saved, and false on any
-        /// exception.
+        /// This returns true when the file was read and every cell of a known store was saved, and
+        /// false on any exception.
         /// </summary>
         public bool importProducts(String filePath)
         {
@@ -1108,8 +1108,10 @@ namespace HairSalonLib
                     {
                         // A store is matched by exact, case-sensitive name against the stores
                         // loaded by LoadDataAsync. This means _AllStores has to be loaded before
-                        // an import.
+                        // an import. A row whose store is not found is skipped.
                         var store = _AllStores.Find(i => i._Name == result.Tables[0].Rows[row].ItemArray.ElementAt(0).ToString());
+                        if (store == null)
+                            continue;
                         for (var col = 1; col < result.Tables[0].Columns.Count; col++)
                         {
                             var productName = result.Tables[0].Rows[1].ItemArray.ElementAt(col).ToString();

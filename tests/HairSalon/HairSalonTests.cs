@@ -137,6 +137,13 @@ namespace Enterprise.Tests.HairSalon
             Assert.Equal(new object[] { "SH1", north._ID.Value, DBNull.Value }, new[] { f.Writes[2].Values["@Code"], f.Writes[2].Values["@BranchID"], f.Writes[2].Values["@Points"] });
             Assert.Equal(3, f.Writes[3].Values["@Points"]);
             Assert.Equal("100%", hs._ImportProductsProgressPerc);
+
+            // A row naming no loaded store is skipped; the rows after it are still imported.
+            path = TestFiles.Sheet(new object[] { "Code", "SH1" }, new object[] { "Store", "Shampoo" },
+                new object[] { "South", 7 }, new object[] { "Center", 6 });
+            Assert.True(hs.importProducts(path));
+            Assert.Equal(5, f.Writes.Count);
+            Assert.Equal(6, f.Writes[4].Values["@Points"]);
         }
 
         [Fact]
