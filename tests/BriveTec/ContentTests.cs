@@ -158,8 +158,13 @@ namespace Enterprise.Tests.BriveTec
             space._ContentWhereAddDevices = true;
             space._ContentWhereDevices = new ObservableCollection<Device_Ex> { tab1, tab2 };
             space._ContentWhereSelectedContent = summer;
+            f.Tables["BundleOperationsLog"] = TestDb.Table("ID,UserID,CountryID,Type,Timestamp,Json,FinishTime,TaskState,TypeGroup");
+            LocalServices.Answer("AddWhere", "no id");
 
+            HeldContext screen = new HeldContext();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(screen);
             BundleOperationsLog_Ex log = space.SaveContentWhere();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
 
             Assert.Equal("Where Add", log._Type);
             Assert.Equal(log._ID, f.Writes.Single().Values["@ID"]);
@@ -170,6 +175,13 @@ namespace Enterprise.Tests.BriveTec
             foreach (Guid? id in new[] { summer._ID, north._ID, tab1._ID, log._ID })
                 Assert.Contains(id.ToString(), sent);
             Assert.DoesNotContain(tab2._ID.ToString(), sent);
+
+            // The services took the job as failed in its log entry and answered with no id: the task shows its log entry.
+            space._ActiveTasks.Add(log);
+            Wait.Until(() => { lock (screen.Posted) return screen.Posted.Count == 1; });
+            f.Tables["BundleOperationsLog"].Rows[0]["TaskState"] = "Failed";
+            screen.Posted.Single()();
+            Assert.True(log._HasFailed);
         }
 
         [Fact]

@@ -172,47 +172,6 @@ namespace Enterprise.Tests.BriveTec
             }
         }
 
-        /// <summary>
-        /// Holds what is posted to it (the services' answers), to be run when the test says.
-        /// </summary>
-        class HeldContext : System.Threading.SynchronizationContext
-        {
-            public readonly List<Action> Posted = new List<Action>();
-            public override void Post(System.Threading.SendOrPostCallback d, object state) { lock (Posted) Posted.Add(() => d(state)); }
-        }
-
-        [Fact]
-        public void A_where_add_the_services_fail_shows_its_task_as_its_log_entry_holds()
-        {
-            LocalServices.Reset();
-            LocalServices.Answer("AddWhere", "no id");
-            Campaign_Ex summer = new Campaign_Ex { _ID = Guid.NewGuid(), _Name = "Summer", _IsContent = true };
-            Branch_Ex north = Store("North");
-            north._ContentWhereSelected = true;
-            Device_Ex tab = new Device_Ex { _ID = Guid.NewGuid(), _Name = "Tab 1", _ContentWhereSelected = true };
-            TestDb f = new TestDb();
-            f.Tables["BundleOperationsLog"] = TestDb.Table("ID,UserID,CountryID,Type,Timestamp,Json,FinishTime,TaskState,TypeGroup");
-            Workspace space = Space(f);
-            space._User = new PmUser_Ex { _ID = Guid.NewGuid() };
-            space._Branches = new ObservableCollection<Branch_Ex> { north };
-            space._Devices = space._ContentWhereDevices = new ObservableCollection<Device_Ex> { tab };
-            space._AllContents = new ObservableCollection<Campaign_Ex> { summer };
-            space._ContentWhereByStore = space._ContentWhereAddDevices = true;
-            space._ContentWhereSelectedContent = summer;
-
-            HeldContext screen = new HeldContext();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(screen);
-            BundleOperationsLog_Ex task = space.SaveContentWhere();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            space._ActiveTasks.Add(task);
-            Wait.Until(() => { lock (screen.Posted) return screen.Posted.Count == 1; });
-
-            // The services took the job as failed in its log entry and answered with no id.
-            f.Tables["BundleOperationsLog"].Rows[0]["TaskState"] = "Failed";
-            screen.Posted.Single()();
-            Assert.True(task._HasFailed);
-        }
-
         [Fact]
         public void Device_state_logs_are_exported_with_their_statistics()
         {

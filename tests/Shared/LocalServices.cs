@@ -186,4 +186,13 @@ namespace Enterprise.Tests
 			return context;
 		}
 	}
+
+	/// <summary>
+	/// Holds what is posted to it (the services' answers), to be run when the test says.
+	/// </summary>
+	public class HeldContext : SynchronizationContext
+	{
+		public readonly List<Action> Posted = new List<Action>();
+		public override void Post(SendOrPostCallback d, object state) { lock (Posted) Posted.Add(() => d(state)); }
+	}
 }
