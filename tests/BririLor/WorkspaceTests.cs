@@ -80,21 +80,5 @@ namespace Enterprise.Tests.BririLor
             space._StatusDeviceNameSearch = "tab c";
             Assert.Equal(new[] { "Tab C" }, space._StatusDevices.Select(d => d._Name));
         }
-
-        [Fact]
-        public void Device_prefs_whose_save_failed_are_saved_by_the_next_save()
-        {
-            TestDb f = new TestDb();
-            Workspace space = new Workspace { _Company = new Company_Ex { _ID = Guid.NewGuid() } };
-            space._DevicePrefs = new DevicePrefs_Ex { _ID = Guid.NewGuid(), _CompanyID = space._Company._ID, _KioskMode = false, SqlFactory = f };
-            space._CopyDevicePrefs2Old();
-            space._DevicePrefs._KioskMode = true;
-
-            f.FailWrites = true;
-            Assert.Throws<InvalidOperationException>(() => space.SaveDevicePrefs());
-            f.FailWrites = false;
-            Assert.True(space.SaveDevicePrefs());
-            Assert.Equal(true, f.Writes.Single().Values["@KioskMode"]);
-        }
     }
 }

@@ -125,6 +125,10 @@ namespace Enterprise.Tests.BriveTec
             Assert.Equal(30, space._TimeSetting._MyTryMeTime);
 
             space._DevicePrefs._KioskMode = true;
+            // A save whose write fails is reported as failed, and its edit is written by the next save.
+            f.FailWrites = true;
+            Assert.False(space.saveDeviceSettings("#000000"));
+            f.FailWrites = false;
             space._SocialMe._MyFacebook = "fb.example/shop2";
             Assert.True(space.saveDeviceSettings("#000000"));
             Assert.Equal(2, f.Writes.Count);
