@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using PersistentLib;
 using System.Data;
 using System.Xml.Serialization;
