@@ -283,7 +283,7 @@ namespace PersistentLib
             if (InstanceBytes != null && InstanceBytes.Length > 0)
                 return InstanceBytes;
 
-            if (InstanceObject is System.Runtime.Serialization.ISerializable)
+            if (InstanceObject is System.Runtime.Serialization.ISerializable || (InstanceObject != null && InstanceObject.GetType().IsSerializable))
             {
                 MemoryStream ms = new MemoryStream();
                 BinaryFormatter bf = new BinaryFormatter();
