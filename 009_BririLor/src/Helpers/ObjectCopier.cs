@@ -58,7 +58,7 @@ namespace BririLor.Helpers
             }
             else if (type.IsClass)
             {
-                object toret = Activator.CreateInstance(obj.GetType());
+                object toret = type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
                 visited[obj] = toret;
                 System.Reflection.FieldInfo[] fields = type.GetFields(System.Reflection.BindingFlags.Public |
                             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
