@@ -367,22 +367,22 @@ namespace BriveTec.ViewModels
         {
             if (LoadingData)
                 return;
-            // No store or group selected. Get them all. COS/Admin
-            if (_sensors == null || (SelectedStore == null && SelectedStoreGroup == null))
-                _sensors = Sensor_Ex.FindByCompany(Space._SqlFactory, Space._Company._ID.Value);
-
-            List<string> sensors = (from x in _sensors
-                                    select x._DeviceId).ToList();
-            // Space is a dependency property and may only be read on the dispatcher thread, so it
-            // is copied into a local before the background task uses it.
-            var sp = Space;
-            Task<SensorStatusInfo[]> t = Task<SensorStatusInfo[]>.Factory.StartNew(() =>
-                {
-                    var res = sp.GetSensorStatus(sensors);
-                    return res;
-                });
             try
             {
+                // No store or group selected. Get them all. COS/Admin
+                if (_sensors == null || (SelectedStore == null && SelectedStoreGroup == null))
+                    _sensors = Sensor_Ex.FindByCompany(Space._SqlFactory, Space._Company._ID.Value);
+
+                List<string> sensors = (from x in _sensors
+                                        select x._DeviceId).ToList();
+                // Space is a dependency property and may only be read on the dispatcher thread, so it
+                // is copied into a local before the background task uses it.
+                var sp = Space;
+                Task<SensorStatusInfo[]> t = Task<SensorStatusInfo[]>.Factory.StartNew(() =>
+                    {
+                        var res = sp.GetSensorStatus(sensors);
+                        return res;
+                    });
                 // LoadingData is set before the await, and the finally always clears it. Without
                 // the finally, a failing GetSensorStatus would leave LoadingData true and every
                 // later refresh would return early.
@@ -390,6 +390,11 @@ namespace BriveTec.ViewModels
                 SensorStatusInfo[] results = await t;
                 _sourceData = results;
                 UpdateData();
+            }
+            catch
+            {
+                // The store's sensors or their status could not be read (no database or
+                // services): the last data stays shown and the next tick tries again.
             }
             finally
             {
