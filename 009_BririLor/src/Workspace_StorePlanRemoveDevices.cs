@@ -382,7 +382,7 @@ namespace BririLor
                 BundleOperationsLog_Ex log = LogStorePlanRemove(IDLog, _User._ID.ToString(), _SelectedCountry._ID.ToString(), devicesId, storesId);
 
                 BundleOperations.BundleOperations bo = new BundleOperations.BundleOperations();
-                bo.StorePlanRemoveCompleted += bo_StorePlanRemoveCompleted;
+                bo.StorePlanRemoveCompleted += (sender, e) => bo_StorePlanRemoveCompleted(IDLog, e);
                 bo.StorePlanRemoveAsync(_User._ID.ToString(), _SelectedCountry._ID.ToString(), devicesId.ToArray(), storesId.ToArray(), _Environment, IDLog);
 
                 return log;
@@ -393,11 +393,11 @@ namespace BririLor
             }
         }
 
-        private void bo_StorePlanRemoveCompleted(object sender, BundleOperations.StorePlanRemoveCompletedEventArgs e)
+        private void bo_StorePlanRemoveCompleted(Guid logID, BundleOperations.StorePlanRemoveCompletedEventArgs e)
         {
             try 
             {
-                ChangeActiveTaskState(e.Result);
+                ChangeActiveTaskState(e.Error == null && !e.Cancelled ? e.Result : logID);
             }
             catch { }
         }
