@@ -229,7 +229,7 @@ namespace BririLor
                 }
  
                 BundleOperations.BundleOperations bo = new BundleOperations.BundleOperations();
-                bo.StorePlanInsertCompleted += bo_StorePlanInsertCompleted;
+                bo.StorePlanInsertCompleted += (sender, e) => bo_StorePlanInsertCompleted(IDLog, e);
                 bo.StorePlanInsertAsync(_User._ID.ToString(), _SelectedCountry._ID.ToString(), _StorePlanInsertDevice._ID.ToString(), storesId.ToArray(), _StorePlanInsertSpot._ID.ToString(), insertPositionsType, _InsertMainPositionSelected, insertPositionNumber, _Environment, IDLog);
 
                 return log;
@@ -241,14 +241,15 @@ namespace BririLor
         }
 
         /// <summary>
-        /// Runs when the service replies and passes the result to the active-task state. Failures
+        /// Runs when the service replies and passes the result to the active-task state. A failed or
+        /// cancelled call has no result: its task is read by the id it was started with. Failures
         /// here are ignored so the callback never throws.
         /// </summary>
-        private void bo_StorePlanInsertCompleted(object sender, BundleOperations.StorePlanInsertCompletedEventArgs e)
+        private void bo_StorePlanInsertCompleted(Guid logID, BundleOperations.StorePlanInsertCompletedEventArgs e)
         {
             try 
             {
-                ChangeActiveTaskState(e.Result);
+                ChangeActiveTaskState(e.Error == null && !e.Cancelled ? e.Result : logID);
             }
             catch { }
         }

@@ -284,8 +284,13 @@ namespace Enterprise.Tests.BriveTec
             space._InsertMainPositionSelected = true;
             space._CreatePositionNumber = true;
             space._PositionNumberToCreate = "3";
+            f.Tables["BundleOperationsLog"] = TestDb.Table("ID,UserID,CountryID,Type,Timestamp,Json,FinishTime,TaskState,TypeGroup");
+            LocalServices.Answer("StorePlanInsert", "no id");
 
+            HeldContext screen = new HeldContext();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(screen);
             BundleOperationsLog_Ex log = space.StorePlanInsertDevices();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
 
             Dictionary<string, object> row = f.Sent("Insert", "BundleOperationsLog").Single();
             Assert.Equal(new object[] { log._ID, "StorePlan Insert" }, new[] { row["@ID"], row["@Type"] });
@@ -294,6 +299,13 @@ namespace Enterprise.Tests.BriveTec
             foreach (string value in new[] { tabB._ID.ToString(), door._ID.ToString(), south._ID.ToString(), ">Create<", ">3<", log._ID.ToString() })
                 Assert.Contains(value, sent);
             Assert.DoesNotContain(north._ID.ToString(), sent);
+
+            // The services took the job as failed in its log entry and answered with no id: the task shows its log entry.
+            space._ActiveTasks.Add(log);
+            Wait.Until(() => { lock (screen.Posted) return screen.Posted.Count == 1; });
+            f.Tables["BundleOperationsLog"].Rows[0]["TaskState"] = "Failed";
+            screen.Posted.Single()();
+            Assert.True(log._HasFailed);
         }
 
         [Fact]
