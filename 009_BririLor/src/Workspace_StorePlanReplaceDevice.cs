@@ -55,7 +55,7 @@ namespace BririLor
                 BundleOperationsLog_Ex log = LogStorePlanReplace(IDLog, _User._ID.ToString(), _SelectedCountry._ID.ToString(), oldDeviceId, newDeviceId, storesId);
 
                 BundleOperations.BundleOperations bo = new BundleOperations.BundleOperations();
-                bo.StorePlanReplaceCompleted += bo_StorePlanReplaceCompleted;
+                bo.StorePlanReplaceCompleted += (sender, e) => bo_StorePlanReplaceCompleted(IDLog, e);
                 bo.StorePlanReplaceAsync(_User._ID.ToString(), _SelectedCountry._ID.ToString(), oldDeviceId, newDeviceId, storesId.ToArray(), _Environment, IDLog);
 
                 return log;
@@ -66,11 +66,11 @@ namespace BririLor
             }
         }
 
-        private void bo_StorePlanReplaceCompleted(object sender, BundleOperations.StorePlanReplaceCompletedEventArgs e)
+        private void bo_StorePlanReplaceCompleted(Guid logID, BundleOperations.StorePlanReplaceCompletedEventArgs e)
         {
             try
             {
-                ChangeActiveTaskState(e.Result);
+                ChangeActiveTaskState(e.Error == null && !e.Cancelled ? e.Result : logID);
             }
             catch { }
         }
