@@ -353,8 +353,9 @@ namespace BririLor
                 file4Upload._IsNew = true;
                 file4Upload._IsUsedInContent = "No";
                 file4Upload._ContainerName = _Company._ContainerName;
-                //Upload file
-                UploadOverlayFile(parent, file4Upload, overlayRootFolderPath);
+                //Upload file; a file that fails makes UploadOverlayHtmlFolder return false
+                if (!UploadOverlayFile(parent, file4Upload, overlayRootFolderPath))
+                    throw new IOException("Upload failed: " + file);
             }
         }
 

@@ -57,6 +57,12 @@ namespace Enterprise.Tests.BriveTec
             marks.ForEach(b => b.FetchAttributes());
             Assert.Equal(3, marks.Count);
             Assert.Single(marks.Select(b => b.Metadata["OverlayRootFolderPath"]).Distinct());
+
+            // The folder uploaded again while one of its files is leased (as while its uses are counted) fails.
+            File.WriteAllText(Path.Combine(site, "index.html"), "<html></html>");
+            Assert.True(space.UploadOverlayHtmlFolder(site, shop, "index.html"));
+            space._Container.ListBlobs(shop._StoragePath, true).OfType<CloudBlockBlob>().Single(b => b.Name.EndsWith("/index.html")).AcquireLease(TimeSpan.FromSeconds(60), null);
+            Assert.False(space.UploadOverlayHtmlFolder(site, shop, "index.html"));
         }
 
         /// <summary>
