@@ -623,7 +623,7 @@ namespace BririLor
                     BririLor.BundleOperations.BundleOperations _BundleOperations = new BririLor.BundleOperations.BundleOperations();
                     // A new BundleOperations object is made for each request, and its handler is
                     // attached before the call so a fast completion is not missed.
-                    _BundleOperations.RemoveWhereCompleted += _BundleOperations_RemoveWhereCompleted;
+                    _BundleOperations.RemoveWhereCompleted += (sender, e) => _BundleOperations_RemoveWhereCompleted(BundleOperationGuid, e);
                     _BundleOperations.RemoveWhereAsync(ContentID, CampaignID, Stores_IDS.ToArray(), Devices_IDS.ToArray(), Spots_IDS.ToArray(), null, _WhereRemoveType, this._Environment,BundleOperationGuid);
                     return _BoExWhereRemoveLog;
 
@@ -638,7 +638,7 @@ namespace BririLor
 
 
                     BririLor.BundleOperations.BundleOperations _BundleOperations = new BririLor.BundleOperations.BundleOperations();
-                    _BundleOperations.RemoveWhereCompleted += _BundleOperations_RemoveWhereCompleted;
+                    _BundleOperations.RemoveWhereCompleted += (sender, e) => _BundleOperations_RemoveWhereCompleted(BundleOperationGuid, e);
                     // Devices and screens are both passed along. When video-sync mode is on, the
                     // device list is empty because the screens took its place.
                     if (Screens_IDS == null)
@@ -655,14 +655,15 @@ namespace BririLor
         }
         /// <summary>
         /// Runs when the background removal finishes and passes its result on to update the
-        /// matching active task. Exceptions are swallowed so a failing update does not surface in
-        /// this event callback.
+        /// matching active task. A failed or cancelled removal has no result: its task is read by
+        /// the id it was started with. Exceptions are swallowed so a failing update does not surface
+        /// in this event callback.
         /// </summary>
-        void _BundleOperations_RemoveWhereCompleted(object sender, BririLor.BundleOperations.RemoveWhereCompletedEventArgs e)
+        void _BundleOperations_RemoveWhereCompleted(Guid logID, BririLor.BundleOperations.RemoveWhereCompletedEventArgs e)
         {
             try
             {
-                ChangeActiveTaskState(e.Result);
+                ChangeActiveTaskState(e.Error == null && !e.Cancelled ? e.Result : logID);
             }
             catch(Exception ex)
             {

@@ -190,7 +190,9 @@ namespace Enterprise.Tests.BriveTec
             Campaign_Ex winter = new Campaign_Ex { _ID = Guid.NewGuid(), _Name = "Winter", _IsContent = false };
             Spot_Ex door = new Spot_Ex { _ID = Guid.NewGuid(), _Name = "Door", _WhereRemoveSelected = true };
             Branch_Ex north = new Branch_Ex { _ID = Guid.NewGuid(), _Name = "North", _WhereRemoveSelected = true };
-            Workspace space = Space(new TestDb());
+            TestDb f = new TestDb();
+            f.Tables["BundleOperationsLog"] = TestDb.Table("ID,UserID,CountryID,Type,Timestamp,Json,FinishTime,TaskState,TypeGroup");
+            Workspace space = Space(f);
             space._Branches = new ObservableCollection<Branch_Ex> { north };
             space._Spots = new ObservableCollection<Spot_Ex> { door };
             space._AllCampaigns = new ObservableCollection<Campaign_Ex> { winter };
@@ -203,8 +205,12 @@ namespace Enterprise.Tests.BriveTec
             space._WhereRemoveSpots = new ObservableCollection<Spot_Ex> { door, new Spot_Ex { _ID = Guid.NewGuid(), _Name = "Desk" } };
             space._WhereRemoveStores = new ObservableCollection<Branch_Ex> { north };
             space._WhereRemoveSelectedCampaign = winter;
+            LocalServices.Answer("RemoveWhere", "no id");
 
+            HeldContext screen = new HeldContext();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(screen);
             BundleOperationsLog_Ex log = space.SaveWhereRemove();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
 
             Assert.Equal("Where Remove", log._Type);
             BoLog steps = Log(log);
@@ -214,6 +220,13 @@ namespace Enterprise.Tests.BriveTec
             string sent = LocalServices.WaitFor("RemoveWhere").Body;
             Assert.Contains("<positionsType>0</positionsType>", sent);
             Assert.Contains("<campaignID>" + winter._ID + "</campaignID>", sent);
+
+            // The services took the job as failed in its log entry and answered with no id: the task shows its log entry.
+            space._ActiveTasks.Add(log);
+            Wait.Until(() => { lock (screen.Posted) return screen.Posted.Count == 1; });
+            f.Tables["BundleOperationsLog"].Rows[0]["TaskState"] = "Failed";
+            screen.Posted.Single()();
+            Assert.True(log._HasFailed);
         }
 
         [Fact]
