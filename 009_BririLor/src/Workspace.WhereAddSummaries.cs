@@ -67,7 +67,7 @@ namespace BririLor
         // completion and the log record can be matched by that GUID.
         BundleOperationsLog_Ex operationsLog = this.LogStorePlanReplaceSpot(guid, this._User._ID.ToString(), this._SelectedCountry._ID.ToString(), stringId, selected_stores_string_ids, operationsPositions);
         BririLor.BundleOperations.BundleOperations bundleOperations = new BririLor.BundleOperations.BundleOperations();
-        bundleOperations.StorePlanReplaceSpotCompleted += new BririLor.BundleOperations.StorePlanReplaceSpotCompletedEventHandler(this.bo_StorePlanReplaceSpotCompleted);
+        bundleOperations.StorePlanReplaceSpotCompleted += (sender, e) => this.bo_StorePlanReplaceSpotCompleted(guid, e);
         // Returns immediately; the result arrives later through bo_StorePlanReplaceSpotCompleted,
         // so the returned log reflects the request, not its outcome.
         bundleOperations.StorePlanReplaceSpotAsync(this._User._ID.ToString(), this._SelectedCountry._ID.ToString(), stringId, selected_stores_string_ids.ToArray(), json, this._Environment, guid);
@@ -82,15 +82,15 @@ namespace BririLor
     }
 
     /// <summary>
-    /// Runs when the asynchronous call completes. Reading e.Result throws if the call failed or was
-    /// cancelled; that exception and any from ChangeActiveTaskState are swallowed, so a failed send
-    /// leaves the task state unchanged.
+    /// Runs when the asynchronous call completes. A failed or cancelled call has no result: its task
+    /// is read by the id it was started with, so the list shows what its log entry holds. Any
+    /// exception from ChangeActiveTaskState is swallowed.
     /// </summary>
-    private void bo_StorePlanReplaceSpotCompleted(object sender, BririLor.BundleOperations.StorePlanReplaceSpotCompletedEventArgs e)
+    private void bo_StorePlanReplaceSpotCompleted(Guid logID, BririLor.BundleOperations.StorePlanReplaceSpotCompletedEventArgs e)
     {
       try
       {
-        this.ChangeActiveTaskState(e.Result);
+        this.ChangeActiveTaskState(e.Error == null && !e.Cancelled ? e.Result : logID);
       }
       catch (Exception)
       {
