@@ -162,9 +162,7 @@ namespace Enterprise.Tests.BriveTec
             LocalServices.Answer("AddWhere", "no id");
 
             HeldContext screen = new HeldContext();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(screen);
-            BundleOperationsLog_Ex log = space.SaveContentWhere();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            BundleOperationsLog_Ex log = screen.Start(space.SaveContentWhere);
 
             Assert.Equal("Where Add", log._Type);
             Assert.Equal(log._ID, f.Writes.Single().Values["@ID"]);
@@ -178,9 +176,8 @@ namespace Enterprise.Tests.BriveTec
 
             // The services took the job as failed in its log entry and answered with no id: the task shows its log entry.
             space._ActiveTasks.Add(log);
-            Wait.Until(() => { lock (screen.Posted) return screen.Posted.Count == 1; });
             f.Tables["BundleOperationsLog"].Rows[0]["TaskState"] = "Failed";
-            screen.Posted.Single()();
+            screen.RunAnswer();
             Assert.True(log._HasFailed);
         }
 
@@ -208,9 +205,7 @@ namespace Enterprise.Tests.BriveTec
             LocalServices.Answer("RemoveWhere", "no id");
 
             HeldContext screen = new HeldContext();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(screen);
-            BundleOperationsLog_Ex log = space.SaveWhereRemove();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            BundleOperationsLog_Ex log = screen.Start(space.SaveWhereRemove);
 
             Assert.Equal("Where Remove", log._Type);
             BoLog steps = Log(log);
@@ -223,9 +218,8 @@ namespace Enterprise.Tests.BriveTec
 
             // The services took the job as failed in its log entry and answered with no id: the task shows its log entry.
             space._ActiveTasks.Add(log);
-            Wait.Until(() => { lock (screen.Posted) return screen.Posted.Count == 1; });
             f.Tables["BundleOperationsLog"].Rows[0]["TaskState"] = "Failed";
-            screen.Posted.Single()();
+            screen.RunAnswer();
             Assert.True(log._HasFailed);
         }
 

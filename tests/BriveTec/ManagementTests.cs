@@ -288,9 +288,7 @@ namespace Enterprise.Tests.BriveTec
             LocalServices.Answer("StorePlanInsert", "no id");
 
             HeldContext screen = new HeldContext();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(screen);
-            BundleOperationsLog_Ex log = space.StorePlanInsertDevices();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            BundleOperationsLog_Ex log = screen.Start(space.StorePlanInsertDevices);
 
             Dictionary<string, object> row = f.Sent("Insert", "BundleOperationsLog").Single();
             Assert.Equal(new object[] { log._ID, "StorePlan Insert" }, new[] { row["@ID"], row["@Type"] });
@@ -302,9 +300,8 @@ namespace Enterprise.Tests.BriveTec
 
             // The services took the job as failed in its log entry and answered with no id: the task shows its log entry.
             space._ActiveTasks.Add(log);
-            Wait.Until(() => { lock (screen.Posted) return screen.Posted.Count == 1; });
             f.Tables["BundleOperationsLog"].Rows[0]["TaskState"] = "Failed";
-            screen.Posted.Single()();
+            screen.RunAnswer();
             Assert.True(log._HasFailed);
         }
 

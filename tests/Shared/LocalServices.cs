@@ -194,5 +194,25 @@ namespace Enterprise.Tests
 	{
 		public readonly List<Action> Posted = new List<Action>();
 		public override void Post(SendOrPostCallback d, object state) { lock (Posted) Posted.Add(() => d(state)); }
+
+		/// <summary>
+		/// Starts the call under this context, so that its answer is held here.
+		/// </summary>
+		public T Start<T>(Func<T> call)
+		{
+			SynchronizationContext.SetSynchronizationContext(this);
+			T result = call();
+			SynchronizationContext.SetSynchronizationContext(null);
+			return result;
+		}
+
+		/// <summary>
+		/// Waits for the one answer and runs it.
+		/// </summary>
+		public void RunAnswer()
+		{
+			Enterprise.Tests.Wait.Until(() => { lock (Posted) return Posted.Count == 1; });
+			Posted.Single()();
+		}
 	}
 }
